@@ -1,0 +1,346 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+internal sealed class SessionGroup : IDisposable, DeviceService2
+{
+    private bool tj = false;
+    private bool tk = false;
+    private EventHandler tl;
+    private string tm;
+    private int tn;
+    private int to;
+    private Version tp;
+    private string tq;
+    private string tr;
+    private bool ts; 
+    private ReadOnlyCollection<HidDevice> tt;
+
+    public SessionGroup(DevicePathReader reader)
+    {
+        Name = reader.Name;
+        Size = reader.Size;
+        Priority = reader.Priority;
+        Version = reader.Version;
+        Label = reader.Label;
+        Path = reader.Path;
+        IsReady = reader.IsReady;
+        // One session per entry, in reader order; each gets this group so it can report back when
+        // it closes.
+        List<HidDevice> list = new List<HidDevice>(reader.Entries.Count);
+        foreach (PluginEntry entry in reader.Entries)
+        {
+            list.Add(new DeviceSession(entry, this));
+        }
+        Devices = new ReadOnlyCollection<HidDevice>(list);
+    }
+	
+	public void AddClosed(EventHandler value)
+	{
+		EventHandler eventHandler = tl;
+		EventHandler eventHandler2;
+		do
+		{
+			// Lock-free add: if another thread changed the handler list between the read and the
+			// swap, the loop retries with the newer list so no subscription is lost.
+			eventHandler2 = eventHandler;
+			EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
+			eventHandler = Interlocked.CompareExchange(ref tl, value2, eventHandler2);
+		}
+		while (eventHandler != eventHandler2);
+	}
+
+	public void RemoveClosed(EventHandler value)
+	{
+		EventHandler eventHandler = tl;
+		EventHandler eventHandler2;
+		do
+		{
+			// Same retry loop as AddClosed, so a concurrent add or remove is never overwritten.
+			eventHandler2 = eventHandler;
+			EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
+			eventHandler = Interlocked.CompareExchange(ref tl, value2, eventHandler2);
+		}
+		while (eventHandler != eventHandler2);
+	}
+	
+	public string Name
+	{
+		get	{
+			return tm;
+		}
+		private set {
+			tm = value;
+		}
+	}
+	
+	public int Size
+	{
+		get {
+			return tn;
+		}
+		private set {
+			tn = value;
+		}
+	}
+
+    public int Priority
+	{
+		get {
+			return to;
+		}
+		private set {
+			to = value;
+		}
+	}
+	
+	public Version Version
+	{
+		get {
+			return tp;
+		}
+		private set {
+			tp = value;
+	 	}
+	}
+	
+	public string Label
+	{
+		get {
+            return tq;
+	 	}
+		private set {
+			tq = value;
+		}
+	}
+
+    public string Path
+	{
+		get {
+			return tr;
+		}
+		private set {
+			tr = value;
+		}
+	}
+	
+	public bool IsReady
+	{
+		get 
+		{
+			return ts;
+		}
+		private set {
+			ts = value; 
+		}
+	}
+        
+	public bool IsSupportedDeviceType
+	{
+		get {
+		    // The probe runs once and its result is cached, even when there are no interfaces, in
+		    // which case the answer stays false.
+		    if (!tk)
+			{
+                if (Devices.Count > 0)
+				{
+				    // Only the first interface is probed; it stands for the whole device.
+				    DeviceSession hidDevice = (DeviceSession)Devices[0];
+                    tj = hidDevice.ProbeDeviceType();
+				}
+			    tk = true;
+			}
+    		return tj;
+		}
+	}
+	
+	public ReadOnlyCollection<HidDevice> Devices
+	{
+		get {
+			return tt;
+		}
+		private set {
+			tt = value;
+		}
+	}
+
+	/// <summary>
+	/// Unlike the write and read calls, an unknown report ID gives false here instead of throwing.
+	/// </summary>
+	public bool ContainsItem(int reportId, int bitIndex, int bitLength, MediaKind fenlarioHidReportType, ItemGroup fenlarioUsageApi)
+	{
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+		if (hIDDeviceComplexReport != null)
+		{
+		    // An interface is opened only for this call and closed afterwards only if it was
+		    // closed before, so one the caller opened stays open.
+		    bool isConnected = hIDDeviceComplexReport.IsOpen();
+			if (!isConnected)
+			{
+				hIDDeviceComplexReport.Open();
+			}
+			bool result; 
+   			result = hIDDeviceComplexReport.ContainsItem(bitIndex, bitLength, fenlarioHidReportType, fenlarioUsageApi);
+    		if (!isConnected)
+			{
+				hIDDeviceComplexReport.Close();
+			}
+		    return result;
+		}
+		return false;
+	}
+	
+	public void WriteItemFlag(int reportId, int bitIndex, int bitLength, bool value)
+	{
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+		if (hIDDeviceComplexReport == null)
+		{
+			// An ID not among the interfaces throws instead of being ignored.
+			throw new ArgumentOutOfRangeException("Invalid Report ID");
+		}
+		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Open();
+		}
+		hIDDeviceComplexReport.SetItemState(bitIndex, bitLength, value);
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Close();
+		}
+	}
+    
+	public void WriteItemBytes(int reportId, int bitIndex, int bitLength, byte[] values)
+	{
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+		if (hIDDeviceComplexReport == null)
+		{
+			throw new ArgumentOutOfRangeException("Invalid Report ID");
+		}
+		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Open();
+		}
+		hIDDeviceComplexReport.WriteItemValue(bitIndex, bitLength, values);
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Close();
+		}
+	}
+
+    public bool ReadItem(int reportId, int bitIndex, int bitLength)
+	{
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+
+		if (hIDDeviceComplexReport == null)
+		{
+			throw new ArgumentOutOfRangeException("Invalid Report ID");
+		}
+
+		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Open();
+		}
+		bool value = hIDDeviceComplexReport.GetItemState(bitIndex, bitLength);
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Close();
+		}
+		return value;
+	}	
+	
+	public void ExecuteItem(int reportId, int bitIndex, int bitLength, bool value)
+	{
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault((device) => device.Id == reportId);
+		if (hIDDeviceComplexReport == null)
+		{
+			throw new ArgumentOutOfRangeException("Invalid Report ID");
+		}
+		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Open();
+		}
+		hIDDeviceComplexReport.SetReportState(bitIndex, bitLength, value);
+		if (!isConnected)
+		{
+			hIDDeviceComplexReport.Close();
+		}
+	}
+ 
+    public override string ToString()
+	{
+        return this.Name;
+	}
+    
+	public override bool Equals(object device)
+	{
+		if (device != null)
+		{
+    		SessionGroup objects = device as SessionGroup;
+			if (objects != null)
+			{
+				// Devices are matched by Label when both have one; otherwise the Path decides.
+				if (string.IsNullOrEmpty(Label) || string.IsNullOrEmpty(objects.Label))
+				{
+                    return Path.Equals(objects.Path);
+				}
+				return Label.Equals(objects.Label);
+			}
+		}
+		return false;
+	}
+
+    public override int GetHashCode()
+	{
+		// Label is preferred, then Path, then reference identity.
+		if (!string.IsNullOrEmpty(Label))
+		{
+			return Label.GetHashCode();
+		}
+		if (!string.IsNullOrEmpty(Path))
+		{
+			return Path.GetHashCode();
+		}
+		return base.GetHashCode();
+	}
+
+    public void Dispose()
+	{
+		bool lockTaken = false;
+		ReadOnlyCollection<HidDevice> devices = null;
+		try
+		{
+			// The collection is stored in devices first so Exit releases the same object that was
+			// locked, and only if the lock was taken.
+			Monitor.Enter(devices = Devices, ref lockTaken);
+			foreach (HidDevice current in Devices)
+			{
+				current.Dispose();
+			}
+		}
+		finally
+		{
+			if (lockTaken)
+			{
+				Monitor.Exit(devices);
+			}
+		}
+	}
+
+	internal void NotifyClosed(DeviceSession hIDDeviceAndroid)
+	{
+        // Listeners are raised once and then dropped, so later calls do nothing until someone
+        // subscribes again.
+        if (tl != null)
+		{
+			tl(this, new EventArgs());
+			tl = null;
+		}
+	}
+}
