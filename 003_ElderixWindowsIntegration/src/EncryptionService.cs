@@ -9,7 +9,7 @@ namespace Elderix.WindowsIntegration
     {
         DES des;
 
-        private readonly byte[] key = new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 }; // placeholder key
+        private readonly byte[] key = new byte[] { 0x01, 0x23, 0x45, 0x67, 0x89, 0xAB, 0xCD, 0xEF }; // placeholder key (not a DES weak key)
         private readonly byte[] iv = new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 }; // placeholder IV
 
         public EncryptionService()

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 
 using NAudio.CoreAudioApi.Interfaces;
-using ILogger = Elderix.WindowsIntegration.Lib.Interfaces.ILogger;
+using ILogger = Elderix.WindowsIntegration.ILogger;
 using System.Linq;
 
 namespace Elderix.WindowsIntegration

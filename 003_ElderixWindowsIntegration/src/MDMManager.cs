@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using Elderix.StatisticsTraceLogging.CorrelationID;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
@@ -9,7 +8,6 @@ using NAudio.Wave;
 using NAudio.CoreAudioApi.Interfaces;
 using NAudio.CoreAudioApi;
 using System.Diagnostics;
-using IFS2.Equinox.Logging;
 using System.Reflection;
 using System.IO;
 using System.Linq;

@@ -139,7 +139,7 @@ namespace Elderix.WindowsIntegration
 
         public virtual Boolean isNotificationToastEnabled()
         {
-            return isNotificationToastEnabled();
+            return NotifIcon != null;
         }
         public virtual void FlashTaskbar(bool flash)
         {

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Windows.Data.Xml.Dom;
-using Windows.Foundation.Collections;
 using Windows.UI.Notifications;
 using Microsoft.Toolkit.Uwp.Notifications;
 using Newtonsoft.Json;
@@ -127,7 +126,7 @@ namespace Elderix.WindowsIntegration.UWP
           Array incomingCallToasts = FindToasts(n.type);
           if (incomingCallToasts.Length > 0)
           {
-            Configuration._logger.log(ILogger.ELogLevel.eNotice, LOG_TAG, $"showToast: Incoming call toast ({n.text}) delayed because incoming call toasts ({incomingCallToasts.Length}) already exist");
+            Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", $"showToast: Incoming call toast ({n.text}) delayed because incoming call toasts ({incomingCallToasts.Length}) already exist");
             // Retries every 500 ms on a pool thread and returns without holding the lock. This
             // repeats until no "incoming" toast is left in notificationDict.
             Task.Delay(500).ContinueWith((Task t) =>
@@ -261,7 +260,7 @@ namespace Elderix.WindowsIntegration.UWP
     private String printToast(ToastNotification toast, string prefix = "")
     {
       String logString = toast == null ? "toast is null" : $"Toast ({prefix}) - Tag: {toast.Tag}, Group: {toast.Group}, Expiration Time: {toast.ExpirationTime}, Expiration Timestamp: {toast.ExpirationTime?.ToUnixTimeMilliseconds()}";
-      Configuration._logger.log(ILogger.ELogLevel.eNotice, LOG_TAG, logString);
+      Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", logString);
       return logString;
     }
 
@@ -279,13 +278,13 @@ namespace Elderix.WindowsIntegration.UWP
 
       string notification = n != null ? JsonConvert.SerializeObject(n) : "Notification is null";
       string logString = $"Notification ({prefix}) - {notification}";
-      Configuration._logger.log(ILogger.ELogLevel.eNotice, LOG_TAG, logString);
+      Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", logString);
       return logString;
     }
 
     public override void clearToast(string type, string notifyId = null)
     {
-      Configuration._logger.log(ILogger.ELogLevel.eNotice, LOG_TAG, $"trying to clear toast with type: {type}, notifyId: {notifyId ?? "null"}");
+      Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", $"trying to clear toast with type: {type}, notifyId: {notifyId ?? "null"}");
       foreach (var toast in FindToasts(type, notifyId))
       {
         clearToast((ToastNotification)toast);
@@ -294,7 +293,7 @@ namespace Elderix.WindowsIntegration.UWP
 
     public void clearToast(ToastNotification toast)
     {
-      Configuration._logger?.log(ILogger.ELogLevel.eNotice, LOG_TAG, $"clearToast(toast):{(toast?.Tag ?? "null")}");
+      Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", $"clearToast(toast):{(toast?.Tag ?? "null")}");
 
       if (toast == null) return;
       Notification n = null;
@@ -314,7 +313,7 @@ namespace Elderix.WindowsIntegration.UWP
 
     public override void clearAllToasts()
     {
-      Configuration._logger?.log(ILogger.ELogLevel.eNotice, LOG_TAG, $"clearAllToasts");
+      Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", $"clearAllToasts");
       ToastNotificationManager.History.Clear(APP_ID);
       notificationDict.Clear();
     }
@@ -566,7 +565,7 @@ namespace Elderix.WindowsIntegration.UWP
     public override void FlashTaskbar(bool flash)
     {
       var _msg = string.Format("NotificationPluginUWP << FlashTaskbar({0})", flash);
-      Configuration._logger.log(ILogger.ELogLevel.eNotice, LOG_TAG, _msg);
+      Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", _msg);
 
       OnFlashStatusRequested?.Invoke(flash);
     }
@@ -605,7 +604,7 @@ namespace Elderix.WindowsIntegration.UWP
           break;
       }
 
-      Configuration._logger.log(ILogger.ELogLevel.eNotice, LOG_TAG, message);
+      Configuration.log(ILogger.ELogLevel.eNotice, LOG_TAG, "{0}", message);
 
       return result;
     }

@@ -1,0 +1,19 @@
+// Stand-in for the Outlook object model (Microsoft.Office.Interop.Outlook); Outlook is a host
+// program that is not here. Only what ContactPlugin uses.
+namespace Microsoft.Office.Interop.Outlook
+{
+    public class AddressEntry
+    {
+        private readonly ExchangeUser _user;
+
+        internal AddressEntry(ExchangeUser user)
+        {
+            _user = user;
+        }
+
+        public ExchangeUser GetExchangeUser()
+        {
+            return _user;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Windows Runtime toasts (Windows.UI.Notifications), which are not here: no
+// popup is drawn; shown toasts are kept in the app's history (the Action Center).
+namespace Windows.UI.Notifications
+{
+    public enum NotificationSetting
+    {
+        Enabled = 0,
+        DisabledForApplication,
+        DisabledForUser,
+        DisabledByGroupPolicy,
+        DisabledByManifest
+    }
+}
