@@ -90,7 +90,14 @@ namespace Elderix.WindowsIntegration
             {
                 if (cryptoStream != null)
                 {
-                    cryptoStream.Dispose();
+                    try
+                    {
+                        // Disposing flushes the final block, which throws again on bad padding.
+                        cryptoStream.Dispose();
+                    }
+                    catch (CryptographicException)
+                    {
+                    }
                 }
                 if (memoryStream != null)
                 {
