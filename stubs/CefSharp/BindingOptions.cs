@@ -1,0 +1,8 @@
+// Stand-in for CefSharp (CefSharp.Common), which is not served here: only what ucamobile calls; the Chromium renderer is not rebuilt.
+namespace CefSharp
+{
+    public class BindingOptions
+    {
+        public static BindingOptions DefaultBinder { get; } = new BindingOptions();
+    }
+}

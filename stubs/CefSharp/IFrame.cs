@@ -1,0 +1,10 @@
+// Stand-in for CefSharp (CefSharp.Common), which is not served here: only what ucamobile calls; the Chromium renderer is not rebuilt.
+namespace CefSharp
+{
+    public interface IFrame
+    {
+        bool IsMain { get; }
+
+        void ExecuteJavaScriptAsync(string code);
+    }
+}

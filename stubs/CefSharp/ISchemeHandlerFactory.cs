@@ -1,0 +1,8 @@
+// Stand-in for CefSharp (CefSharp.Common), which is not served here: only what ucamobile calls; the Chromium renderer is not rebuilt.
+namespace CefSharp
+{
+    public interface ISchemeHandlerFactory
+    {
+        IResourceHandler Create(IBrowser browser, IFrame frame, string schemeName, IRequest request);
+    }
+}

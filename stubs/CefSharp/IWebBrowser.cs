@@ -1,0 +1,14 @@
+// Stand-in for CefSharp (CefSharp.Common), which is not served here: only what ucamobile calls; the Chromium renderer is not rebuilt.
+using System;
+
+namespace CefSharp
+{
+    public interface IWebBrowser : IDisposable
+    {
+        bool CanExecuteJavascriptInMainFrame { get; }
+
+        event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
+
+        IFrame GetMainFrame();
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for CefSharp (CefSharp.Common), which is not served here: only what ucamobile calls; the Chromium renderer is not rebuilt.
+using System.Collections.Generic;
+
+namespace CefSharp
+{
+    /// <summary>
+    /// The objects a browser offers to its pages, by name.
+    /// </summary>
+    public class JavascriptObjectRepository
+    {
+        private readonly Dictionary<string, object> objects = new Dictionary<string, object>();
+
+        public void Register(string name, object objectToBind, bool isAsync, BindingOptions options)
+        {
+            objects[name] = objectToBind;
+        }
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using CefSharp;
+using Elderix.WindowsIntegration;
+using Microsoft.Win32;
+using ucamobile;
+using Xunit;
+
+namespace Elderix.Tests
+{
+    /// <summary>
+    /// The program ucamobile where no WPF type is on the path: its storage, call-link parameters,
+    /// log, start arguments and network reports, with a page that records the scripts it is given.
+    /// AppStorage's folders are redirected to a temporary home before it is first used.
+    /// </summary>
+    public class ProgramTests
+    {
+        private static readonly string Home = Path.Combine(Path.GetTempPath(), "elderix-program-" + Guid.NewGuid().ToString("N"));
+
+        static ProgramTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "roaming"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "local"));
+        }
+
+        /// <summary>
+        /// The page in the browser: it runs nothing, it keeps the scripts.
+        /// </summary>
+        private sealed class Page : IWebBrowser, IFrame
+        {
+            public readonly List<string> Scripts = new List<string>();
+            public bool Loaded;
+
+            public bool CanExecuteJavascriptInMainFrame { get { return Loaded; } }
+            public bool IsMain { get { return true; } }
+            public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
+
+            public IFrame GetMainFrame() { return this; }
+            public void ExecuteJavaScriptAsync(string code) { Scripts.Add(code); }
+            public void Load() { Loaded = true; FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(this)); }
+            public void Dispose() { }
+        }
+
+        private sealed class Request : IRequest
+        {
+            public string Url { get; set; }
+        }
+
+        private static void Write(string path, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        [Fact]
+        public void Start_MovesStorageToAppDataOnceAndTheCacheIntoDefault()
+        {
+            string local = Path.Combine(Home, "local", "Elderix", "ucamobile");
+            Assert.Equal(Path.Combine(Home, "roaming", "Elderix", "ucamobile"), AppStorage.AppDataDirectory);
+            Write(Path.Combine(local, "d", "login"), "old");
+            Write(Path.Combine(local, "c", "Cookies"), "cookie");
+            Write(Path.Combine(local, "c", "Local Storage", "leveldb", "x.ldb"), "ldb");
+
+            AppStorage.CheckStoragePath();
+            Assert.Equal("old", File.ReadAllText(AppStorage.path("d", "login")));
+            Assert.False(Directory.Exists(Path.Combine(local, "d")));
+
+            // a later start leaves AppData as it is
+            Write(Path.Combine(local, "d", "login"), "older");
+            AppStorage.CheckStoragePath();
+            Assert.Equal("old", File.ReadAllText(AppStorage.path("d", "login")));
+
+            AppStorage.CopyToDefault();
+            Assert.Equal("cookie", File.ReadAllText(AppStorage.path("c", "Default", "Cookies")));
+            Assert.Equal("ldb", File.ReadAllText(AppStorage.path("c", "Default", "Local Storage", "leveldb", "x.ldb")));
+            Assert.False(Directory.Exists(AppStorage.path("c", "Local Storage")));
+        }
+
+        [Fact]
+        public void CallLink_EveryUriParamNamesItsRfc3966Parameter()
+        {
+            var names = Enum.GetValues(typeof(URIParams)).Cast<URIParams>().Select(p => p.GetEnumAsString());
+            Assert.Equal(new[] { "ext=", "isub=", "phone-context=" }, names);
+        }
+
+        [Fact]
+        public void Logger_WritesTheProgramsAndTheLibrarysLinesToTodaysFile()
+        {
+            Logger.i("ProgramTests", "program line");
+            Configuration.SetLogger(Logger.Instance);
+            Configuration.log(ILogger.ELogLevel.eWarning, "Library", "library line {0}", 7);
+            Logger.Instance.logException(new InvalidOperationException("broken"), "ProgramTests");
+
+            Assert.StartsWith(AppStorage.getLogDir(), Logger.LogFile);
+            string[] lines = File.ReadAllLines(Logger.LogFile);
+            Assert.Contains(lines, l => l.Contains("eInfo") && l.Contains("ProgramTests: program line"));
+            Assert.Contains(lines, l => l.Contains("eWarning") && l.EndsWith("| Library: |" + System.Threading.Thread.CurrentThread.ManagedThreadId + "|library line 7"));
+            Assert.Contains(lines, l => l.Contains("eError") && l.Contains("InvalidOperationException: broken"));
+        }
+
+        [Fact]
+        public void StartArgument_WaitsForThePageThenReachesIt()
+        {
+            var page = new Page();
+            new Wrapper(page);
+
+            Assert.True(Wrapper.SendInitMessage("tel:+4912345?ext=12"));
+            Assert.Empty(page.Scripts);
+            page.Load();
+            Assert.True(Wrapper.SendInitMessage("--say \"hi\""));
+
+            Assert.Equal(new[]
+            {
+                "try {UCA_PLUGIN.callback({\"type\":\"init\",\"msg\":\"tel:+4912345?ext=12\"});} catch(e) {tmts.log(e);}",
+                "try {UCA_PLUGIN.callback({\"type\":\"init\",\"msg\":\"--say \\\"hi\\\"\"});} catch(e) {tmts.log(e);}"
+            }, page.Scripts);
+        }
+
+        [Fact]
+        public void Network_ReportsEachChangeToThePageAndTheSuspendAlways()
+        {
+            var page = new Page();
+            var uca = new UcaPlugin(new Wrapper(page));
+            page.Load();
+
+            uca.reportNetworkStateChange(1, false);
+            uca.reportNetworkStateChange(1, false);
+            uca.reportNetworkStateChange(0, false);
+            uca.reportNetworkStateChange(0, true);
+            Wrapper.Instance.PowerModeChangedHandler(null, new PowerModeChangedEventArgs(PowerModes.Suspend));
+
+            Assert.True(uca.InitialNetworkStateReported);
+            Assert.Equal(new[] { "{\"type\":\"network\",\"state\":1}", "{\"type\":\"network\",\"state\":0}",
+                "{\"type\":\"network\",\"state\":0}", "{\"type\":\"power\",\"mode\":\"Suspend\"}" },
+                page.Scripts.Select(s => s.Replace("try {UCA_PLUGIN.callback(", "").Replace(");} catch(e) {tmts.log(e);}", "")));
+        }
+
+        [Fact]
+        public void Network_StateIsUpWhileAServerTakesConnections()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var uca = new UcaPlugin(new Wrapper(new Page()));
+            uca.m_straHosts = new[] { "127.0.0.1" };
+            uca.m_iaPorts = new[] { port };
+            uca.m_straTypes = new[] { "tcp" };
+
+            Assert.Equal(1, uca.getNetworkState());
+            listener.Stop();
+            Assert.Equal(0, uca.getNetworkState());
+        }
+
+        [Fact]
+        public void Page_IsServedFromTheFilesBesideTheProgram()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web", "app page.html");
+            Write(file, "<html/>");
+            var factory = new Wrapper.ResourceSchemeHandlerFactory();
+
+            var found = (ResourceHandler)factory.Create(null, null, "resource", new Request { Url = "resource://web/app%20page.html" });
+            var missing = (ResourceHandler)factory.Create(null, null, "resource", new Request { Url = "resource://web/none.html" });
+
+            Assert.Equal(HttpStatusCode.OK, found.StatusCode);
+            Assert.Equal("<html/>", new StreamReader(found.Stream).ReadToEnd());
+            Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
+            found.Dispose();
+            File.Delete(file);
+        }
+    }
+}
