@@ -8,10 +8,6 @@ using std;
 
 internal partial class Module1
 {
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	unsafe internal static extern void delete(void* p0, ulong p1);
-
 	/// <summary>
 	/// The first 8 bytes of the block hold a GCHandle stored as a long. The handle must have been
 	/// created by AllocCallbackHandle and not yet freed. After FreeCallbackHandle the field is 0,

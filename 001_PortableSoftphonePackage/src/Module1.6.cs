@@ -22,15 +22,6 @@ internal static partial class Module1
     }
 
     /// <summary>
-    /// Placement new. No memory is allocated, the object is built at _Where, and size is ignored.
-    /// The tag type only tells the overloads apart.
-    /// </summary>
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope01.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
-    /// <summary>
     /// Clears every cached CPU feature flag. After a reset, feature checks see none set until they
     /// are filled in again.
     /// </summary>
@@ -45,11 +36,6 @@ internal static partial class Module1
     internal static void FinalizeCCpuInfo()
     {
         CpuInfoFlags = 0u;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope02.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     /// <summary>
@@ -207,11 +193,6 @@ internal static partial class Module1
         return RemoveVectorRange((CVectorBase*)((nint)self), uIndex, uCount, (void*)rElement);
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope03.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     internal static unsafe sbyte* strstr(sbyte* _String, sbyte* _SubString)
     {
         return dcoq(_String, _SubString);
@@ -254,11 +235,6 @@ internal static partial class Module1
     internal static unsafe void InsertConstTimerState(RecordBlock012* self, TimerState* rElement)
     {
         AATreeInsert((CAATreeBase*)((nint)self), (void*)rElement);
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope04.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     internal static unsafe int TcpSetBlocking(CTcpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
@@ -340,11 +316,6 @@ internal static partial class Module1
         return value;
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope05.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     internal static unsafe int UdpSetBlocking(CUdpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
         return SetSocketBlocking((CSocket*)((nint)self), bEnable);
@@ -378,16 +349,6 @@ internal static partial class Module1
         ReleaseUdpSocketBase((UdpSocketBaseHandle*)((nint)self));
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope06.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope07.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     /// <summary>
     /// Always removes exactly one element at uIndex.
     /// </summary>
@@ -413,11 +374,6 @@ internal static partial class Module1
     {
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope08.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     internal static void PrepareSocketModule()
     {
     }
@@ -432,11 +388,6 @@ internal static partial class Module1
 
     internal static void FinalizeCSocket()
     {
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope09.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     /// <summary>
@@ -504,11 +455,6 @@ internal static partial class Module1
         return self;
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope10.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     /// <summary>
     /// A fixed 16 is returned whatever the address holds.
     /// </summary>
@@ -540,34 +486,14 @@ internal static partial class Module1
         return rParam;
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope11.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     internal static unsafe OpaqueNativeBlock02** ForwardNativeBlock02(OpaqueNativeBlock02** rParam)
     {
         return rParam;
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope12.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope13.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     internal static unsafe OpaqueNativeBlock17** ForwardNativeBlock17(OpaqueNativeBlock17** rParam)
     {
         return rParam;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope14.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     /// <summary>
@@ -805,33 +731,13 @@ internal static partial class Module1
         return rParam;
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope15.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     internal static void FinalizeMxTraceNetwork()
     {
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope16.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope17.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     internal static unsafe byte* ForwardByte(byte* rParam)
     {
         return rParam;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope18.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     /// <summary>
@@ -863,16 +769,6 @@ internal static partial class Module1
         return RemoveVectorRange((CVectorBase*)((nint)self), uIndex, uCount, (void*)rElement);
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope19.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope20.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     /// <summary>
     /// Casts a typed OpenSSL stack to the generic stack type. Only the pointer type changes, and
     /// the element type is still the caller's to respect.
@@ -887,19 +783,9 @@ internal static partial class Module1
         return (stack_st*)((nint)sk);
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope21.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     internal static unsafe int GetExtensionType(CCertificateExtension* self, CCertificateExtensionOpenSsl.EType* peType)
     {
         return GetExtensionTypeCore((CCertificateExtensionOpenSsl*)((nint)self), peType);
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope22.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     /// <summary>
@@ -909,11 +795,6 @@ internal static partial class Module1
     internal static unsafe int LoadCertificate(CCertificate* self, CBlob* pX509, CCertificateBase.EEncoding eEncoding)
     {
         return LoadCertificateBase((CCertificateBase*)((nint)self), pX509, eEncoding);
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope23.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -962,11 +843,6 @@ internal static partial class Module1
     internal static unsafe OpaqueNativeBlock21** ForwardNativeBlock21(OpaqueNativeBlock21** rParam)
     {
         return rParam;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope24.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     /// <summary>
@@ -1048,22 +924,12 @@ internal static partial class Module1
         return rParam;
     }
 
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope25.__clr_placement_new_t tag)
-    {
-        return _Where;
-    }
-
     /// <summary>
     /// Generic stack view of an X509 stack, used with the generic stack functions.
     /// </summary>
     internal static unsafe stack_st* CheckX509Stack(stack_st_X509* sk)
     {
         return (stack_st*)((nint)sk);
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope26.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     internal static unsafe CCertificateChain** ForwardCertificateChain(CCertificateChain** rParam)
@@ -1079,11 +945,6 @@ internal static partial class Module1
     internal static unsafe CTime** ForwardTime(CTime** rParam)
     {
         return rParam;
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope27.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     internal static unsafe int QueryExtension(CCertificateExtension* self)
@@ -1132,11 +993,6 @@ internal static partial class Module1
     internal static unsafe int GetChainCertificates(CCertificateChain* self, OpaqueRecord07* pvecCertificates)
     {
         return GetChainCertificatesBase((CCertificateChainBase*)((nint)self), pvecCertificates);
-    }
-
-    internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope28.__clr_placement_new_t tag)
-    {
-        return _Where;
     }
 
     /// <summary>

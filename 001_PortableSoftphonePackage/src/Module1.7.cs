@@ -851,13 +851,6 @@ internal partial class Module1
 		return where;
 	}
 
-	internal unsafe static CMarshaler* WriteBoolData(CMarshaler* a, bool* rData)
-	{
-		// Exactly one byte is written for a bool, so the reader must take one byte back.
-		caws(a, rData, 1u);
-		return a;
-	}
-
 	internal unsafe static CMarshaler* WriteULongData(CMarshaler* a, ulong* rData)
 	{
 		// Eight bytes, matching the width of ulong.
