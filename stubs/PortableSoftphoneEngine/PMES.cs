@@ -2,8 +2,11 @@
 // repository; no SIP stack or media runs here). It reads the app's JSON messages, each a
 // length-prefixed UTF-8 string, from one pipe and answers on the other: a configuration message with
 // eMessageIdEvConfigSuccess for each slot, eMessageIdPmesFinalizeSipStack with
-// eMessageIdEvMesSipStackFinalized. It ends when the app closes its end of the input pipe.
+// eMessageIdEvMesSipStackFinalized. Like the native engine it starts and stops the media device
+// manager and hands its traces to Module1.LogToCallback. It ends when the app closes its end of the
+// input pipe.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Pipes;
 using System.Runtime.InteropServices;
@@ -49,6 +52,7 @@ namespace PIAL
         private static void Run(object state)
         {
             int[] fds = (int[])state;
+            Module1.initialize_mdm(Process.GetCurrentProcess().Id);
             using (BinaryReader reader = new BinaryReader(new AnonymousPipeClientStream(PipeDirection.In, new SafePipeHandle(new IntPtr(fds[0]), true)), Encoding.UTF8))
             using (BinaryWriter writer = new BinaryWriter(new AnonymousPipeClientStream(PipeDirection.Out, new SafePipeHandle(new IntPtr(fds[1]), true)), Encoding.UTF8))
             {
@@ -65,6 +69,7 @@ namespace PIAL
                 }
                 Trace(EMxTraceLevel.eLevel2, "PMES stopped");
             }
+            Module1.shutdown_mdm();
         }
 
         private static void Answer(string message, BinaryWriter writer)
@@ -148,7 +153,7 @@ namespace PIAL
             byte[] bytes = Encoding.UTF8.GetBytes(text);
             fixed (byte* trace = bytes)
             {
-                PortableSoftphoneComponent.LogHandler.WriteTrace(level, 0u, (sbyte*)trace, bytes.Length);
+                Module1.LogToCallback(level, 0u, (sbyte*)trace, bytes.Length);
             }
         }
     }

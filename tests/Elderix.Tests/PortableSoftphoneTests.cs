@@ -1,19 +1,60 @@
 using System;
 using System.Collections.Concurrent;
+using System.Reflection;
+using System.Text;
+using Elderix.WindowsIntegration;
 using Newtonsoft.Json.Linq;
 using PortableSoftphone.NET_TestApp.PSP;
+using PortableSoftphoneComponent;
 using PortableSoftphonePackage;
 using Xunit;
 
 namespace Elderix.Tests
 {
     /// <summary>
-    /// The softphone package as PspPlugin drives it: the wrapper, its pipes and reader, on the
-    /// stand-in engine. One class, so the singleton is never used by two tests at once.
+    /// The softphone package as PspPlugin and a native caller drive it: the wrapper, its pipes and
+    /// reader, on the stand-in engine. The engine starts the media device manager and writes to
+    /// the program's log, both process-wide, so these run alone.
     /// </summary>
-    public class PortableSoftphoneTests
+    [Collection(WindowsIntegrationState.Name)]
+    public class PortableSoftphoneTests : IDisposable
     {
         private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+
+        private readonly WindowsIntegrationState.Logger _logger = new WindowsIntegrationState.Logger();
+
+        public PortableSoftphoneTests() => Configuration.SetLogger(_logger);
+
+        public void Dispose()
+        {
+            PortableSoftPhone.Instance.Shutdown();
+            Configuration.SetLogger(null);
+        }
+
+        /// <summary>
+        /// Calls one of Module1's entry points for native callers.
+        /// </summary>
+        private static object Export(string name, params object[] args)
+        {
+            return typeof(PspRustBridge).Assembly.GetType("Module1").GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
+        }
+
+        private unsafe delegate int SendMessageExtern(sbyte* msg);
+
+        private static unsafe int SendExtern(string json)
+        {
+            MethodInfo export = typeof(PspRustBridge).Assembly.GetType("Module1").GetMethod("sendMessageExtern", BindingFlags.Static | BindingFlags.NonPublic);
+            byte[] utf8 = Encoding.UTF8.GetBytes(json + "\0");
+            fixed (byte* msg = utf8)
+            {
+                return ((SendMessageExtern)Delegate.CreateDelegate(typeof(SendMessageExtern), export))((sbyte*)msg);
+            }
+        }
+
+        private bool Logged(string text)
+        {
+            return WindowsIntegrationState.WaitFor(() => _logger.Has(ILogger.ELogLevel.eInfo, "PSP", text), 10000);
+        }
 
         private sealed class MessageReceiver : IPspMsgCallback
         {
@@ -120,6 +161,52 @@ namespace Elderix.Tests
             phone.SendDataToWriterPipe(FinalizeMessage());
             Assert.True(phone.Shutdown());
             Assert.Empty(receiver.Messages);
+        }
+    
+
+        [Fact]
+        public void NativeCallerStartsTalksAndStopsThroughTheBridge()
+        {
+            Export("logHandlerInitializeExtern");
+            Export("setTraceLevelExtern", (int)LogHandler.ETraceLevels.eTraceLevelInfo);
+            Assert.True((bool)Export("startPortableSoftphoneExtern"));
+
+            string configuration = ConfigurationMessage(ConfigTypes.ConfigId.eConfigSlotSipRegistration1);
+            Assert.Equal(Encoding.UTF8.GetByteCount(configuration), SendExtern(configuration));
+            Assert.True(Logged("[PspRustBridge::OnMessageReceived] {\"messageId\":1001,\"properties\":{\"0\":50}}"));
+
+            // Below the Info level the bridge's messages are not written.
+            Export("setTraceLevelExtern", (int)LogHandler.ETraceLevels.eTraceLevelError);
+            SendExtern(FinalizeMessage());
+            Assert.True((bool)Export("stopPortableSoftphoneExtern"));
+            Assert.False((bool)Export("stopPortableSoftphoneExtern"));
+            Assert.DoesNotContain(_logger.Lines, l => l.message.Contains("[PspRustBridge::OnMessageReceived] {\"messageId\":1002"));
+        }
+
+        [Fact]
+        public void EngineTracesReachTheLogAtTheActivatedLevels()
+        {
+            PortableSoftPhone phone = PortableSoftPhone.Instance;
+            MessageReceiver receiver = new MessageReceiver();
+            Export("logHandlerInitializeExtern");
+            Assert.True((bool)Export("setTraceActivationLevelExtern", (int)LogHandler.ETraceActivationLevels.eTraceActivationLevel0));
+            phone.Initialize();
+            phone.SetMsgCallback(receiver);
+
+            // Level 0 carries the engine's errors, level 4 each message it receives.
+            phone.SendDataToWriterPipe("no JSON");
+            phone.SendDataToWriterPipe(ConfigurationMessage(ConfigTypes.ConfigId.eConfigSlotGlobal));
+            receiver.Next();
+            Assert.True(Logged("PMES message is no engine message"));
+            Assert.DoesNotContain(_logger.Lines, l => l.message.Contains("PMES received"));
+
+            Assert.True((bool)Export("setTraceActivationLevelExtern", (int)LogHandler.ETraceActivationLevels.eTraceActivationLevel4));
+            // A value that is no level is refused and leaves level 4 on.
+            Assert.False((bool)Export("setTraceActivationLevelExtern", 5));
+            phone.SendDataToWriterPipe(FinalizeMessage());
+            receiver.Next();
+            Assert.True(Logged("PMES received {"));
+            phone.Shutdown();
         }
     }
 }

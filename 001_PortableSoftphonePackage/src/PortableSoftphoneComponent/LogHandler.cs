@@ -1,4 +1,5 @@
 using System.Text;
+using Elderix.WindowsIntegration;
 
 namespace PortableSoftphoneComponent
 {
@@ -94,6 +95,7 @@ namespace PortableSoftphoneComponent
 
         private void Write(string message)
         {
+            Configuration.log(ILogger.ELogLevel.eInfo, "PSP", "{0}", message);
         }
     }
 }

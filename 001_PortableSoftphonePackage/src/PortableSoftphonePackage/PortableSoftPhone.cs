@@ -52,7 +52,7 @@ namespace PortableSoftphonePackage
 
         public void SetExternalHelper(IExternalHelper helperDelegate)
         {
-            ExternalHelperProvider.externalHelper = helperDelegate;
+            Module1.SetHelperDelegate(helperDelegate);
             m_externalHelper = helperDelegate;
         }
         private void ClearCallbackAndHelper()
@@ -60,7 +60,7 @@ namespace PortableSoftphonePackage
             string msg = "[PortableSoftPhone::ClearCallbackAndHelper] Clear Callbacks";
             LogHandler.Instance.Info(msg);
             m_externalHelper = null;
-            ExternalHelperProvider.externalHelper = null;
+            Module1.RemoveHelperDelegate();
             m_callback = null;
         }
 
