@@ -161,11 +161,11 @@ namespace PortableSoftphonePackage
                 pPmesInstance = null;
                 readerThread = m_readerThread;
                 m_readerThread = null;
+                readerFd = 0;
+                writerFd = 0;
             }
-            // The reader ends when the engine has closed its end, and closes readerFd.
+            // The reader ends when the engine has closed its end, and closes its descriptor.
             readerThread.Join();
-            readerFd = 0;
-            writerFd = 0;
             LogHandler.Instance.Info("[PortableSoftPhone::Shutdown] engine stopped");
             return true;
         }
