@@ -48,7 +48,7 @@ internal struct CAsyncResolver
 }
 internal struct CAsyncTcpSocket
 {
-    internal struct EAsyncTcpSocketState { }
+    internal enum EAsyncTcpSocketState { }
 }
 internal struct CAsyncTlsSocket
 {
@@ -60,14 +60,14 @@ internal struct CBasicConstraints { }
 internal struct CBasicConstraintsOpenSsl { }
 internal struct CBinarySemaphore
 {
-    internal enum EInitValue {  }
+    internal enum EInitValue { }
 }
 internal struct CBlob { }
 internal struct CCertificate { }
 internal struct CCertificateBase
 {
-    internal struct EEncoding { }
-    internal struct EVersion { }
+    internal enum EEncoding { }
+    internal enum EVersion { }
 }
 internal struct CCertificateChain { }
 internal struct CCertificateChainBase { }
@@ -75,25 +75,25 @@ internal struct CCertificateChainOpenSsl { }
 internal struct CCertificateExtension { }
 internal struct CCertificateExtensionOpenSsl
 {
-    internal struct ENameType { }
-    internal struct EType { }
+    internal enum ENameType { }
+    internal enum EType { }
 }
 internal struct CCertificateIssuer { }
 internal struct CCertificateIssuerOpenSsl
 {
-    internal struct EName { }
+    internal enum EName { }
 }
 internal struct CCertificateOpenSsl { }
 internal struct CCertificateSubject { }
 internal struct CCertificateSubjectOpenSsl
 {
-    internal struct EName { }
+    internal enum EName { }
 }
 internal struct CChannelTransportMgr { }
 internal struct CCipher
 {
     internal enum EAlgorithm { CIPHER_ALGO_NULL, eAES128_CBC }
-    internal struct EMode { }
+    internal enum EMode { }
 }
 internal struct CCountingSemaphore { }
 internal struct CCrypto { }
@@ -116,7 +116,7 @@ internal struct CExtendedKeyUsage { }
 internal struct CExtendedKeyUsageOpenSsl { }
 internal struct CFile
 {
-    internal enum EMode {  }
+    internal enum EMode { }
 }
 internal struct CFqdn { }
 internal struct CFrameworkInitializer
@@ -190,7 +190,7 @@ internal struct CPrivateKeyOpenSsl { }
 internal struct CPublicKey { }
 internal struct CPublicKeyOpenSsl
 {
-    internal struct EAlgorithm { }
+    internal enum EAlgorithm { }
 }
 internal struct CRawHeader { }
 internal struct CRequestLine { }
@@ -272,7 +272,7 @@ internal struct CSdpFieldAttributeRtcp { }
 internal struct CSdpFieldAttributeRtcpFb { }
 internal struct CSdpFieldAttributeRtcpXr
 {
-    internal struct EStatisticsFlag { }
+    internal enum EStatisticsFlag { }
 }
 internal struct CSdpFieldAttributeRtpmap { }
 internal struct CSdpFieldConnectionData { }
@@ -287,7 +287,7 @@ internal struct CSdpPacket { }
 internal struct CSdpParser
 {
     internal enum EAddressType { eIP4, eIP6 }
-    internal struct EMediaType { }
+    internal enum EMediaType { }
     internal enum ERtpCompressionAlgorithm { eCOMPRESSION_802_3RED, eCOMPRESSION_TEL_EVENT }
     internal enum ETransportProtocol { eTRANSPORT_DCCP, eTRANSPORT_DCCP_CCIDX, eTRANSPORT_DCCP_RFC4342, eTRANSPORT_DCCP_TFRC, eTRANSPORT_DCCP_TFRCEXT, eTRANSPORT_DCCP_TFRCEXT_TSLOC, eTRANSPORT_DCCP_TFRC_BULK, eTRANSPORT_DCCP_TFRC_TSLOC, eTRANSPORT_FINGERPRINT, eTRANSPORT_SCTP_DTLS }
 }
@@ -319,7 +319,7 @@ internal struct CSipClientSocket
 internal struct CSipConnectionSvc { }
 internal struct CSipCoreConfig
 {
-    internal struct EMessage { }
+    internal enum EMessage { }
 }
 internal struct CSipCoreEventList
 {
@@ -366,7 +366,7 @@ internal struct CSipParserSvc
 }
 internal struct CSipPersistentConnectionList
 {
-    internal struct EReconnectionScheme { }
+    internal enum EReconnectionScheme { }
     internal struct SConnectionData { }
     internal struct SPacketUpdatedParams { }
     internal struct STransportMgrData { }
@@ -405,7 +405,7 @@ internal struct CSipSubscriberSvc
 {
     internal struct CTimerId
     {
-        internal enum EType {  }
+        internal enum EType { }
     }
     internal struct SEventInfo { }
     internal struct SSubscription { }
@@ -424,7 +424,7 @@ internal struct CSipTransactionMgr { }
 internal struct CSipTransportSvc { }
 internal struct CSipUri
 {
-    internal struct EParameterCreationBehavior { }
+    internal enum EParameterCreationBehavior { }
 }
 internal struct CSipViaManagementSvc { }
 internal struct CSocket { }
@@ -444,7 +444,7 @@ internal struct CString
 internal struct CStringHelper
 {
     internal enum EAllowLws { EAllow, EDontAllow }
-    internal struct ESipEscapeHexCase { }
+    internal enum ESipEscapeHexCase { }
 }
 internal struct CSubAllocator { }
 internal struct CSubjectAlternateName { }
@@ -453,7 +453,7 @@ internal struct CTcpSocket { }
 internal struct CTelUri { }
 internal struct CThread
 {
-    internal struct EPriority { }
+    internal enum EPriority { }
     internal struct STsdElement { }
     internal struct STsdKey { }
     internal struct ThreadSpecificData { }
@@ -496,7 +496,7 @@ internal struct CUANetworkInterface
 internal struct CUAOptionsKeepAlive { }
 internal struct CUAPresencePublication
 {
-    internal struct EState { }
+    internal enum EState { }
 }
 internal struct CUAStackController { }
 internal struct CUAUserAppearance { }
@@ -515,9 +515,9 @@ internal struct CWatcherInfo
 internal struct CWrappedByteBuffer { }
 internal struct CXmlElement
 {
-    internal struct ECreatePosition { }
-    internal struct ENsDeclarationBehavior { }
-    internal struct ENsDeclarationPosition { }
+    internal enum ECreatePosition { }
+    internal enum ENsDeclarationBehavior { }
+    internal enum ENsDeclarationPosition { }
     internal struct SNamespace { }
 }
 internal struct CXmlGenericWriter
@@ -551,13 +551,13 @@ internal struct DosRef { }
 internal struct DrsRef { }
 internal struct DrtRef { }
 internal enum EDataType { ENUM_DT_DATE, ENUM_DT_MAILBOX_URI, ENUM_DT_MAILBOX_URI_LIST, ENUM_DT_NAME_ADDR, ENUM_DT_NAME_ADDR_LIST, ENUM_DT_QUOTED_STRING, ENUM_DT_RAW, ENUM_DT_TEXT, ENUM_DT_TOKEN }
-internal struct EPialMessage { }
+internal enum EPialMessage { }
 internal enum ERequestType { Options }
-internal struct ESipHeaderType { }
-internal struct ESipMethod { }
-internal enum ESipStatusClass {  }
+internal enum ESipHeaderType { }
+internal enum ESipMethod { }
+internal enum ESipStatusClass { }
 internal enum ESipTransport { ENUM_ST_TCP, ENUM_ST_TLS, TCP, UDP, eTLS }
-internal struct ETlsVersion { }
+internal enum ETlsVersion { }
 internal struct EncoderState { }
 internal struct EventHandle { }
 internal struct EventInfoHandle { }
@@ -631,7 +631,7 @@ internal struct IMediaBuffer { }
 internal struct IMediaEventListener { }
 internal struct IMediaObserver
 {
-    internal struct EMediaError { }
+    internal enum EMediaError { }
 }
 internal struct IMessageService { }
 internal struct IMspVideoChannelMgr { }
@@ -667,26 +667,26 @@ internal struct ISipClientEventControl { }
 internal struct ISipConnectionManagement { }
 internal struct ISipConnectionSvc
 {
-    internal struct EDirection { }
+    internal enum EDirection { }
 }
 internal struct ISipContext { }
 internal struct ISipContextObserver { }
 internal struct ISipCoreConfig
 {
-    internal struct EClientTransactionTimeoutCustomBehaviour { }
-    internal struct EIpVersionConfig { }
-    internal struct ERfc3261ServerNonInviteTransactionMatchingScheme { }
-    internal struct EServiceUnavailableFailoverRule { }
+    internal enum EClientTransactionTimeoutCustomBehaviour { }
+    internal enum EIpVersionConfig { }
+    internal enum ERfc3261ServerNonInviteTransactionMatchingScheme { }
+    internal enum EServiceUnavailableFailoverRule { }
     internal struct SNetworkIf { }
 }
 internal struct ISipCoreSvc
 {
-    internal struct EDirection { }
+    internal enum EDirection { }
 }
 internal struct ISipCoreUser { }
 internal struct ISipDataLogger
 {
-    internal struct EDirection { }
+    internal enum EDirection { }
 }
 internal struct ISipDialogMatcher { }
 internal struct ISipDigestClientAuthSvc
@@ -706,7 +706,7 @@ internal struct ISipRedirectionSvc { }
 internal struct ISipRefereeSvc { }
 internal struct ISipReferrerMgr
 {
-    internal struct EState { }
+    internal enum EState { }
 }
 internal struct ISipReferrerSvc { }
 internal struct ISipRegistrationSvc { }
@@ -714,8 +714,8 @@ internal struct ISipReliableProvisionalResponseSvc { }
 internal struct ISipReplacesSvc { }
 internal struct ISipReqCtxConnectionSvc
 {
-    internal struct EPacketSendingAction { }
-    internal struct ETargetListGenerationStep { }
+    internal enum EPacketSendingAction { }
+    internal enum ETargetListGenerationStep { }
 }
 internal struct ISipReqCtxCoreSvc { }
 internal struct ISipReqCtxTargetListHandlerSvc
@@ -724,18 +724,18 @@ internal struct ISipReqCtxTargetListHandlerSvc
 }
 internal struct ISipRequestContext
 {
-    internal struct ETargetListUpdateRestriction { }
+    internal enum ETargetListUpdateRestriction { }
 }
 internal struct ISipServerEventControl { }
 internal struct ISipSessionSvc { }
 internal struct ISipSessionTimerSvc { }
 internal struct ISipSessionTransaction
 {
-    internal struct ESessionDialogState { }
+    internal enum ESessionDialogState { }
 }
 internal struct ISipSessionTransactionController
 {
-    internal struct ESessionDialogTerminationType { }
+    internal enum ESessionDialogTerminationType { }
 }
 internal struct ISipSubscriberSvc { }
 internal struct ISipSwitchbackPersistentConnection { }
@@ -748,14 +748,14 @@ internal struct ISipTransferSvc07 { }
 internal struct ISipTransportMgr { }
 internal struct ISipTransportObserver
 {
-    internal struct EClosureType { }
+    internal enum EClosureType { }
 }
 internal struct ISipTransportUser { }
 internal struct ISipUpdateSvc { }
 internal struct ISipUserAgentSvc { }
 internal struct ISocket
 {
-    internal struct ECloseBehavior { }
+    internal enum ECloseBehavior { }
 }
 internal struct ISrtpCfg
 {
@@ -770,7 +770,7 @@ internal struct IUAVoiceQualityReporterMgr { }
 internal struct IUnknown { }
 internal struct IUri
 {
-    internal struct ESpecialCharactersAllowed { }
+    internal enum ESpecialCharactersAllowed { }
     internal enum EUriType { ENUM_URI_MAILTO, ENUM_URI_TEL, EOther }
 }
 internal struct IntSlot { }
@@ -1422,7 +1422,7 @@ internal struct STraceNode { }
 internal struct ScannerState { }
 internal struct SdpFmtpH263
 {
-    internal struct EParameterP { }
+    internal enum EParameterP { }
     internal struct SResolutionMpi { }
 }
 internal struct SdpFmtpH264
@@ -2112,7 +2112,7 @@ internal struct ta
 {
     internal struct __clr_placement_new_t { }
 }
-internal enum tagCLSCTX {  }
+internal enum tagCLSCTX { }
 internal struct td
 {
     internal struct __clr_placement_new_t { }
@@ -2170,7 +2170,7 @@ namespace std
     internal struct _Loop_vals_t { }
     internal struct _Node_assert { }
     internal struct _Node_base { }
-    internal enum _Node_flags {  }
+    internal enum _Node_flags { }
     internal struct _Node_type { }
     internal struct _One_then_variadic_args_t { }
     internal struct _Zero_then_variadic_args_t { }
@@ -2263,8 +2263,8 @@ namespace std
     internal struct random_device { }
     internal struct regex_constants
     {
-        internal enum match_flag_type {  }
-        internal enum syntax_option_type {  }
+        internal enum match_flag_type { }
+        internal enum syntax_option_type { }
     }
 }
 namespace PIAL
@@ -2280,13 +2280,13 @@ namespace PIAL
     }
     internal struct Config { }
     internal struct Connection { }
-    internal struct EAudioPaths { }
-    internal struct EDataType { }
-    internal struct EPialMessage { }
+    internal enum EAudioPaths { }
+    internal enum EDataType { }
+    internal enum EPialMessage { }
     internal enum EPropertyType { ePropertyType_Unknown }
-    internal struct EQueueError { }
+    internal enum EQueueError { }
     internal enum ERequestType { eRequestType_Notify }
-    internal struct EVideoInputs { }
+    internal enum EVideoInputs { }
     internal struct IAudioHandler { }
     internal struct ICall { }
     internal struct IConfigurationChangedListener { }
