@@ -38,7 +38,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 	/// </summary>
 	public ClientSession(DeviceService2 service) 
 	{
-		if (!service.ol()) 
+		if (!service.IsSupportedDeviceType) 
 		{
 			return;
 		}
@@ -59,9 +59,9 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 		{
 			host.oo(new EventHandler<DataReceivedEventArgs>(this.OnReportReceived));
 			service.ok(new EventHandler(this.OnSessionClosed));
-			if (!host.oo()) 
+			if (!host.IsOpen) 
 			{
-				host.op();
+				host.Open();
 			}
 		}
 	}
@@ -291,7 +291,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 		if ((host != null)) 
 		{
 			host.op(new EventHandler<DataReceivedEventArgs>(this.OnReportReceived));
-			host.oo();
+			host.Close();
 			if (((!this.disposed && (owner != null)))) 
 			{
 				owner.ol(new EventHandler(this.OnSessionClosed));
@@ -304,8 +304,41 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 		}
 	}
 	
+	/// <summary>
+	/// A reply carrying the sequence of the request being waited for ends that wait; every other
+	/// message goes to the listeners. Input shorter than a header is dropped.
+	/// </summary>
+	private void OnReportReceived(object sender, DataReceivedEventArgs e)
+	{
+		HidMessage message = HidMessageCodec.Decode(e.Data);
+		if ((message == null))
+		{
+			return;
+		}
+		if (((message.MessageKind() == HidMessage.MessageKind2.Reply) && (message.Sequence() == this.lastSequence) && !this.awaiting))
+		{
+			// Only the first matching reply counts; a repeated one is dropped.
+			this.awaiting = true;
+			this.response = message;
+			this.replyEvent.Set();
+			return;
+		}
+		EventHandler<HidMessageEventArgs> listeners = this.messageListeners;
+		if ((listeners != null))
+		{
+			HidMessageEventArgs args = new HidMessageEventArgs();
+			args.Message(message);
+			listeners(this, args);
+		}
+	}
+
+	void ReportChannelBase.jy(EventHandler<HidMessageEventArgs> value)
+	{
+		this.RemoveMessageListener(value);
+	}
+	
 	private static bool IsPrimaryHost(HidDevice device) 
 	{
-		return (device.oo() == 65280);
+		return (device.VendorId == 65280);
 	}
 }

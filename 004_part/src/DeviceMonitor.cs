@@ -7,6 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Threading;
+using Microsoft.Win32.SafeHandles;
 
 #region DeviceMonitor class
 
@@ -168,6 +169,47 @@ using System.Threading;
         }
         #endregion
 
+        #region Device source methods
+
+        /// <summary>
+        /// Takes the first snapshots, opening a removal watch on each device, then starts the
+        /// change window, the debounce timer and the thread that raises the queued events.
+        /// </summary>
+        void IDeviceSource.Start()
+        {
+            lock (stateLock) {
+                currentDevices = BuildDevices(true);
+                currentInfos = Start.Where(info => !currentDevices.Any(dev => BelongsToDevice(dev, info))).ToList();
+            }
+            debounceTimer = new System.Threading.Timer(state => OnDebounceElapsed(this, EventArgs.Empty), null, Timeout.Infinite, Timeout.Infinite);
+            watcher = new NotificationWindowHost(GetHidGuid());
+            watcher.Changed += OnChangeNotified;
+            var pump = new Thread(PumpEvents);
+            pump.IsBackground = true;
+            pump.Start();
+        }
+
+        public void AddDeviceAddedHandler(DeviceEventHandler handler)
+        {
+            DeviceAdded += handler;
+        }
+
+        public void RemoveDeviceAddedHandler(DeviceEventHandler handler)
+        {
+            DeviceAdded -= handler;
+        }
+
+        public void AddDeviceRemovedHandler(DeviceEventHandler handler)
+        {
+            DeviceRemoved += handler;
+        }
+
+        public void RemoveDeviceRemovedHandler(DeviceEventHandler handler)
+        {
+            DeviceRemoved -= handler;
+        }
+        #endregion
+
         #region internal HID methods
         
         /// <summary>
@@ -186,14 +228,14 @@ using System.Threading;
                 foreach (var dev in devices) {
                     // This is a linear scan over every group found so far. The break stops an
                     // interface from joining more than one group.
-                    if (dev.Entries.Find(x => IsSameDevice(x, hidDevice)) != null) {
+                    if (dev.Entries().Find(x => IsSameDevice(x, hidDevice)) != null) {
                         isNextDeviceIsAlreadyRegistered = true;
                         dev.AddEntry(hidDevice);
                         break;
                     }
                 }
                 if (!isNextDeviceIsAlreadyRegistered) {
-                    var telephonyDevice = new DevicePathReader(hidDevice.Order, hidDevice.Index, hidDevice.Title, hidDevice.Version, hidDevice.Author, hidDevice.Source);
+                    var telephonyDevice = new DevicePathReader(hidDevice.Order(), hidDevice.Index(), hidDevice.Title(), hidDevice.Version(), hidDevice.Author(), hidDevice.Source());
                     telephonyDevice.AddEntry(hidDevice);
                     devices.Add(telephonyDevice);
                     if (subscribe) {
@@ -213,13 +255,13 @@ using System.Threading;
         public ReadOnlyCollection<PackageKey> EnumerateInfos(int vendorId)
         {
             var infos = new List<PackageKey>();
-            string vendorPattern = string.Format(ResourceStrings.GetString(83578756), vendorId);
+            string vendorPattern = string.Format(ResourceStrings.vi(83578756), vendorId);
             NativeMethods2.DeviceInterfaceData deviceData = default(NativeMethods2.DeviceInterfaceData);
             // SetupAPI rejects the structure unless cbSize matches the marshalled size.
             deviceData.cbSize = Marshal.SizeOf(deviceData);
             // Flag 6 is DIGCF_PRESENT | DIGCF_ALLCLASSES, so only devices currently attached are
             // listed, across all classes.
-            IntPtr deviceInfoSet = NativeMethods2.SetupDiGetClassDevs(0, ResourceStrings.GetString(83578849), IntPtr.Zero, 6);
+            IntPtr deviceInfoSet = NativeMethods2.SetupDiGetClassDevs(0, ResourceStrings.vi(83578849), IntPtr.Zero, 6);
             // INVALID_HANDLE_VALUE is -1. Comparing as Int64 works the same in 32-bit and 64-bit
             // processes.
             if (deviceInfoSet.ToInt64() == -1L) {
@@ -241,21 +283,21 @@ using System.Threading;
                         // Upper-casing with the invariant culture keeps the prefix tests
                         // independent of the user's locale.
                         hardwareId = hardwareId.ToUpper(CultureInfo.InvariantCulture);
-                        if (hardwareId.StartsWith(vendorPattern) || hardwareId.StartsWith(ResourceStrings.GetString(83578879))) {
-                            if (!hardwareId.Contains(ResourceStrings.GetString(83575457))) {
+                        if (hardwareId.StartsWith(vendorPattern) || hardwareId.StartsWith(ResourceStrings.vi(83578879))) {
+                            if (!hardwareId.Contains(ResourceStrings.vi(83575457))) {
                                 try {
                                     // The product id is the 4 characters that start 4 characters
                                     // after the marker, read as hex. For example, "0A1F" gives
                                     // 2591. A missing marker or short id throws here and the
                                     // device is skipped.
-                                    string text = hardwareId.Substring(hardwareId.IndexOf(ResourceStrings.GetString(83578843), StringComparison.InvariantCulture) + 4, 4);
+                                    string text = hardwareId.Substring(hardwareId.IndexOf(ResourceStrings.vi(83578843), StringComparison.InvariantCulture) + 4, 4);
                                     int productId = int.Parse(text, NumberStyles.AllowHexSpecifier);
                                     // Property 0 is SPDRP_DEVICEDESC. If it cannot be read, a
                                     // fixed fallback text is used instead.
                                     if (NativeMethods2.SetupDiGetDeviceRegistryProperty(deviceInfoSet, ref deviceData, 0, ref propertyType, buffer, 2048, ref requiredSize)) {
                                         text = Marshal.PtrToStringAuto(buffer);
                                     } else {
-                                        text = ResourceStrings.GetString(83578832);
+                                        text = ResourceStrings.vi(83578832);
                                     }
                                     string instanceId = string.Empty;
                                     StringBuilder builder = new StringBuilder(2048);
@@ -275,6 +317,116 @@ using System.Threading;
             Marshal.FreeHGlobal(buffer);
             NativeMethods2.SetupDiDestroyDeviceInfoList(deviceInfoSet);
             return new ReadOnlyCollection<PackageKey>(infos);
+        }
+
+        /// <summary>
+        /// Lists every HID interface of the vendor's devices. While device installations are
+        /// pending it waits, up to ten times 200 ms, so a device being installed is seen whole.
+        /// </summary>
+        private List<PluginEntry> LoadDevicesWithRetry()
+        {
+            for (int attempt = 0; attempt < 10 && IsTimeout(); attempt++) {
+                Thread.Sleep(200);
+            }
+            var entries = new List<PluginEntry>();
+            Guid guid = GetHidGuid();
+            // Flag 0x12 is DIGCF_PRESENT | DIGCF_DEVICEINTERFACE.
+            IntPtr deviceInfoSet = NativeMethods2.SetupDiGetClassDevs(ref guid, null, IntPtr.Zero, 0x12);
+            if (deviceInfoSet.ToInt64() == -1L) {
+                return entries;
+            }
+            NativeMethods2.InterfaceData interfaceData = default(NativeMethods2.InterfaceData);
+            interfaceData.cbSize = Marshal.SizeOf(interfaceData);
+            IntPtr detail = Marshal.AllocHGlobal(2048);
+            try {
+                for (int index = 0; NativeMethods2.SetupDiEnumDeviceInterfaces(deviceInfoSet, IntPtr.Zero, ref guid, index, ref interfaceData); index++) {
+                    int requiredSize = 0;
+                    // The detail's cbSize is 8 in a 64-bit process and 6 in a 32-bit one; the path
+                    // follows it at offset 4.
+                    Marshal.WriteInt32(detail, IntPtr.Size == 8 ? 8 : 4 + Marshal.SystemDefaultCharSize);
+                    if (NativeMethods2.SetupDiGetDeviceInterfaceDetail(deviceInfoSet, ref interfaceData, detail, 2048, ref requiredSize, IntPtr.Zero)) {
+                        PluginEntry entry = ReadEntry(Marshal.PtrToStringAuto(IntPtr.Add(detail, 4)));
+                        if (entry != null && entry.Order() == 2830) {
+                            entries.Add(entry);
+                        }
+                    }
+                }
+            } finally {
+                Marshal.FreeHGlobal(detail);
+                NativeMethods2.SetupDiDestroyDeviceInfoList(deviceInfoSet);
+            }
+            return entries;
+        }
+
+        /// <summary>
+        /// Reads one HID interface, opened without read or write access so that interfaces held
+        /// by the system (keyboards) can be read too: ids, version, strings and the top-level
+        /// usage page. Null when it cannot be read.
+        /// </summary>
+        private static PluginEntry ReadEntry(string path)
+        {
+            using (SafeFileHandle handle = HidNative.CreateFile(path, 0, 3, IntPtr.Zero, 3, 0, IntPtr.Zero)) {
+                HidNative.HidAttributes attributes = default(HidNative.HidAttributes);
+                attributes.size = Marshal.SizeOf(attributes);
+                IntPtr preparsedData;
+                if (handle.IsInvalid || !HidNative.HidD_GetAttributes(handle, ref attributes) || !HidNative.HidD_GetPreparsedData(handle, out preparsedData)) {
+                    return null;
+                }
+                HidNative.HidCaps caps;
+                HidNative.HidP_GetCaps(preparsedData, out caps);
+                HidNative.HidD_FreePreparsedData(preparsedData);
+                var entry = new PluginEntry();
+                // The attribute ids are declared signed, so they go through ushort to keep product
+                // ids above 0x7FFF positive.
+                entry.Order((ushort)attributes.vendorId);
+                entry.Index((ushort)attributes.productId);
+                entry.Version(new Version((ushort)attributes.versionNumber >> 8, attributes.versionNumber & 0xFF));
+                entry.Title(ReadString(handle, NativeMethods2.HidD_GetProductString));
+                entry.Description(ReadString(handle, NativeMethods2.HidD_GetManufacturerString));
+                entry.Author(ReadString(handle, NativeMethods2.HidD_GetSerialNumberString));
+                entry.Kind(caps.usagePage);
+                entry.Key(path);
+                entry.Source(path);
+                return entry;
+            }
+        }
+
+        private static string ReadString(SafeFileHandle handle, Func<SafeFileHandle, StringBuilder, int, bool> query)
+        {
+            // HID strings hold at most 126 wide characters; the length is in bytes.
+            var text = new StringBuilder(127);
+            return query(handle, text, 254) ? text.ToString() : string.Empty;
+        }
+
+        /// <summary>
+        /// Interfaces are one physical device when vendor id, product id and serial number agree.
+        /// </summary>
+        private static bool IsSameDevice(PluginEntry first, PluginEntry second)
+        {
+            return first.Order() == second.Order() && first.Index() == second.Index() && string.Equals(first.Author(), second.Author(), StringComparison.Ordinal);
+        }
+
+        /// <summary>
+        /// A USB info belongs to a device with the same ids whose serial number, when it has one,
+        /// ends the info's instance id.
+        /// </summary>
+        private static bool BelongsToDevice(DevicePathReader device, PackageKey info)
+        {
+            return device.Size() == info.Major() && device.Priority() == info.Minor()
+                && (string.IsNullOrEmpty(device.Label()) || info.Key().EndsWith(device.Label(), StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Called when the removal watch of a device fails: the device leaves the snapshot, so no
+        /// later rescan reports it again, and its removal is queued.
+        /// </summary>
+        private void RemoveDevice(DevicePathReader device)
+        {
+            lock (stateLock) {
+                if (currentDevices != null && currentDevices.Remove(device)) {
+                    EnqueueDeviceRemoved(device);
+                }
+            }
         }
 
         public static bool IsTimeout()
@@ -310,6 +462,11 @@ using System.Threading;
             System.Threading.Tasks.Task.Factory.StartNew(ScheduleRescan);
         }
 
+        private void ScheduleRescan()
+        {
+            RaiseChanges();
+        }
+
         /// <summary>
         /// Compares fresh device and info lists with the stored snapshots, replaces the snapshots,
         /// and then queues notices. Each part runs only if someone subscribes to that kind of
@@ -333,8 +490,8 @@ using System.Threading;
                         newDevices.Add(dev);
                     }
                     currentDevices = devices;
-                    goneDevices.ForEach(EnqueueDeviceAdded);
-                    newDevices.ForEach(EnqueueDeviceRemoved);
+                    goneDevices.ForEach(EnqueueDeviceRemoved);
+                    newDevices.ForEach(EnqueueDeviceAdded);
                 }
                 if (InfoRemoved != null || InfoAdded != null) {
                     var goneInfos = new List<PackageKey>();
@@ -356,8 +513,8 @@ using System.Threading;
                     goneInfos.AddRange(currentInfos.Except(freeInfos));
                     newInfos.AddRange(freeInfos.Except(currentInfos));
                     currentInfos = freeInfos;
-                    goneInfos.ForEach(EnqueueInfoAdded);
-                    newInfos.ForEach(EnqueueInfoRemoved);
+                    goneInfos.ForEach(EnqueueInfoRemoved);
+                    newInfos.ForEach(EnqueueInfoAdded);
                 }
             }
         }

@@ -179,6 +179,22 @@ internal sealed class DevicePathReader : IEquatable<DevicePathReader>, IDisposab
 	}
 	
 	/// <summary>
+	/// Opens the device for reading only, to watch it: the pending read fails with an I/O error
+	/// once the device is unplugged, and the callback is called with this reader.
+	/// </summary>
+	public void OpenDeviceStream(DeviceEventHandler callback) 
+	{
+		this.exitCallback = callback;
+		// Generic read, shared read and write, an existing path, overlapped I/O.
+		this.fileHandle = NativeMethods.CreateFile(this.Path(), 0x80000000, 3, IntPtr.Zero, 3, 0x40000000, IntPtr.Zero);
+		if (this.fileHandle.IsInvalid) {
+			return;
+		}
+		this.stream = new FileStream(this.fileHandle, FileAccess.Read, 128, true);
+		this.BeginRead();
+	}
+	
+	/// <summary>
 	/// Reads 128 bytes at a time; each completion starts the next read, keeping one read pending.
 	/// </summary>
 	private void BeginRead() 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Threading;
-using DorriNor;
+using JabraHidTelephonyApi;
 
 internal sealed partial class DeviceService : IDisposable, IDeviceService
 {
@@ -103,7 +103,7 @@ internal sealed partial class DeviceService : IDisposable, IDeviceService
 		{
 			// The initial scan runs under the lock so readers never see a half-filled list.
 			Monitor.Enter(devices, ref flag);
-			foreach (DevicePathReader item in deviceSource.Start())
+			foreach (DevicePathReader item in deviceSource.Devices)
 			{
 				// abu may return null for a device it cannot use; such devices are skipped.
 				IHidTelephonyDevice hidTelephonyDevice = abu(item);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -138,9 +139,9 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
     public DeviceSession(PluginEntry entry, SessionGroup group)
     {
         this.host = group;
-        this.VendorId = ((ushort)(entry.Kind));
-        this.Manufacturer = entry.Description;
-        this.ProductName = entry.Key;
+        this.VendorId = ((ushort)(entry.Kind()));
+        this.Manufacturer = entry.Description();
+        this.ProductName = entry.Key();
         this.contextHandle = IntPtr.Zero;
         this.syncRoot = new object();
         this.inputBuffers = new Dictionary<int, byte[]>();
@@ -160,7 +161,7 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
         if ((!this.IsOpen))
         {
-            throw new InvalidOperationException(ResourceStrings.Get(83578603));
+            throw new InvalidOperationException(ResourceStrings.vi(83578603));
         }
         switch (group)
         {
@@ -208,7 +209,7 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
         if ((!this.IsOpen))
         {
-            throw new InvalidOperationException(ResourceStrings.Get(83578603));
+            throw new InvalidOperationException(ResourceStrings.vi(83578603));
         }
         LayoutPartition isInput = null;
         switch (group)
@@ -234,17 +235,17 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
         if ((!this.IsOpen))
         {
-            throw new InvalidOperationException(ResourceStrings.Get(83578603));
+            throw new InvalidOperationException(ResourceStrings.vi(83578603));
         }
         LayoutPartition inputReport = this.OutputValues.FirstOrDefault(ln => ((ln.UsagePage == usagePage) && (ln.Usage == usageId)));
         if ((null == inputReport))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578570));
+            throw new ArgumentException(ResourceStrings.vi(83578570));
         }
         byte[] buffer;
         if ((false == this.inputBuffers.TryGetValue(inputReport.ReportId, out buffer)))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578578));
+            throw new ArgumentException(ResourceStrings.vi(83578578));
         }
         this.UpdateItemValue(usagePage, usageId, state, buffer);
         this.WriteReport(inputReport.ReportId, buffer);
@@ -273,17 +274,17 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
         if ((false == this.IsOpen))
         {
-            throw new InvalidOperationException(ResourceStrings.Get(83578603));
+            throw new InvalidOperationException(ResourceStrings.vi(83578603));
         }
         GeometryBlock featureReport = this.OutputReports.FirstOrDefault(ln => ((ln.UsagePage == usagePage) && (ln.Usage == usageId)));
         if ((null == featureReport))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578570));
+            throw new ArgumentException(ResourceStrings.vi(83578570));
         }
         byte[] buffer;
         if ((false == this.inputBuffers.TryGetValue(featureReport.ReportId, out buffer)))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578578));
+            throw new ArgumentException(ResourceStrings.vi(83578578));
         }
         int copiedBytes = 0;
         byte[] copyBuffer = new byte[featureReport.ValueLength];
@@ -296,7 +297,7 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
             int hidP_SetUsageValueError = HidNative.HidP_SetUsageValueArray(HidNative.PreparsedDataHandle.Output, ((ushort)(usagePage)), 0, ((ushort)(usageId)), copyBuffer, ((short)(copyBuffer.Length)), this.contextHandle, buffer, buffer.Length);
             if ((HidpStatusSuccess != hidP_SetUsageValueError))
             {
-                throw new ApplicationException(ResourceStrings.Get(83578170));
+                throw new ApplicationException(ResourceStrings.vi(83578170));
             }
             this.WriteReport(featureReport.ReportId, buffer);
             // The step is the full chunk size even for a short final chunk. That ends the loop
@@ -317,17 +318,17 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
         if ((!this.IsOpen))
         {
-            throw new InvalidOperationException(ResourceStrings.Get(83578603));
+            throw new InvalidOperationException(ResourceStrings.vi(83578603));
         }
         LayoutPartition outputReport = this.FeatureValues.FirstOrDefault(ln => ((ln.UsagePage == usagePage) && (ln.Usage == usageId)));
         if ((null == outputReport))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578570));
+            throw new ArgumentException(ResourceStrings.vi(83578570));
         }
         byte[] buffer;
         if ((false == this.outputBuffers.TryGetValue(outputReport.ReportId, out buffer)))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578578));
+            throw new ArgumentException(ResourceStrings.vi(83578578));
         }
         System.Array.Clear(buffer, 0, buffer.Length);
         // The HID get-feature call needs the report id in byte 0 of the buffer to know which
@@ -335,7 +336,7 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         buffer[0] = outputReport.ReportId;
         if ((false == HidNative.HidD_GetFeature(this.deviceHandle, buffer, buffer.Length)))
         {
-            throw new ApplicationException(ResourceStrings.Get(83578141));
+            throw new ApplicationException(ResourceStrings.vi(83578141));
         }
         int usagesLength = this.settings.GetFeatureButtonCapsCount();
         HidNative.UsageAndPage[] usages = new HidNative.UsageAndPage[this.settings.GetFeatureButtonCapsCount()];
@@ -365,17 +366,17 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
         if ((!this.IsOpen))
         {
-            throw new InvalidOperationException(ResourceStrings.Get(83578603));
+            throw new InvalidOperationException(ResourceStrings.vi(83578603));
         }
         LayoutPartition outputReport = this.FeatureValues.FirstOrDefault(ln => ((ln.UsagePage == usagePage) && (ln.Usage == usageId)));
         if ((null == outputReport))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578570));
+            throw new ArgumentException(ResourceStrings.vi(83578570));
         }
         byte[] buffer;
         if ((false == this.outputBuffers.TryGetValue(outputReport.ReportId, out buffer)))
         {
-            throw new ArgumentException(ResourceStrings.Get(83578578));
+            throw new ArgumentException(ResourceStrings.vi(83578578));
         }
         System.Array.Clear(buffer, 0, buffer.Length);
         buffer[0] = outputReport.ReportId;
@@ -384,12 +385,12 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
             this.UpdateFeatureValue(usagePage, usageId, state, buffer);
             if ((false == HidNative.HidD_SetFeature(this.deviceHandle, buffer, buffer.Length)))
             {
-                throw new ApplicationException(ResourceStrings.Get(83578232));
+                throw new ApplicationException(ResourceStrings.vi(83578232));
             }
         }
         else
         {
-            throw new ApplicationException(ResourceStrings.Get(83578141));
+            throw new ApplicationException(ResourceStrings.vi(83578141));
         }
     }
     
@@ -405,7 +406,7 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
         if ((false == this.IsOpen))
         {
-            throw new InvalidOperationException(ResourceStrings.Get(83578603));
+            throw new InvalidOperationException(ResourceStrings.vi(83578603));
         }
         LayoutPartition inputReport = this.InputValues.FirstOrDefault(ln => ((ln.UsagePage == usagePage) && (ln.Usage == usageId)));
         if ((null == inputReport))
@@ -462,7 +463,7 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
             {
                 // A failed string query, or an empty one, leaves the result false, so the session
                 // is treated as not matching.
-                isFenlarioDevice = manufacturer.StartsWith(ResourceStrings.Get(83578262));
+                isFenlarioDevice = manufacturer.StartsWith(ResourceStrings.vi(83578262));
             }
         }
         // The buffer is freed and the handle closed on every path after a valid open. An exception
@@ -513,6 +514,230 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
     public void Dispose()
     {
         this.Close();
+    }
+
+    /// <summary>
+    /// Opens the interface for overlapped reading and writing, reads its report layout and starts
+    /// the read loop. Output-report buffers go into inputBuffers and feature-report buffers into
+    /// outputBuffers, which is where the item methods look for them.
+    /// </summary>
+    public void Open()
+    {
+        if (isClosed)
+        {
+            throw new DeviceClosedException();
+        }
+        bool lockWasTaken = false;
+        try
+        {
+            Monitor.Enter(this.stateLock, ref lockWasTaken);
+            if (this.IsOpen)
+            {
+                return;
+            }
+            // Read and write access, shared read and write, an existing path, overlapped I/O.
+            SafeFileHandle handle = HidNative.CreateFile(this.ProductName, 3221225472, 3, IntPtr.Zero, 3, 0x40000000, IntPtr.Zero);
+            if (handle.IsInvalid)
+            {
+                throw new Win32Exception(Marshal.GetLastWin32Error());
+            }
+            this.deviceHandle = handle;
+            try
+            {
+                if (!HidNative.HidD_GetPreparsedData(handle, out this.contextHandle))
+                {
+                    throw new Win32Exception(Marshal.GetLastWin32Error());
+                }
+                HidNative.HidCaps caps;
+                HidNative.HidP_GetCaps(this.contextHandle, out caps);
+                this.settings = new HidCapabilities(caps);
+                this.InputValues = this.ReadButtonCaps(HidNative.PreparsedDataHandle.Input, this.settings.GetInputButtonCapsCount());
+                this.OutputValues = this.ReadButtonCaps(HidNative.PreparsedDataHandle.Output, this.settings.GetOutputButtonCapsCount());
+                this.FeatureValues = this.ReadButtonCaps(HidNative.PreparsedDataHandle.Feature, this.settings.GetFeatureButtonCapsCount());
+                this.InputReports = this.ReadValueCaps(HidNative.PreparsedDataHandle.Input, this.settings.GetInputValueCapsCount());
+                this.OutputReports = this.ReadValueCaps(HidNative.PreparsedDataHandle.Output, this.settings.GetOutputValueCapsCount());
+                this.FeatureReports = this.ReadValueCaps(HidNative.PreparsedDataHandle.Feature, this.settings.GetFeatureValueCapsCount());
+                foreach (int reportId in this.OutputValues.Select(item => (int)item.ReportId).Union(this.OutputReports.Select(item => (int)item.ReportId)))
+                {
+                    this.inputBuffers[reportId] = new byte[this.settings.GetOutputReportByteLength()];
+                }
+                foreach (int reportId in this.FeatureValues.Select(item => (int)item.ReportId).Union(this.FeatureReports.Select(item => (int)item.ReportId)))
+                {
+                    this.outputBuffers[reportId] = new byte[this.settings.GetFeatureReportByteLength()];
+                }
+                // Every input report id gets its list of active usages, so the read loop finds one
+                // for any report it parses.
+                foreach (int reportId in this.InputValues.Select(item => (int)item.ReportId).Union(this.InputReports.Select(item => (int)item.ReportId)))
+                {
+                    this.subscriptions[reportId] = new List<HidNative.UsageAndPage>();
+                }
+                this.readBuffer = new HidNative.UsageAndPage[Math.Max(this.InputValues.Count, this.settings.GetInputButtonCapsCount())];
+                this.addedItems = new List<HidNative.UsageAndPage>();
+                this.removedItems = new List<HidNative.UsageAndPage>();
+                // A buffer size of 1 sends every write straight to the device.
+                this.dataStream = new FileStream(handle, FileAccess.ReadWrite, 1, true);
+            }
+            catch
+            {
+                this.Close();
+                throw;
+            }
+            this.StartReading();
+        }
+        finally
+        {
+            if (lockWasTaken)
+            {
+                Monitor.Exit(this.stateLock);
+            }
+        }
+    }
+
+    /// <summary>
+    /// One item per usage: a range entry stands for every usage from its minimum to its maximum.
+    /// </summary>
+    private ReadOnlyCollection<LayoutPartition> ReadButtonCaps(HidNative.PreparsedDataHandle reportType, int count)
+    {
+        List<LayoutPartition> items = new List<LayoutPartition>();
+        HidNative.ButtonCaps[] caps = new HidNative.ButtonCaps[count];
+        short length = ((short)(count));
+        if ((count > 0) && (HidpStatusSuccess == HidNative.HidP_GetButtonCaps(reportType, caps, ref length, this.contextHandle)))
+        {
+            for (int index = 0; (index < length); index = (index + 1))
+            {
+                int first = caps[index].isRange ? caps[index].range.usageMin : caps[index].notRange.usage;
+                int last = caps[index].isRange ? caps[index].range.usageMax : caps[index].notRange.usage;
+                for (int usage = first; (usage <= last); usage = (usage + 1))
+                {
+                    items.Add(new LayoutPartition { UsagePage = caps[index].usagePage, Usage = ((ushort)(usage)), ReportId = caps[index].reportId, IsToggle = caps[index].isAbsolute });
+                }
+            }
+        }
+        return items.AsReadOnly();
+    }
+
+    private ReadOnlyCollection<GeometryBlock> ReadValueCaps(HidNative.PreparsedDataHandle reportType, int count)
+    {
+        List<GeometryBlock> items = new List<GeometryBlock>();
+        HidNative.ValueCaps[] caps = new HidNative.ValueCaps[count];
+        short length = ((short)(count));
+        if ((count > 0) && (HidpStatusSuccess == HidNative.HidP_GetValueCaps(reportType, caps, ref length, this.contextHandle)))
+        {
+            for (int index = 0; (index < length); index = (index + 1))
+            {
+                // A value with a report count above one is an array, read and written as bytes.
+                items.Add(new GeometryBlock {
+                    UsagePage = caps[index].usagePage,
+                    Usage = (caps[index].isRange ? caps[index].range.usageMin : caps[index].notRange.usage),
+                    ReportId = caps[index].reportId,
+                    ValueLength = ((caps[index].bitSize * caps[index].reportCount) / 8),
+                    Mode = ((caps[index].reportCount > 1) ? MediaKind.Variable : MediaKind.Value) });
+            }
+        }
+        return items.AsReadOnly();
+    }
+
+    /// <summary>
+    /// Ends one read, hands the report on and starts the next. A report whose handling fails is
+    /// dropped and reading goes on.
+    /// </summary>
+    private void OnReadCompleted(IAsyncResult result)
+    {
+        byte[] report = null;
+        try
+        {
+            FileStream stream = this.dataStream;
+            if ((null == stream))
+            {
+                return;
+            }
+            if ((stream.EndRead(result) > 0))
+            {
+                report = ((byte[])(result.AsyncState));
+            }
+        }
+        catch (Exception e)
+        {
+            this.OnReadFailed(e);
+            return;
+        }
+        try
+        {
+            if ((null != report))
+            {
+                this.OnReportReceived(report);
+            }
+        }
+        catch (Exception)
+        {
+        }
+        try
+        {
+            this.StartReading();
+        }
+        catch (Exception e)
+        {
+            this.OnReadFailed(e);
+        }
+    }
+
+    /// <summary>
+    /// A read that fails with an I/O error while the stream is open means the device has gone:
+    /// the interface closes for good and tells its group. A read cancelled by Close is not that.
+    /// </summary>
+    private void OnReadFailed(Exception e)
+    {
+        bool lockWasTaken = false;
+        bool closedHere;
+        try
+        {
+            // Close holds this lock, so a read cancelled by a local Close finds the stream gone.
+            Monitor.Enter(this.stateLock, ref lockWasTaken);
+            closedHere = (null == this.dataStream);
+        }
+        finally
+        {
+            if (lockWasTaken)
+            {
+                Monitor.Exit(this.stateLock);
+            }
+        }
+        if ((e is IOException) && !closedHere)
+        {
+            this.isClosed = true;
+            this.Close();
+            this.host.NotifyClosed(this);
+        }
+    }
+
+    void HidDevice.oo(int usagePage, int usageId, bool state)
+    {
+        this.SetItemState(usagePage, usageId, state);
+    }
+
+    void HidDevice.oo(int usagePage, int usageId, byte[] data)
+    {
+        this.WriteItemValue(usagePage, usageId, data);
+    }
+
+    void HidDevice.oo(EventHandler<DataReceivedEventArgs> handler)
+    {
+        this.DataReceived += handler;
+    }
+
+    void HidDevice.op(EventHandler<DataReceivedEventArgs> handler)
+    {
+        this.DataReceived -= handler;
+    }
+
+    void HidDevice.oo(EventHandler<DeviceEventArgs> handler)
+    {
+        this.EntryChanged += handler;
+    }
+
+    void HidDevice.op(EventHandler<DeviceEventArgs> handler)
+    {
+        this.EntryChanged -= handler;
     }
     
     /// <summary>

@@ -262,9 +262,9 @@ using System.Runtime.InteropServices;
         /// Reordering them would send the wrong report type.
         /// </summary>
         public enum PreparsedDataHandle {
-            HidP_Input,
-            HidP_Output,
-            HidP_Feature
+            Input,
+            Output,
+            Feature
         }
 
     }

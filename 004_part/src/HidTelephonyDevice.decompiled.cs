@@ -1,6 +1,6 @@
 using System;
 using System.Threading;
-using DorriNor;
+using JabraHidTelephonyApi;
 
 internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDevice
 {
@@ -16,84 +16,84 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		get
 		{
-			return session.ee();
+			return session.ProductId;
 		}
 	}
 	public string Name
 	{
 		get
 		{
-			return session.ee();
+			return session.Name;
 		}
 	}
 	public string AudioDeviceName
 	{
 		get
 		{
-			return session.ef();
+			return session.AudioDeviceName;
 		}
 	}
 	public Version FirmwareVersion
 	{
 		get
 		{
-			return session.ee();
+			return session.FirmwareVersion;
 		}
 	}
 	public string UsbDevicePath
 	{
 		get
 		{
-			return session.eg();
+			return session.UsbDevicePath;
 		}
 	}
 	public string DeviceInstanceId
 	{
 		get
 		{
-			return session.eh();
+			return session.DeviceInstanceId;
 		}
 	}
 	public string SerialNumber
 	{
 		get
 		{
-			return session.ei();
+			return session.SerialNumber;
 		}
 	}
 	public bool HasProprietaryHidTelephonyInterface
 	{
 		get
 		{
-			return session.ee();
+			return session.HasProprietaryHidTelephonyInterface;
 		}
 	}
 	public bool IsLyncCompliant
 	{
 		get
 		{
-			return session.ef();
+			return session.IsLyncCompliant;
 		}
 	}
 	public bool IsInBandRingerSupported
 	{
 		get
 		{
-			return session.eg();
+			return session.IsInBandRingerSupported;
 		}
 	}
 	public bool IsOutBandRingerSupported
 	{
 		get
 		{
-			return session.eh();
+			return session.IsOutBandRingerSupported;
 		}
 	}
 	public bool UseInBandRinger
 	{
 		get
 		{
-			return session.ei();
+			return session.UseInBandRinger;
 		}
 		set
 		{
@@ -352,7 +352,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	}
 	public void Unlock()
 	{
-		session.ee();
+		session.Unlock();
 	}
 	public void SetHookState(bool offHook)
 	{
@@ -546,7 +546,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		try
 		{
 			// Reads need no lock, so only a device fault is translated here.
-			ViewOptions batteryState = session.ee();
+			ViewOptions batteryState = session.GetBatteryStatus();
 			BatteryStatus batteryStatus = new BatteryStatus();
 			batteryStatus.LevelInPercent = batteryState.Level();
 			batteryStatus.BatteryLow = batteryState.Locked();
@@ -580,7 +580,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ef();
+			session.SelectProprietaryHidTelephonyInterface();
 		}
 		catch (NotLockedException ex)
 		{
@@ -604,7 +604,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 			return false;
 		}
 		// Two devices are equal when their USB device paths match.
-		return ((HidTelephonyDevice)obj).UsbDevicePath.Equals(session.eg());
+		return ((HidTelephonyDevice)obj).UsbDevicePath.Equals(session.UsbDevicePath);
 	}
 	/// <summary>
 	/// The hash comes from the session, whose own hash uses the same value as eg().

@@ -107,15 +107,15 @@ internal partial class DeviceSession2 : SessionBase, IDisposable
 				transport.ol(hr);
 				if (telephonyInterface != null)
 				{
-					telephonyInterface.op(hr);
+					telephonyInterface.op(new EventHandler<DeviceEventArgs>(hr));
 				}
 				if (audioInterface != null)
 				{
-					audioInterface.op(hr);
+					audioInterface.op(new EventHandler<DeviceEventArgs>(hr));
 				}
 				if (busylightInterface != null)
 				{
-					busylightInterface.op(hr);
+					busylightInterface.op(new EventHandler<DeviceEventArgs>(hr));
 				}
 				transport.Dispose();
 				transport = null;
@@ -127,7 +127,7 @@ internal partial class DeviceSession2 : SessionBase, IDisposable
 	}
 	public override string ToString()
 	{
-		return ee();
+		return Name;
 	}
 	public override bool Equals(object obj)
 	{
@@ -136,10 +136,10 @@ internal partial class DeviceSession2 : SessionBase, IDisposable
 			return false;
 		}
 		// Sessions compare by the value of eg(), matching GetHashCode.
-		return ((DeviceSession2)obj).eg().Equals(eg());
+		return ((DeviceSession2)obj).UsbDevicePath.Equals(UsbDevicePath);
 	}
 	public override int GetHashCode()
 	{
-		return eg().GetHashCode();
+		return UsbDevicePath.GetHashCode();
 	}
 }

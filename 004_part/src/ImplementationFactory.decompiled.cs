@@ -10,7 +10,7 @@ internal static class DeviceFactory
 		DeviceSession2 session = null;
 		try
 		{
-			switch (interfaceChannel.ol())
+			switch (interfaceChannel.Priority)
 			{
 			case 8448:
 				session = new BlinkingRingerDevice(interfaceChannel);

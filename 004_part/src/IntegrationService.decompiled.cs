@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using Microsoft.Win32;
-using DorriNor;
+using JabraHidTelephonyApi;
 
 internal sealed partial class IntegrationClient : IIntegrationService
 {

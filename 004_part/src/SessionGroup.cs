@@ -21,17 +21,17 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 
     public SessionGroup(DevicePathReader reader)
     {
-        Name = reader.Name;
-        Size = reader.Size;
-        Priority = reader.Priority;
-        Version = reader.Version;
-        Label = reader.Label;
-        Path = reader.Path;
-        IsReady = reader.IsReady;
+        Name = reader.Name();
+        Size = reader.Size();
+        Priority = reader.Priority();
+        Version = reader.Version();
+        Label = reader.Label();
+        Path = reader.Path();
+        IsReady = reader.IsReady();
         // One session per entry, in reader order; each gets this group so it can report back when
         // it closes.
-        List<HidDevice> list = new List<HidDevice>(reader.Entries.Count);
-        foreach (PluginEntry entry in reader.Entries)
+        List<HidDevice> list = new List<HidDevice>(reader.Entries().Count);
+        foreach (PluginEntry entry in reader.Entries())
         {
             list.Add(new DeviceSession(entry, this));
         }
@@ -172,12 +172,12 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 	/// </summary>
 	public bool ContainsItem(int reportId, int bitIndex, int bitLength, MediaKind fenlarioHidReportType, ItemGroup fenlarioUsageApi)
 	{
-		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.VendorId == reportId);
 		if (hIDDeviceComplexReport != null)
 		{
 		    // An interface is opened only for this call and closed afterwards only if it was
 		    // closed before, so one the caller opened stays open.
-		    bool isConnected = hIDDeviceComplexReport.IsOpen();
+		    bool isConnected = hIDDeviceComplexReport.IsOpen;
 			if (!isConnected)
 			{
 				hIDDeviceComplexReport.Open();
@@ -195,13 +195,13 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 	
 	public void WriteItemFlag(int reportId, int bitIndex, int bitLength, bool value)
 	{
-		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.VendorId == reportId);
 		if (hIDDeviceComplexReport == null)
 		{
 			// An ID not among the interfaces throws instead of being ignored.
 			throw new ArgumentOutOfRangeException("Invalid Report ID");
 		}
-		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		bool isConnected = hIDDeviceComplexReport.IsOpen;
 		if (!isConnected)
 		{
 			hIDDeviceComplexReport.Open();
@@ -215,12 +215,12 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
     
 	public void WriteItemBytes(int reportId, int bitIndex, int bitLength, byte[] values)
 	{
-		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.VendorId == reportId);
 		if (hIDDeviceComplexReport == null)
 		{
 			throw new ArgumentOutOfRangeException("Invalid Report ID");
 		}
-		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		bool isConnected = hIDDeviceComplexReport.IsOpen;
 		if (!isConnected)
 		{
 			hIDDeviceComplexReport.Open();
@@ -234,19 +234,19 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 
     public bool ReadItem(int reportId, int bitIndex, int bitLength)
 	{
-		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.Id == reportId);
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault(device => device.VendorId == reportId);
 
 		if (hIDDeviceComplexReport == null)
 		{
 			throw new ArgumentOutOfRangeException("Invalid Report ID");
 		}
 
-		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		bool isConnected = hIDDeviceComplexReport.IsOpen;
 		if (!isConnected)
 		{
 			hIDDeviceComplexReport.Open();
 		}
-		bool value = hIDDeviceComplexReport.GetItemState(bitIndex, bitLength);
+		bool value = hIDDeviceComplexReport.GetFeatureState(bitIndex, bitLength);
 		if (!isConnected)
 		{
 			hIDDeviceComplexReport.Close();
@@ -256,12 +256,12 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 	
 	public void ExecuteItem(int reportId, int bitIndex, int bitLength, bool value)
 	{
-		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault((device) => device.Id == reportId);
+		HidDevice hIDDeviceComplexReport = Devices.FirstOrDefault((device) => device.VendorId == reportId);
 		if (hIDDeviceComplexReport == null)
 		{
 			throw new ArgumentOutOfRangeException("Invalid Report ID");
 		}
-		bool isConnected = hIDDeviceComplexReport.IsOpen();
+		bool isConnected = hIDDeviceComplexReport.IsOpen;
 		if (!isConnected)
 		{
 			hIDDeviceComplexReport.Open();
@@ -331,6 +331,21 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 				Monitor.Exit(devices);
 			}
 		}
+	}
+
+	ReadOnlyCollection<HidDevice> DeviceService2.ok()
+	{
+		return Devices;
+	}
+
+	void DeviceService2.ok(EventHandler handler)
+	{
+		AddClosed(handler);
+	}
+
+	void DeviceService2.ol(EventHandler handler)
+	{
+		RemoveClosed(handler);
 	}
 
 	internal void NotifyClosed(DeviceSession hIDDeviceAndroid)

@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Raised by an interface whose device has gone.
+/// </summary>
+internal sealed class DeviceClosedException : ApplicationException
+{
+	public DeviceClosedException()
+	{
+	}
+}

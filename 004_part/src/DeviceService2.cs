@@ -1,0 +1,33 @@
+using System;
+using System.Collections.ObjectModel;
+
+/// <summary>
+/// One physical device: its identity and its HID interfaces. ok() gives the interfaces,
+/// ok/ol(handler) add and remove the handler called when an interface finds the device gone.
+/// </summary>
+internal interface DeviceService2 : IDisposable
+{
+	string Name { get; }
+
+	int Size { get; }
+
+	int Priority { get; }
+
+	Version Version { get; }
+
+	string Label { get; }
+
+	string Path { get; }
+
+	bool IsReady { get; }
+
+	bool IsSupportedDeviceType { get; }
+
+	ReadOnlyCollection<HidDevice> ok();
+
+	void ok(EventHandler handler);
+
+	void ol(EventHandler handler);
+
+	bool ContainsItem(int reportId, int bitIndex, int bitLength, MediaKind fenlarioHidReportType, ItemGroup fenlarioUsageApi);
+}

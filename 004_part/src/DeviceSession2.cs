@@ -1,0 +1,710 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Threading;
+
+/// <summary>
+/// The telephony logic of one device. Commands drive the outputs of the device's telephony
+/// interface (the LED page: off-hook 0x17, ring 0x18, mute 0x09 and microphone 0x21, hold 0x20,
+/// message waiting 0x19) or, for the links, the vendor message channel; they need the lock, which
+/// a named semaphore shares between applications. Input items of the telephony, audio and
+/// busylight interfaces become button and state events.
+/// </summary>
+internal partial class DeviceSession2
+{
+	private const string Digits = "0123456789*#ABCD";
+	private readonly StringBuilder dialedNumber = new StringBuilder();
+	private string redialNumber = string.Empty;
+	private readonly ViewOptions batteryStatus = new ViewOptions();
+
+	internal DeviceSession2(DeviceService2 interfaceChannel)
+	{
+		transport = interfaceChannel;
+		syncRoot = new object();
+		deviceLock = new object();
+		devicePath = transport.Path;
+		vendorId = (ushort)transport.Size;
+		productId = (ushort)transport.Priority;
+		serialNumber = transport.Label;
+		firmwareVersion = transport.Version;
+		audioDeviceName = transport.Name;
+		isReady = transport.IsReady;
+		if (isTelephonyInterface == null)
+		{
+			isTelephonyInterface = device => device.VendorId == 11;
+			isAudioInterface = device => device.VendorId == 12;
+			isBusylightInterface = device => device.VendorId == 65344;
+		}
+		telephonyInterface = Attach(isTelephonyInterface);
+		audioInterface = Attach(isAudioInterface);
+		busylightInterface = Attach(isBusylightInterface);
+		transport.ok(hr);
+		hidDevice = new ClientSession(transport);
+		hidDevice.AddMessageListener(hr);
+		// The first argument names the interface by its usage page, the next two the item.
+		supportsHookState = transport.ContainsItem(11, 8, 0x17, MediaKind.Usage, ItemGroup.Output);
+		supportsRinger = transport.ContainsItem(11, 8, 0x18, MediaKind.Usage, ItemGroup.Output);
+		supportsMicrophoneMute = transport.ContainsItem(11, 8, 0x09, MediaKind.Usage, ItemGroup.Output) || transport.ContainsItem(11, 8, 0x21, MediaKind.Usage, ItemGroup.Output);
+		supportsCallOnHold = transport.ContainsItem(11, 8, 0x20, MediaKind.Usage, ItemGroup.Output) || transport.ContainsItem(11, 65296, 4, MediaKind.Usage, ItemGroup.Output);
+		supportsMessageWaiting = transport.ContainsItem(11, 8, 0x19, MediaKind.Usage, ItemGroup.Output);
+		supportsLineBusy = transport.ContainsItem(11, 11, 0x97, MediaKind.Usage, ItemGroup.Input);
+		supportsBusylight = transport.ContainsItem(65344, 65344, 42, MediaKind.Usage, ItemGroup.Output);
+		// The links are switched through the vendor channel, so they need its interface.
+		supportsAudioLink = isReady;
+		supportsCommunicationLink = isReady;
+		operationSemaphore = new Semaphore(1, 1, string.Format(CultureInfo.InvariantCulture, "HidTelephonyLock_{0:X4}_{1:X4}_{2}", vendorId, productId, (string.IsNullOrEmpty(serialNumber) ? devicePath : serialNumber).Replace('\\', '_')));
+		isInitialized = true;
+	}
+
+	public int ProductId
+	{
+		get
+		{
+			return productId;
+		}
+	}
+	public string Name
+	{
+		get
+		{
+			return audioDeviceName;
+		}
+	}
+	public string AudioDeviceName
+	{
+		get
+		{
+			return audioDeviceName;
+		}
+	}
+	public Version FirmwareVersion
+	{
+		get
+		{
+			return firmwareVersion;
+		}
+	}
+	public string UsbDevicePath
+	{
+		get
+		{
+			return devicePath;
+		}
+	}
+	public string SerialNumber
+	{
+		get
+		{
+			return serialNumber;
+		}
+	}
+	public bool HasProprietaryHidTelephonyInterface
+	{
+		get
+		{
+			return isReady;
+		}
+	}
+	public bool IsLyncCompliant
+	{
+		get
+		{
+			return supportsHookState && supportsMicrophoneMute;
+		}
+	}
+	public bool IsInBandRingerSupported
+	{
+		get
+		{
+			return supportsAudioLink;
+		}
+	}
+	public bool IsOutBandRingerSupported
+	{
+		get
+		{
+			return supportsRinger;
+		}
+	}
+	public bool UseInBandRinger
+	{
+		get
+		{
+			return ringerEnabled;
+		}
+	}
+
+	/// <summary>
+	/// The instance id is the interface path without its \\?\ prefix and class guid, with # as \.
+	/// </summary>
+	public string DeviceInstanceId
+	{
+		get
+		{
+			string id = devicePath.StartsWith(@"\\?\", StringComparison.Ordinal) ? devicePath.Substring(4) : devicePath;
+			int guid = id.LastIndexOf("#{", StringComparison.Ordinal);
+			return (guid < 0 ? id : id.Substring(0, guid)).Replace('#', '\\').ToUpperInvariant();
+		}
+	}
+
+	public void ee(bool useInBandRinger)
+	{
+		ringerEnabled = useInBandRinger;
+	}
+	public bool ej()
+	{
+		return supportsHookState;
+	}
+	public bool ek()
+	{
+		return supportsMicrophoneMute;
+	}
+	public bool el()
+	{
+		return supportsCallOnHold;
+	}
+	public bool em()
+	{
+		return supportsCallerId;
+	}
+	public bool en()
+	{
+		return supportsBatteryStatus;
+	}
+	public bool eo()
+	{
+		return supportsLineBusy;
+	}
+	public bool ep()
+	{
+		return supportsOutOfRange;
+	}
+	public bool eq()
+	{
+		return supportsBusylight;
+	}
+	public bool es()
+	{
+		return supportsMessageWaiting;
+	}
+	public bool et()
+	{
+		return supportsQdConnection;
+	}
+	public bool eu()
+	{
+		return supportsJackConnection;
+	}
+	public bool er()
+	{
+		return supportsAudioLink;
+	}
+	public bool ev()
+	{
+		return audioLinkEnabled;
+	}
+	public bool ew()
+	{
+		return supportsCommunicationLink;
+	}
+	public bool ex()
+	{
+		return communicationLinkEnabled;
+	}
+	public bool ey()
+	{
+		return isMicrophoneMuted;
+	}
+	public bool ez()
+	{
+		return isRinging;
+	}
+	public bool fa()
+	{
+		return isHookOff;
+	}
+	public bool fb()
+	{
+		return isCallOnHold;
+	}
+	public bool fc()
+	{
+		return isLineBusy;
+	}
+	public bool fd()
+	{
+		return isOutOfRange;
+	}
+	public bool fe()
+	{
+		return isBusylightOn;
+	}
+
+	/// <summary>
+	/// Docking, QD and jack states come from no item this session reads, so they stay false, as
+	/// their Is*Supported do.
+	/// </summary>
+	public bool ff()
+	{
+		return false;
+	}
+	public bool fg()
+	{
+		return false;
+	}
+	public bool fh()
+	{
+		return false;
+	}
+	public bool fi()
+	{
+		return isLocked;
+	}
+
+	public void ee(EventHandler handler)
+	{
+		lock (deviceLock)
+		{
+			deviceRemovedHandlers += handler;
+		}
+	}
+	public void ef(EventHandler handler)
+	{
+		lock (deviceLock)
+		{
+			deviceRemovedHandlers -= handler;
+		}
+	}
+	public void ee(EventHandler<SelectionEventArgs> handler)
+	{
+		lock (deviceLock)
+		{
+			buttonInputHandlers += handler;
+		}
+	}
+	public void ef(EventHandler<SelectionEventArgs> handler)
+	{
+		lock (deviceLock)
+		{
+			buttonInputHandlers -= handler;
+		}
+	}
+	public void ee(EventHandler<ItemEventArgs> handler)
+	{
+		lock (deviceLock)
+		{
+			stateChangedHandlers += handler;
+		}
+	}
+	public void ef(EventHandler<ItemEventArgs> handler)
+	{
+		lock (deviceLock)
+		{
+			stateChangedHandlers -= handler;
+		}
+	}
+	public void ee(EventHandler<StatusEventArgs> handler)
+	{
+		lock (deviceLock)
+		{
+			batteryChangedHandlers += handler;
+		}
+	}
+	public void ef(EventHandler<StatusEventArgs> handler)
+	{
+		lock (deviceLock)
+		{
+			batteryChangedHandlers -= handler;
+		}
+	}
+
+	/// <summary>
+	/// Takes the device's semaphore without waiting; false when another application holds it.
+	/// </summary>
+	public bool fj()
+	{
+		lock (syncRoot)
+		{
+			if (!semaphoreHeld && operationSemaphore != null && operationSemaphore.WaitOne(0))
+			{
+				semaphoreHeld = true;
+			}
+			isLocked = semaphoreHeld;
+			return isLocked;
+		}
+	}
+
+	public void Unlock()
+	{
+		lock (syncRoot)
+		{
+			if (semaphoreHeld)
+			{
+				operationSemaphore.Release();
+				semaphoreHeld = false;
+			}
+			isLocked = false;
+		}
+	}
+
+	public virtual void ef(bool offHook)
+	{
+		CheckLocked();
+		WriteOutput(telephonyInterface, 8, 0x17, offHook);
+		hx(offHook, false);
+	}
+
+	/// <summary>
+	/// On a device whose audio link is switched through the vendor channel, going off hook opens
+	/// the link.
+	/// </summary>
+	protected void SetOffHook(bool offHook)
+	{
+		CheckLocked();
+		WriteVendorState(KnownMessages.WriteAudioLink, offHook);
+		audioLinkEnabled = offHook;
+		hx(offHook, false);
+	}
+
+	public void eg(bool open)
+	{
+		CheckLocked();
+		WriteVendorState(KnownMessages.WriteAudioLink, open);
+		audioLinkEnabled = open;
+	}
+
+	public void eh(bool open)
+	{
+		CheckLocked();
+		WriteVendorState(KnownMessages.WriteLineState, open);
+		communicationLinkEnabled = open;
+	}
+
+	public void ei(bool muted)
+	{
+		CheckLocked();
+		isMicrophoneMuted = muted;
+		hu(muted);
+		hv(muted);
+	}
+
+	public void ej(bool on)
+	{
+		ee(on, true);
+	}
+
+	public void ee(bool on, string ringtone)
+	{
+		ee(on, true);
+	}
+
+	/// <summary>
+	/// The device's own ringer; with the in-band ringer chosen, the audio link is switched instead
+	/// so the ring tone plays in the headset.
+	/// </summary>
+	public virtual void ee(bool on, bool loop)
+	{
+		CheckLocked();
+		isRinging = on;
+		if (ringerEnabled && supportsAudioLink)
+		{
+			WriteVendorState(KnownMessages.WriteAudioLink, on);
+			audioLinkEnabled = on;
+		}
+		else
+		{
+			WriteOutput(telephonyInterface, 8, 0x18, on);
+		}
+	}
+
+	/// <summary>
+	/// No interface here shows a caller id (IsCallerIdSupported is false): only the lock is checked.
+	/// </summary>
+	public void ee(string callerId)
+	{
+		CheckLocked();
+	}
+
+	public virtual void ek(bool onHold)
+	{
+		CheckLocked();
+		isCallOnHold = onHold;
+		WriteOutput(telephonyInterface, 8, 0x20, onHold);
+	}
+
+	public void el(bool waiting)
+	{
+		CheckLocked();
+		messageWaitingState = (byte)(waiting ? 1 : 0);
+		WriteOutput(telephonyInterface, 8, 0x19, waiting);
+	}
+
+	public void em(bool on)
+	{
+		CheckLocked();
+		isBusylightOn = on;
+		busylightState = (byte)(on ? 1 : 0);
+		WriteOutput(busylightInterface, 65344, 42, on);
+	}
+
+	/// <summary>
+	/// The last battery state the device reported; no item reports one here (IsBatteryStatusSupported
+	/// is false), so it stays empty.
+	/// </summary>
+	public ViewOptions GetBatteryStatus()
+	{
+		ViewOptions copy = new ViewOptions();
+		copy.Level(batteryStatus.Level());
+		copy.Enabled(batteryStatus.Enabled());
+		copy.Locked(batteryStatus.Locked());
+		return copy;
+	}
+
+	/// <summary>
+	/// The number keyed in on the device's keypad during this call, or during the call before.
+	/// </summary>
+	public string ee(y which)
+	{
+		CheckLocked();
+		lock (deviceLock)
+		{
+			return which == y.Dialed ? dialedNumber.ToString() : redialNumber;
+		}
+	}
+
+	public void SelectProprietaryHidTelephonyInterface()
+	{
+		CheckLocked();
+		WriteVendorState(KnownMessages.WriteTelephonyFlags, null);
+	}
+
+	/// <summary>
+	/// Raises a button input.
+	/// </summary>
+	internal virtual void hx(r input, bool? state)
+	{
+		EventHandler<SelectionEventArgs> handler = buttonInputHandlers;
+		if (handler != null)
+		{
+			SelectionEventArgs args = new SelectionEventArgs();
+			args.Owner(input);
+			args.IsConfirmed(state);
+			handler(this, args);
+		}
+	}
+
+	/// <summary>
+	/// The hook state changed, from the device when notify is set or from a command. Going on hook
+	/// ends the call, so its keyed-in number becomes the redial number.
+	/// </summary>
+	internal virtual void hx(bool offHook, bool notify)
+	{
+		lock (deviceLock)
+		{
+			if (isHookOff && !offHook && dialedNumber.Length > 0)
+			{
+				redialNumber = dialedNumber.ToString();
+				dialedNumber.Length = 0;
+			}
+		}
+		isHookOff = offHook;
+		if (notify)
+		{
+			RaiseState(t.OffHook, offHook);
+		}
+	}
+
+	protected void hu(bool muted)
+	{
+		WriteOutput(telephonyInterface, 8, 0x09, muted);
+	}
+
+	protected void hv(bool muted)
+	{
+		WriteOutput(telephonyInterface, 8, 0x21, muted);
+	}
+
+	/// <summary>
+	/// The group found the device gone.
+	/// </summary>
+	private void hr(object sender, EventArgs e)
+	{
+		hasIoError = true;
+		EventHandler handler = deviceRemovedHandlers;
+		if (handler != null)
+		{
+			handler(this, EventArgs.Empty);
+		}
+	}
+
+	private void hr(object sender, DeviceEventArgs e)
+	{
+		r button;
+		if (!TryGetButton(e.Value.UsagePage, e.Value.Usage, out button))
+		{
+			return;
+		}
+		if (button == r.HookSwitch)
+		{
+			hx(e.IsActive, true);
+		}
+		else if (button == r.LineBusy)
+		{
+			isLineBusy = e.IsActive;
+			RaiseState(e.IsActive ? t.Busy : t.Idle, e.IsActive);
+		}
+		else if (button >= r.Digit0 && e.IsActive)
+		{
+			lock (deviceLock)
+			{
+				dialedNumber.Append(Digits[button - r.Digit0]);
+			}
+		}
+		hx(button, e.IsActive);
+	}
+
+	/// <summary>
+	/// Vendor events with the command and first payload byte of the two event templates carry the
+	/// audio link and the communication link state in their third byte.
+	/// </summary>
+	private void hr(object sender, HidMessageEventArgs e)
+	{
+		HidMessage message = e.Message();
+		byte[] payload = message.Payload();
+		if (message.MessageKind() != HidMessage.MessageKind2.Event || payload == null || payload.Length < 3)
+		{
+			return;
+		}
+		if (message.Command() == PacketTemplates.EventFilterOne.Command() && payload[0] == PacketTemplates.EventFilterOne.Payload()[0])
+		{
+			audioLinkEnabled = payload[2] != 0;
+			RaiseState(t.AudioLink, audioLinkEnabled);
+		}
+		else if (message.Command() == PacketTemplates.EventFilterTwo.Command() && payload[0] == PacketTemplates.EventFilterTwo.Payload()[0])
+		{
+			communicationLinkEnabled = payload[2] != 0;
+			RaiseState(t.CommunicationLink, communicationLinkEnabled);
+		}
+	}
+
+	/// <summary>
+	/// Telephony items (page 11, and the vendor page 65328 that mirrors it), consumer items (page
+	/// 12, and 65312) and button 7 of the button page, which rejects a call.
+	/// </summary>
+	private static bool TryGetButton(int usagePage, int usage, out r button)
+	{
+		button = r.HookSwitch;
+		switch (usagePage)
+		{
+		case 11:
+		case 65328:
+			if (usage >= 0xB0 && usage <= 0xBF)
+			{
+				// Phone keys 0xB0 to 0xBF are 0 to 9, *, # and A to D.
+				button = (r)((int)r.Digit0 + (usage - 0xB0));
+				return true;
+			}
+			switch (usage)
+			{
+			case 0x20: button = r.HookSwitch; return true;
+			case 0x21: button = r.Flash; return true;
+			case 0x24: button = r.Redial; return true;
+			case 0x26: button = r.TransferDrop; return true;
+			case 0x2F: button = r.Mute; return true;
+			case 0x50: button = r.SpeedDial; return true;
+			case 0x97: button = r.LineBusy; return true;
+			case 0x9E: button = r.Ring; return true;
+			}
+			return false;
+		case 12:
+		case 65312:
+			switch (usage)
+			{
+			case 0xE2: button = r.Mute; return true;
+			case 0xE9: button = r.VolumeUp; return true;
+			case 0xEA: button = r.VolumeDown; return true;
+			}
+			return false;
+		case 9:
+			button = r.Reject;
+			return usage == 7;
+		}
+		return false;
+	}
+
+	private void RaiseState(t item, bool value)
+	{
+		EventHandler<ItemEventArgs> handler = stateChangedHandlers;
+		if (handler != null)
+		{
+			ItemEventArgs args = new ItemEventArgs();
+			args.Item(item);
+			args.IsHandled(value);
+			handler(this, args);
+		}
+	}
+
+	private HidDevice Attach(Func<HidDevice, bool> predicate)
+	{
+		HidDevice device = transport.ok().FirstOrDefault(predicate);
+		if (device != null)
+		{
+			if (!device.IsOpen)
+			{
+				device.Open();
+			}
+			device.oo(new EventHandler<DeviceEventArgs>(hr));
+		}
+		return device;
+	}
+
+	private void CheckLocked()
+	{
+		if (!fi())
+		{
+			throw new NotLockedException(ResourceStrings.vi(83580248));
+		}
+	}
+
+	/// <summary>
+	/// Writes one output item when the interface has it; a failed write means the device is gone.
+	/// </summary>
+	private void WriteOutput(HidDevice device, int usagePage, int usageId, bool state)
+	{
+		try
+		{
+			if (device != null && device.ContainsItem(usagePage, usageId, MediaKind.Usage, ItemGroup.Output))
+			{
+				device.SetItemState(usagePage, usageId, state);
+			}
+		}
+		catch (Exception e)
+		{
+			hasIoError = true;
+			throw new DeviceFaultException(e.Message);
+		}
+	}
+
+	/// <summary>
+	/// Sends a copy of a write template, with the state appended when one is given, and waits for
+	/// the reply. The template itself is shared and stays unchanged.
+	/// </summary>
+	private void WriteVendorState(HidMessage template, bool? state)
+	{
+		HidMessage message = new HidMessage();
+		message.Command(template.Command());
+		message.MessageKind(template.MessageKind());
+		byte[] payload = template.Payload();
+		message.Payload(state.HasValue ? payload.Concat(new byte[] { (byte)(state.Value ? 1 : 0) }).ToArray() : (byte[])payload.Clone());
+		try
+		{
+			hidDevice.Request(message);
+		}
+		catch (Exception e)
+		{
+			hasIoError = true;
+			throw new DeviceFaultException(e.Message);
+		}
+	}
+}

@@ -1,0 +1,36 @@
+namespace JabraHidTelephonyApi
+{
+	/// <summary>
+	/// The values match the library's internal button enum one for one.
+	/// </summary>
+	public enum ButtonId
+	{
+		Hook,
+		Flash,
+		Mute,
+		Reject,
+		Redial,
+		VolumeUp,
+		VolumeDown,
+		SpeedDial,
+		LineBusy,
+		Ring,
+		TransferDrop,
+		Digit0,
+		Digit1,
+		Digit2,
+		Digit3,
+		Digit4,
+		Digit5,
+		Digit6,
+		Digit7,
+		Digit8,
+		Digit9,
+		Star,
+		Pound,
+		A,
+		B,
+		C,
+		D
+	}
+}

@@ -1,0 +1,8 @@
+namespace JabraHidTelephonyApi
+{
+	public enum ClientStateId
+	{
+		Disconnected,
+		ReadyForTelephony
+	}
+}

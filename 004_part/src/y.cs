@@ -1,0 +1,8 @@
+/// <summary>
+/// Phone numbers the session keeps; the values match the public PhoneNumberId one for one.
+/// </summary>
+internal enum y
+{
+	Dialed,
+	Redial
+}
