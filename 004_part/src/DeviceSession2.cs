@@ -29,7 +29,9 @@ internal partial class DeviceSession2
 		serialNumber = transport.Label;
 		firmwareVersion = transport.Version;
 		audioDeviceName = transport.Name;
-		isReady = transport.IsReady;
+		// The vendor channel opens only on a device of the supported type that has the vendor
+		// interface; see ClientSession.
+		isReady = transport.IsReady && transport.IsSupportedDeviceType;
 		if (isTelephonyInterface == null)
 		{
 			isTelephonyInterface = device => device.VendorId == 11;

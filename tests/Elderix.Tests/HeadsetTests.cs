@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using JabraHidTelephonyApi;
+using Xunit;
+
+namespace Elderix.Tests
+{
+    public class HeadsetTests
+    {
+        [Fact]
+        public void MessageCodecPacksHeaderKindAndPayloadAndReadsThemBack()
+        {
+            var message = new HidMessage();
+            message.DeviceId(4);
+            message.Sequence(9);
+            message.Command(18);
+            message.MessageKind(HidMessage.MessageKind2.Write);
+            message.Payload(new byte[] { 1, 2, 3 });
+
+            byte[] raw = HidMessageCodec.Encode(message);
+            Assert.Equal(new byte[] { 1, 4, 9, 136, 18, 1, 2, 3 }, raw);
+
+            HidMessage decoded = HidMessageCodec.Decode(raw);
+            Assert.Equal(HidMessage.MessageKind2.Write, decoded.MessageKind());
+            Assert.Equal(8, decoded.Length());
+            Assert.Equal(new byte[] { 1, 2, 3 }, decoded.Payload());
+            // A report longer than the declared length (HID reports are padded) keeps only the payload.
+            Assert.Equal(new byte[] { 1, 2, 3 }, HidMessageCodec.Decode(raw.Concat(new byte[20]).ToArray()).Payload());
+            Assert.Null(HidMessageCodec.Decode(new byte[4]));
+
+            message.Payload(new byte[59]);
+            Assert.Throws<ArgumentOutOfRangeException>(() => HidMessageCodec.Encode(message));
+            message.Payload(null);
+            message.Channel(0);
+            Assert.Throws<ArgumentOutOfRangeException>(() => HidMessageCodec.Encode(message));
+        }
+
+        [Fact]
+        public void RequestTakesTheReplyWithItsSequenceAndHandsOtherMessagesToListeners()
+        {
+            var vendor = new FakeInterface(65280);
+            var heard = new List<HidMessage>();
+            vendor.Responder = request => new[] {
+                Reply(request, HidMessage.MessageKind2.Event, request.Sequence(), 13),
+                Reply(request, HidMessage.MessageKind2.Reply, (byte)(request.Sequence() + 1), 18),
+                Reply(request, HidMessage.MessageKind2.Reply, request.Sequence(), 18, 7) };
+            using (var session = new ClientSession(new FakeTransport(0, vendor)))
+            {
+                session.AddMessageListener((sender, e) => heard.Add(e.Message()));
+                HidMessage reply = session.Request(KnownMessages.ReadDeviceInfo);
+
+                Assert.Equal(new byte[] { 7 }, reply.Payload());
+                Assert.True(vendor.IsOpen);
+                Assert.Equal(KnownMessages.ReadDeviceInfo.Sequence(), reply.Sequence());
+                Assert.Equal(new[] { HidMessage.MessageKind2.Event, HidMessage.MessageKind2.Reply }, heard.Select(m => m.MessageKind()).ToArray());
+
+                vendor.Responder = request => new[] { Reply(request, HidMessage.MessageKind2.Reply, request.Sequence(), 254, 250) };
+                var error = Assert.Throws<ProtocolException>(() => session.Request(KnownMessages.ReadTelephonyStatus));
+                Assert.Equal(p.Code250, error.Info());
+
+                vendor.Responder = request => new byte[0][];
+                Assert.Throws<TimeoutException>(() => session.RequestWithTimeout(KnownMessages.ReadLineState, 50));
+            }
+        }
+
+        [Fact]
+        public void ByteStringReaderReadsPrefixedAndZeroEndedText()
+        {
+            byte[] data = { 9, 3, (byte)'a', (byte)'b', (byte)'c', 0, (byte)'x' };
+            Assert.Equal("abc", ByteStringReader.ReadAsciiString(data, 1, true));
+            Assert.Equal("abc", ByteStringReader.ReadAsciiString(data, 2, false));
+            Assert.Equal("ab", ByteStringReader.ReadUtf8String(new byte[] { 2, 0x61, 0x62, 0x63 }, 0, true));
+            Assert.Equal("\u00e9", ByteStringReader.ReadUtf8String(new byte[] { 0xC3, 0xA9 }, 0, false));
+            Assert.Equal(string.Empty, ByteStringReader.ReadAsciiString(null, 0, false));
+            Assert.Equal(string.Empty, ByteStringReader.ReadAsciiString(data, 7, false));
+            Assert.Equal(string.Empty, ByteStringReader.ReadAsciiString(data, 0, true));
+            Assert.Equal(string.Empty, ByteStringReader.ReadAsciiString(data, 5, false));
+        }
+
+        [Fact]
+        public void SessionSerializerReadsBackWhatItSaved()
+        {
+            var record = new ProfileRecord();
+            record.Id(Guid.NewGuid());
+            record.Revision(42);
+            record.Properties()["AppName"] = "Elderix";
+            var snapshot = new StoreSnapshot();
+            snapshot.Names(new List<string> { "first", "second" });
+            snapshot.Records(new Dictionary<Guid, ProfileRecord> { { record.Id(), record } });
+            var stream = new MemoryStream();
+            new SessionSerializer().Save(stream, snapshot);
+            stream.Position = 0;
+
+            StoreSnapshot loaded = new SessionSerializer().Load(stream);
+            Assert.Equal(new[] { "first", "second" }, loaded.Names());
+            ProfileRecord copy = loaded.Records()[record.Id()];
+            Assert.Equal(42, copy.Revision());
+            Assert.Equal("Elderix", copy.Properties()["AppName"]);
+            Assert.Null(new SessionSerializer().Load(new MemoryStream()));
+        }
+
+        [Fact]
+        public void IntegrationClientConnectsTakesFocusWhenReadyAndDisconnects()
+        {
+            IIntegrationService client = ServiceFactory.CreateIntegrationService();
+            var clientId = Guid.NewGuid();
+            var focusChanged = new ManualResetEventSlim();
+            client.FocusChanged += (sender, e) => focusChanged.Set();
+            Assert.Throws<ArgumentException>(() => client.ConnectClient(Guid.Empty, "Elderix", new Version(1, 0)));
+
+            // The registry marker's key and Guid format are hidden strings (ResourceStrings gives
+            // their ids): the Guid format throws after the client has registered.
+            Assert.Throws<FormatException>(() => client.ConnectClient(clientId, "Elderix", new Version(1, 0)));
+            Assert.False(client.IsInFocus);
+
+            client.ClientState = ClientStateId.ReadyForTelephony;
+            Assert.True(focusChanged.Wait(5000));
+            Assert.True(client.IsInFocus);
+
+            client.DisconnectClient(clientId);
+            Assert.False(client.IsInFocus);
+        }
+
+        [Fact]
+        public void DeviceFactoryPicksTheModelByProductIdAndDropsDevicesWithoutHook()
+        {
+            var models = new Dictionary<int, Type> {
+                { 0x2100, typeof(BlinkingRingerDevice) }, { 0x8120, typeof(PulsingDevice) },
+                { 0x9330, typeof(HidDeviceSession) }, { 0x9350, typeof(HidDeviceSession) }, { 0x0410, typeof(DeviceSession2) } };
+            foreach (var model in models)
+            {
+                SessionBase session = DeviceFactory.Create(new FakeTransport(model.Key, new FakeInterface(11, 0x17)));
+                Assert.IsType(model.Value, session);
+                session.Dispose();
+            }
+            Assert.Null(DeviceFactory.Create(new FakeTransport(0x0410, new FakeInterface(11, 0x18))));
+        }
+
+        [Fact]
+        public void CommandsNeedTheLockAndDriveTheTelephonyOutputs()
+        {
+            var telephony = new FakeInterface(11, 0x17, 0x18, 0x09, 0x20);
+            IHidTelephonyDevice device = new HidTelephonyDevice(DeviceFactory.Create(new FakeTransport(0x0410, telephony)));
+            IHidTelephonyDevice other = new HidTelephonyDevice(DeviceFactory.Create(new FakeTransport(0x0410, new FakeInterface(11, 0x17))));
+            Assert.True(device.IsHookStateSupported && device.IsMicrophoneMuteSupported && device.IsCallOnHoldSupported);
+            Assert.Throws<DeviceNotLockedException>(() => device.SetRinger(true));
+
+            Assert.True(device.Lock());
+            Assert.False(other.Lock());
+            device.SetRinger(true);
+            device.SetHookState(true);
+            device.SetRinger(false);
+            device.SetMicrophoneMuted(true);
+            device.SetCallOnHold(true);
+            Assert.Equal(new[] { "24:True", "23:True", "24:False", "9:True", "32:True" }, telephony.Writes);
+            Assert.True(device.IsOffHook && device.IsMicrophoneMuted && device.IsOnHold && !device.IsRinging);
+
+            device.Unlock();
+            Assert.Throws<DeviceNotLockedException>(() => device.SetHookState(false));
+            Assert.True(other.Lock());
+            other.Dispose();
+            device.Dispose();
+        }
+
+        [Fact]
+        public void InputItemsBecomeButtonsStatesAndTheDialedNumber()
+        {
+            var telephony = new FakeInterface(11, 0x17);
+            IHidTelephonyDevice device = new HidTelephonyDevice(DeviceFactory.Create(new FakeTransport(0x0410, telephony)));
+            var buttons = new List<string>();
+            var states = new List<string>();
+            device.ButtonInput += (sender, e) => buttons.Add(e.Button + ":" + e.Value);
+            device.StateChanged += (sender, e) => states.Add(e.State + ":" + e.Value);
+            device.Lock();
+
+            telephony.Press(11, 0x20, true);
+            telephony.Press(11, 0xB1, true);
+            telephony.Press(11, 0xBB, true);
+            telephony.Press(12, 0xE9, true);
+            telephony.Press(9, 7, true);
+            Assert.Equal("1#", device.GetPhoneNumber(PhoneNumberId.Dialed));
+            telephony.Press(11, 0x20, false);
+
+            Assert.Equal(new[] { "Hook:True", "Digit1:True", "Pound:True", "VolumeUp:True", "Reject:True", "Hook:False" }, buttons);
+            Assert.Equal(new[] { "OffHook:True", "OffHook:False" }, states);
+            Assert.Equal("1#", device.GetPhoneNumber(PhoneNumberId.Redial));
+            Assert.Equal(string.Empty, device.GetPhoneNumber(PhoneNumberId.Dialed));
+            device.Dispose();
+        }
+
+        private static byte[] Reply(HidMessage request, HidMessage.MessageKind2 kind, byte sequence, byte command, params byte[] payload)
+        {
+            var reply = new HidMessage();
+            reply.MessageKind(kind);
+            reply.Sequence(sequence);
+            reply.Command(command);
+            reply.Payload(payload);
+            return HidMessageCodec.Encode(reply);
+        }
+
+        /// <summary>
+        /// One HID interface: its LED-page outputs, the writes made to them, and input items or
+        /// vendor reports raised as the device would.
+        /// </summary>
+        private sealed class FakeInterface : HidDevice
+        {
+            private readonly int[] ledOutputs;
+            private EventHandler<DataReceivedEventArgs> dataReceived;
+            private EventHandler<DeviceEventArgs> entryChanged;
+
+            public FakeInterface(ushort usagePage, params int[] ledOutputs)
+            {
+                VendorId = usagePage;
+                this.ledOutputs = ledOutputs;
+            }
+
+            public List<string> Writes { get; } = new List<string>();
+            public Func<HidMessage, byte[][]> Responder { get; set; }
+            public ushort VendorId { get; private set; }
+            public bool IsOpen { get; private set; }
+            public void Open() { IsOpen = true; }
+            public void Close() { IsOpen = false; }
+            public void Dispose() { Close(); }
+            public bool ContainsItem(int usagePage, int usageId, MediaKind kind, ItemGroup group) { return usagePage == 8 && group == ItemGroup.Output && ledOutputs.Contains(usageId); }
+            public void SetItemState(int usagePage, int usageId, bool state) { Writes.Add(usageId + ":" + state); }
+            public bool GetFeatureState(int usagePage, int usageId) { throw new NotSupportedException(); }
+            public void SetReportState(int usagePage, int usageId, bool state) { throw new NotSupportedException(); }
+            public void oo(int usagePage, int usageId, bool state) { SetItemState(usagePage, usageId, state); }
+            public void oo(int usagePage, int usageId, byte[] data) { WriteItemValue(usagePage, usageId, data); }
+            public void oo(EventHandler<DataReceivedEventArgs> handler) { dataReceived += handler; }
+            public void op(EventHandler<DataReceivedEventArgs> handler) { dataReceived -= handler; }
+            public void oo(EventHandler<DeviceEventArgs> handler) { entryChanged += handler; }
+            public void op(EventHandler<DeviceEventArgs> handler) { entryChanged -= handler; }
+
+            public void WriteItemValue(int usagePage, int usageId, byte[] data)
+            {
+                HidMessage request = HidMessageCodec.Decode(data);
+                foreach (byte[] report in Responder(request))
+                {
+                    dataReceived(this, new DataReceivedEventArgs { Data = report.Concat(new byte[64 - report.Length]).ToArray() });
+                }
+            }
+
+            public void Press(ushort usagePage, ushort usage, bool active)
+            {
+                entryChanged(this, new DeviceEventArgs { Value = new LayoutPartition { UsagePage = usagePage, Usage = usage }, IsActive = active });
+            }
+        }
+
+        /// <summary>
+        /// One physical device made of the given interfaces, serial number "SN" + product id.
+        /// </summary>
+        private sealed class FakeTransport : DeviceService2
+        {
+            private readonly ReadOnlyCollection<HidDevice> interfaces;
+
+            public FakeTransport(int productId, params HidDevice[] interfaces)
+            {
+                Priority = productId;
+                this.interfaces = interfaces.ToList().AsReadOnly();
+            }
+
+            public string Name { get { return "Headset"; } }
+            public int Size { get { return 2830; } }
+            public int Priority { get; private set; }
+            public Version Version { get { return new Version(1, 0); } }
+            public string Label { get { return "SN" + Priority; } }
+            public string Path { get { return @"\\?\hid#vid_0b0e&pid_" + Priority.ToString("x4") + "#1#{4d1e55b2-f16f-11cf-88cb-001111000030}"; } }
+            public bool IsReady { get { return interfaces.Any(device => device.VendorId == 65280); } }
+            public bool IsSupportedDeviceType { get { return true; } }
+            public ReadOnlyCollection<HidDevice> ok() { return interfaces; }
+            public void ok(EventHandler handler) { }
+            public void ol(EventHandler handler) { }
+            public void Dispose() { }
+
+            public bool ContainsItem(int reportId, int bitIndex, int bitLength, MediaKind kind, ItemGroup group)
+            {
+                HidDevice device = interfaces.FirstOrDefault(item => item.VendorId == reportId);
+                return device != null && device.ContainsItem(bitIndex, bitLength, kind, group);
+            }
+        }
+    }
+}
