@@ -38,14 +38,15 @@ internal sealed partial class DeviceService
 	}
 
 	/// <summary>
-	/// The device is found by its path; it is raised as removed and then disposed.
+	/// The device is the one whose path is among the reader's interfaces; it is raised as removed
+	/// and then disposed.
 	/// </summary>
 	private void dm(DevicePathReader reader)
 	{
 		IHidTelephonyDevice device;
 		lock (devices)
 		{
-			device = devices.FirstOrDefault(item => string.Equals(item.UsbDevicePath, reader.Path(), StringComparison.OrdinalIgnoreCase));
+			device = devices.FirstOrDefault(item => reader.HasEntry(item.UsbDevicePath));
 			if (device == null)
 			{
 				return;
