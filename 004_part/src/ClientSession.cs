@@ -33,7 +33,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 	private EventHandler<HidMessageEventArgs> messageListeners;
 
 	/// <summary>
-	/// If service.ol() is false, the constructor returns early and every field stays null, so Send
+	/// If service.IsSupportedDeviceType is false, the constructor returns early and every field stays null, so Send
 	/// and Request throw.
 	/// </summary>
 	public ClientSession(DeviceService2 service) 
@@ -317,7 +317,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 		}
 		if (((message.MessageKind() == HidMessage.MessageKind2.Reply) && (message.Sequence() == this.lastSequence) && !this.awaiting))
 		{
-			// Only the first matching reply counts; a repeated one is dropped.
+			// Only the first matching reply ends the wait; a repeated one goes to the listeners.
 			this.awaiting = true;
 			this.response = message;
 			this.replyEvent.Set();

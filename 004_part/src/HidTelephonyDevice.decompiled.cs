@@ -607,7 +607,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		return ((HidTelephonyDevice)obj).UsbDevicePath.Equals(session.UsbDevicePath);
 	}
 	/// <summary>
-	/// The hash comes from the session, whose own hash uses the same value as eg().
+	/// The hash comes from the session, whose own hash uses the same value, UsbDevicePath.
 	/// </summary>
 	public override int GetHashCode()
 	{

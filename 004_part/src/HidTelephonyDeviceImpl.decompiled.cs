@@ -135,7 +135,7 @@ internal partial class DeviceSession2 : SessionBase, IDisposable
 		{
 			return false;
 		}
-		// Sessions compare by the value of eg(), matching GetHashCode.
+		// Sessions compare by UsbDevicePath, matching GetHashCode.
 		return ((DeviceSession2)obj).UsbDevicePath.Equals(UsbDevicePath);
 	}
 	public override int GetHashCode()

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Picks the session type from the value returned by ol(); null means the device is not usable.
+/// Picks the session type from the product id (Priority); null means the device is not usable.
 /// </summary>
 internal static class DeviceFactory
 {

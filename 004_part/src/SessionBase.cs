@@ -4,7 +4,7 @@ using System;
 /// The telephony logic of one device, behind HidTelephonyDevice. Members that the callers name
 /// only by return type carry the name of the public member they back; the others keep the
 /// callers' names: ee/ef(handler) add and remove event handlers, ej() to fi() are the capability
-/// and state getters in the order HidTelephonyDevice lists them, fj() locks, ee(bool) sets the
+/// and state getters behind HidTelephonyDevice's Is* properties, fj() locks, ee(bool) sets the
 /// in-band ringer, and ef(bool) to em(bool) are the commands.
 /// </summary>
 internal interface SessionBase : IDisposable
