@@ -1,0 +1,13 @@
+using System;
+
+/// <summary>
+/// The vendor message channel of a device. jy(handler) removes a message listener.
+/// </summary>
+internal interface ReportChannelBase : IDisposable
+{
+	void AddMessageListener(EventHandler<HidMessageEventArgs> value);
+
+	void jy(EventHandler<HidMessageEventArgs> value);
+
+	HidMessage Request(HidMessage request);
+}
