@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using CefSharp;
 using Elderix.WindowsIntegration;
 using Microsoft.Win32;
+using PortableSoftphoneComponent;
 using ucamobile;
 using Xunit;
 
@@ -15,8 +16,10 @@ namespace Elderix.Tests
     /// <summary>
     /// The program ucamobile where no WPF type is on the path: its storage, call-link parameters,
     /// log, start arguments and network reports, with a page that records the scripts it is given.
-    /// AppStorage's folders are redirected to a temporary home before it is first used.
+    /// AppStorage's folders are redirected to a temporary home before it is first used. The
+    /// library's logger is process-wide, so these run with the library's tests, alone.
     /// </summary>
+    [Collection(WindowsIntegrationState.Name)]
     public class ProgramTests
     {
         private static readonly string Home = Path.Combine(Path.GetTempPath(), "elderix-program-" + Guid.NewGuid().ToString("N"));
@@ -94,12 +97,24 @@ namespace Elderix.Tests
             Configuration.SetLogger(Logger.Instance);
             Configuration.log(ILogger.ELogLevel.eWarning, "Library", "library line {0}", 7);
             Logger.Instance.logException(new InvalidOperationException("broken"), "ProgramTests");
+            Configuration.SetLogger(null);
 
             Assert.StartsWith(AppStorage.getLogDir(), Logger.LogFile);
             string[] lines = File.ReadAllLines(Logger.LogFile);
             Assert.Contains(lines, l => l.Contains("eInfo") && l.Contains("ProgramTests: program line"));
             Assert.Contains(lines, l => l.Contains("eWarning") && l.EndsWith("| Library: |" + System.Threading.Thread.CurrentThread.ManagedThreadId + "|library line 7"));
             Assert.Contains(lines, l => l.Contains("eError") && l.Contains("InvalidOperationException: broken"));
+        }
+
+        [Fact]
+        public void Softphone_TheEnginesMessagesReachTheLogFromThePagesLevelOn()
+        {
+            Configuration.SetLogger(Logger.Instance);
+            Logger.initialisePspLogHandler((int)LogHandler.ETraceLevels.eTraceLevelInfo);
+            LogHandler.Instance.Info("engine message");
+            Configuration.SetLogger(null);
+
+            Assert.Contains(File.ReadAllLines(Logger.LogFile), l => l.Contains("eInfo") && l.Contains("PSP: ") && l.EndsWith("engine message"));
         }
 
         [Fact]

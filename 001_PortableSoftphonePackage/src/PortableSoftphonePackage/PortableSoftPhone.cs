@@ -52,7 +52,7 @@ namespace PortableSoftphonePackage
 
         public void SetExternalHelper(IExternalHelper helperDelegate)
         {
-            ExternalHelperProvider.externalHelper = helperDelegate;
+            Module1.SetHelperDelegate(helperDelegate);
             m_externalHelper = helperDelegate;
         }
         private void ClearCallbackAndHelper()
@@ -60,7 +60,7 @@ namespace PortableSoftphonePackage
             string msg = "[PortableSoftPhone::ClearCallbackAndHelper] Clear Callbacks";
             LogHandler.Instance.Info(msg);
             m_externalHelper = null;
-            ExternalHelperProvider.externalHelper = null;
+            Module1.RemoveHelperDelegate();
             m_callback = null;
         }
 
@@ -161,11 +161,11 @@ namespace PortableSoftphonePackage
                 pPmesInstance = null;
                 readerThread = m_readerThread;
                 m_readerThread = null;
+                readerFd = 0;
+                writerFd = 0;
             }
-            // The reader ends when the engine has closed its end, and closes readerFd.
+            // The reader ends when the engine has closed its end, and closes its descriptor.
             readerThread.Join();
-            readerFd = 0;
-            writerFd = 0;
             LogHandler.Instance.Info("[PortableSoftPhone::Shutdown] engine stopped");
             return true;
         }
