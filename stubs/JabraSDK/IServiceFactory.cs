@@ -9,5 +9,7 @@ namespace JabraSDK
 		void SetClientId(string clientId);
 
 		IDeviceService CreateDeviceService();
+
+		IIntegrationService CreateIntegrationService();
 	}
 }
