@@ -30,7 +30,7 @@ namespace Elderix.WindowsIntegration
         private volatile MDMVideoDeviceChangeObserver _videoObserver = null;
         private bool _bPaused = false;
         private BackgroundWorker _audioWorker = null;
-        private ConcurrentQueue<AudioWorkerArguments> _audioWorkItems = null;
+        private ConcurrentQueue<AudioWorkerArguments> _audioWorkItems = new ConcurrentQueue<AudioWorkerArguments>();
 
         internal MDMManager(int processId = 0)
         {
@@ -1126,10 +1126,6 @@ namespace Elderix.WindowsIntegration
                     {
                         _deviceEnumerator = new MMDeviceEnumerator();
                         _audioDevices = new List<MDMAudioDevice>(3);
-                        // Until this line _audioWorkItems is null, so HandleAudioWorkRequest
-                        // guards every access with "?.", and requests made before this point start
-                        // the worker directly.
-                        _audioWorkItems = new ConcurrentQueue<AudioWorkerArguments>();
 
                         ReadAudioConfig();
                         InternalReadAllDevices(argument.TriggerEvent);

@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using CefSharp;
 using Elderix.WindowsIntegration;
 using Microsoft.Win32;
+using NAudio.Wave;
 using PortableSoftphoneComponent;
 using ucamobile;
 using Xunit;
@@ -15,7 +16,8 @@ namespace Elderix.Tests
 {
     /// <summary>
     /// The program ucamobile where no WPF type is on the path: its storage, call-link parameters,
-    /// log, start arguments and network reports, with a page that records the scripts it is given.
+    /// log, start arguments, network reports and the page's host methods (downloads, audio files,
+    /// away timer, mail, messages between pages), with a page that records the scripts it is given.
     /// AppStorage's folders are redirected to a temporary home before it is first used. The
     /// library's logger is process-wide, so these run with the library's tests, alone.
     /// </summary>
@@ -185,6 +187,108 @@ namespace Elderix.Tests
             Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
             found.Dispose();
             File.Delete(file);
+        }
+
+        private const string Callback = "try {UCA_PLUGIN.callback(";
+
+        [Fact]
+        public void Download_IsKeptPlainOrEncryptedFetchedAgainUnlessCachedAndRemoved()
+        {
+            string source = Path.Combine(Home, "source.bin");
+            byte[] content = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray();
+            Write(source, "");
+            File.WriteAllBytes(source, content);
+            string url = new Uri(source).AbsoluteUri;
+            var wrapper = new Wrapper(new Page());
+
+            string plain = wrapper.downloadFile(url, "bin", false, "", false, false);
+            string secret = wrapper.downloadFile(url, ".bin", false, "voicemail", true, false);
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Utils.Md5Hash("abc"));
+            Assert.Equal(AppStorage.path("downloads", Utils.Md5Hash(url) + ".bin"), plain);
+            Assert.Equal(AppStorage.path("downloads", "voicemail.bin"), secret);
+            Assert.Equal(content, File.ReadAllBytes(plain));
+            Assert.Equal(content, Convert.FromBase64String(new EncryptionService().Decrypt(File.ReadAllText(secret))));
+
+            File.WriteAllBytes(source, new byte[] { 1, 2, 3 });
+            Assert.Equal(plain, wrapper.downloadFile(url, "bin", true, null, false, false));
+            Assert.Equal(content, File.ReadAllBytes(plain));
+            wrapper.downloadFile(url, "bin", false, null, false, false);
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(plain));
+
+            wrapper.removeDownload(url, true, "bin");
+            wrapper.removeDownload("voicemail", false, "bin");
+            Assert.False(File.Exists(plain));
+            Assert.False(File.Exists(secret));
+            Assert.Equal("", wrapper.downloadFile(url + ".missing", "bin", false, "", false, false));
+        }
+
+        [Fact]
+        public void AudioFile_AnEncryptedDownloadPlaysFromADecryptedCopyThatUnloadRemoves()
+        {
+            string source = Path.Combine(Home, "tone.wav");
+            Write(source, "");
+            using (var writer = new WaveFileWriter(source, new WaveFormat(8000, 16, 1)))
+                for (int i = 0; i < 16000; i++)
+                    writer.WriteSample((float)Math.Sin(i / 3.0));
+            var wrapper = new Wrapper(new Page());
+            string secret = wrapper.downloadFile(new Uri(source).AbsoluteUri, "wav", false, "message", true, false);
+
+            try
+            {
+                wrapper.loadAudioFile(secret, true);
+                string copy = wrapper.audioFile;
+                Assert.StartsWith(AppStorage.path("downloads", "play"), copy);
+                using (var reader = new MDMAudioFileReader(copy))
+                    Assert.Equal(2.0, reader.TotalTime.TotalSeconds, 3);
+
+                wrapper.unloadAudioFile();
+                Assert.Null(wrapper.audioFile);
+                Assert.False(File.Exists(copy));
+            }
+            finally
+            {
+                Record.Exception(() => MDMPlugin.Shutdown());
+            }
+        }
+
+        [Fact]
+        public void AwayTimer_TellsThePageWhenItRunsOutUnlessStopped()
+        {
+            var page = new Page();
+            var wrapper = new Wrapper(page);
+            page.Load();
+
+            wrapper.startAwayTimer(60000);
+            wrapper.updateAwayTimer(50);
+            Assert.True(WindowsIntegrationState.WaitFor(() => page.Scripts.Count > 0));
+            wrapper.startAwayTimer(50);
+            wrapper.stopAwayTimer();
+            wrapper.updateAwayTimer(50);
+            System.Threading.Thread.Sleep(300);
+
+            Assert.Equal(new[] { Callback + "{\"type\":\"away\"});} catch(e) {tmts.log(e);}" }, page.Scripts);
+        }
+
+        [Fact]
+        public void Window_TellsTheMainPageWhichPageSpeaks()
+        {
+            var page = new Page();
+            var wrapper = new Wrapper(page);
+            page.Load();
+
+            new JsWrapper(wrapper, "chat").notifyMain("{\"unread\":2}");
+            Assert.Equal(new[] { Callback + "{\"type\":\"message\",\"name\":\"chat\",\"msg\":\"{\\\"unread\\\":2}\"});} catch(e) {tmts.log(e);}" }, page.Scripts);
+        }
+
+        [Fact]
+        public void Mail_IsOfferedWhenWindowsNamesADefaultMailClient()
+        {
+            var wrapper = new Wrapper(new Page());
+            using (var key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Clients\Mail"))
+                key.SetValue("", "Mail");
+            Assert.True(wrapper.checkIfEmailClientInstalled());
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Clients\Mail");
+            Assert.False(wrapper.checkIfEmailClientInstalled());
         }
     }
 }

@@ -19,8 +19,11 @@ namespace ucamobile
         private const string LOGTAG = "SingleInstanceManager";
         private const int CONNECT_TIMEOUT = 5000;
 
-        // held for the life of the first process
+        // held for the life of the first process, or until Release
         private static Mutex _instanceMutex;
+        private static string _name;
+        private static Thread _listener;
+        private static volatile bool _released;
 
         public static bool InitializeInstance(string[] args)
         {
@@ -29,13 +32,33 @@ namespace ucamobile
             _instanceMutex = new Mutex(true, "Local\\" + name, out firstInstance);
             if (firstInstance)
             {
-                new Thread(() => Listen(name)) { IsBackground = true, Name = LOGTAG }.Start();
+                _name = name;
+                _listener = new Thread(() => Listen(name)) { IsBackground = true, Name = LOGTAG };
+                _listener.Start();
             }
             else
             {
                 SignalFirstInstance(name, args);
             }
             return firstInstance;
+        }
+
+        /// <summary>
+        /// The first process stops listening and lets go of the name, so a process started next is
+        /// the first one (a restart). Runs on the thread that called InitializeInstance.
+        /// </summary>
+        public static void Release()
+        {
+            if (_listener == null || _released)
+            {
+                return;
+            }
+            _released = true;
+            // an empty message wakes the listener, which then closes its pipe and ends
+            SignalFirstInstance(_name, null);
+            _listener.Join(CONNECT_TIMEOUT);
+            _instanceMutex.ReleaseMutex();
+            _instanceMutex.Dispose();
         }
 
         private static void SignalFirstInstance(string pipeName, string[] args)
@@ -89,6 +112,10 @@ namespace ucamobile
                 catch (Exception ex)
                 {
                     Logger.e(LOGTAG, "Listen: stopped:" + ex.Message);
+                    return;
+                }
+                if (_released)
+                {
                     return;
                 }
                 try

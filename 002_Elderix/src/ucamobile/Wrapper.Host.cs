@@ -82,6 +82,7 @@ namespace ucamobile
                 SendInitMessage(arg);
             }
             wrapper.RegisterPlugins(chromium.JavascriptObjectRepository, window);
+            wrapper.RegisterPage(chromium.JavascriptObjectRepository, MAIN_PAGE);
             window.SetBrowser(chromium);
             window.Show();
         }
@@ -169,11 +170,16 @@ namespace ucamobile
         /// </summary>
         public void runJS(string script)
         {
+            runJS(browser, script);
+        }
+
+        private static void runJS(IWebBrowser page, string script)
+        {
             try
             {
-                if (browser.CanExecuteJavascriptInMainFrame)
+                if (page.CanExecuteJavascriptInMainFrame)
                 {
-                    browser.ExecuteScriptAsync(script);
+                    page.ExecuteScriptAsync(script);
                 }
                 else
                 {
@@ -191,7 +197,12 @@ namespace ucamobile
         /// </summary>
         internal void callback(string pageObject, JObject message)
         {
-            runJS("try {" + pageObject + ".callback(" + message.ToString(Formatting.None) + ");} catch(e) {tmts.log(e);}");
+            callback(browser, pageObject, message);
+        }
+
+        private static void callback(IWebBrowser page, string pageObject, JObject message)
+        {
+            runJS(page, "try {" + pageObject + ".callback(" + message.ToString(Formatting.None) + ");} catch(e) {tmts.log(e);}");
         }
 
         /// <summary>
@@ -209,6 +220,8 @@ namespace ucamobile
         public void Dispose()
         {
             Logger.i(LOGTAG, "Dispose");
+            stopAwayTimer();
+            unloadAudioFile();
             PspPlugin.Instance?.processAppExit();
             UcaPlugin.Instance?.DisposeNetworkListener();
             notifications?.Uninitialise();
