@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using CefSharp;
 using CefSharp.Wpf.HwndHost;
+using Elderix.Communicator.OfficeIntegration;
 using Elderix.WindowsIntegration;
 using Elderix.WindowsIntegration.Geo;
 using Microsoft.Win32;
@@ -82,6 +83,9 @@ namespace ucamobile
                 SendInitMessage(arg);
             }
             wrapper.RegisterPlugins(chromium.JavascriptObjectRepository, window);
+            // Office's presence server, with this page for its calls, and the program as Office's IM provider
+            ClassFactoryInitRoutines.StartClassFactory(wrapper);
+            ClassFactoryInitRoutines.SetRegistryDefaultIMProvider(true, true);
             window.SetBrowser(chromium);
             window.Show();
         }
@@ -93,6 +97,9 @@ namespace ucamobile
             repository.Register("pspPlugin", psp, false, BindingOptions.DefaultBinder);
 
             repository.Register("ucaPlugin", new UcaPlugin(this), false, BindingOptions.DefaultBinder);
+
+            // the page's presence updates for Office (updateStatusFromClient)
+            repository.Register("officePlugin", UCContactManager.Instance, false, BindingOptions.DefaultBinder);
 
             var contacts = ContactPlugin.Instance;
             contacts.ContactsChanged += (sender) => callback("CONTACT_PLUGIN", new JObject(new JProperty("type", "contactsChanged")));

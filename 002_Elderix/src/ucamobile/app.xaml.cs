@@ -462,6 +462,9 @@ namespace ucamobile
           // save settings
           Settings.Default.Save();
 
+          // Office stops seeing the program as its running IM provider
+          Elderix.Communicator.OfficeIntegration.ClassFactoryInitRoutines.StopClassFactory();
+
           Wrapper.Instance?.Dispose();
 
           ((WindowsIntegrationBase)ContactPlugin.Instance).Dispose();

@@ -80,6 +80,11 @@ namespace Elderix.Communicator.OfficeIntegration
           {
               ucamobile.Logger.Instance.log(2, "OfficeIntegration", "Starting the MicrosoftOfficeClicktoCall component");
 
+              ucamobile.Logger.Instance.log(3, "OfficeIntegration", "Pass JS Wrapper to OfficeIntegration...");
+              // Set before the class object is registered, so Office's first calls find the page.
+              // The cast yields null for any other object type.
+              OfficeIntegration.Instance.JsWrapper = JsWrapper as ucamobile.Wrapper;
+
               //GUID of the class UCOfficeIntegration {5936BC58-E681-4799-96C3-C006CDF31740}
               
               Guid rclsid = new Guid("5936BC58-E681-4799-96C3-C006CDF31740");   
@@ -109,12 +114,6 @@ namespace Elderix.Communicator.OfficeIntegration
 
                   ThrowHResultException(hResult, "CoResumeClassObjects");
               }
-              
-              ucamobile.Logger.Instance.log(3, "OfficeIntegration", "Pass JS Wrapper to OfficeIntegration...");
-              // Set only after COM registration succeeds; if any step throws it stays unset and
-              // UCAutomation's runJS calls have no wrapper to use. The cast yields null for any
-              // other object type.
-              OfficeIntegration.Instance.JsWrapper = JsWrapper as ucamobile.Wrapper;
           }
           catch (Exception e)
           {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Net.NetworkInformation;
-using CefSharp.Wpf.Rendering;
 using System.Timers;
 using Newtonsoft.Json;
 using ucamobile;
@@ -55,6 +54,9 @@ namespace Elderix.Communicator.OfficeIntegration
             if (string.IsNullOrEmpty(pContactAddress) || !pContactAddress.Contains("@"))
                 return null;
             pContactAddress = pContactAddress.ToLower();
+            // Office asks with "sip:user@domain", the page answers with "user@domain": one contact
+            if (pContactAddress.StartsWith("sip:"))
+                pContactAddress = pContactAddress.Substring(4);
             if (m_Contacts.ContainsKey(pContactAddress))
                 return m_Contacts[pContactAddress];
             // A gap of more than 2 seconds since the last new contact starts a fresh batch. The

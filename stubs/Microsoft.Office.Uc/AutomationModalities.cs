@@ -1,0 +1,14 @@
+// Stand-in for Office's UC interop (Microsoft.Office.Uc, UCCollaborationLib), which is not served here:
+// only what the Office presence server implements and calls. Office itself is not rebuilt.
+using System;
+
+namespace Microsoft.Office.Uc
+{
+    [Flags]
+    public enum AutomationModalities
+    {
+        uiaConversationModeInstantMessage = 1,
+        uiaConversationModeAudio = 2,
+        uiaConversationModeVideo = 4
+    }
+}
