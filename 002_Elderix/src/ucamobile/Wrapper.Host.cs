@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using CefSharp;
 using CefSharp.Wpf.HwndHost;
+using Elderix.Communicator.OfficeIntegration;
 using Elderix.WindowsIntegration;
 using Elderix.WindowsIntegration.Geo;
 using Microsoft.Win32;
@@ -82,6 +83,10 @@ namespace ucamobile
                 SendInitMessage(arg);
             }
             wrapper.RegisterPlugins(chromium.JavascriptObjectRepository, window);
+            wrapper.RegisterPage(chromium.JavascriptObjectRepository, MAIN_PAGE);
+            // Office's presence server, with this page for its calls, and the program as Office's IM provider
+            ClassFactoryInitRoutines.StartClassFactory(wrapper);
+            ClassFactoryInitRoutines.SetRegistryDefaultIMProvider(true, true);
             window.SetBrowser(chromium);
             window.Show();
         }
@@ -93,6 +98,9 @@ namespace ucamobile
             repository.Register("pspPlugin", psp, false, BindingOptions.DefaultBinder);
 
             repository.Register("ucaPlugin", new UcaPlugin(this), false, BindingOptions.DefaultBinder);
+
+            // the page's presence updates for Office (updateStatusFromClient)
+            repository.Register("officePlugin", UCContactManager.Instance, false, BindingOptions.DefaultBinder);
 
             var contacts = ContactPlugin.Instance;
             contacts.ContactsChanged += (sender) => callback("CONTACT_PLUGIN", new JObject(new JProperty("type", "contactsChanged")));
@@ -169,11 +177,16 @@ namespace ucamobile
         /// </summary>
         public void runJS(string script)
         {
+            runJS(browser, script);
+        }
+
+        private static void runJS(IWebBrowser page, string script)
+        {
             try
             {
-                if (browser.CanExecuteJavascriptInMainFrame)
+                if (page.CanExecuteJavascriptInMainFrame)
                 {
-                    browser.ExecuteScriptAsync(script);
+                    page.ExecuteScriptAsync(script);
                 }
                 else
                 {
@@ -191,7 +204,12 @@ namespace ucamobile
         /// </summary>
         internal void callback(string pageObject, JObject message)
         {
-            runJS("try {" + pageObject + ".callback(" + message.ToString(Formatting.None) + ");} catch(e) {tmts.log(e);}");
+            callback(browser, pageObject, message);
+        }
+
+        private static void callback(IWebBrowser page, string pageObject, JObject message)
+        {
+            runJS(page, "try {" + pageObject + ".callback(" + message.ToString(Formatting.None) + ");} catch(e) {tmts.log(e);}");
         }
 
         /// <summary>
@@ -209,6 +227,8 @@ namespace ucamobile
         public void Dispose()
         {
             Logger.i(LOGTAG, "Dispose");
+            stopAwayTimer();
+            unloadAudioFile();
             PspPlugin.Instance?.processAppExit();
             UcaPlugin.Instance?.DisposeNetworkListener();
             notifications?.Uninitialise();
