@@ -100,7 +100,7 @@ namespace JabraSDK
 			FirstScanDone?.Invoke(this, EventArgs.Empty);
 		}
 
-		private void Add(Api.IHidTelephonyDevice inner)
+		internal void Add(Api.IHidTelephonyDevice inner)
 		{
 			Device device;
 			lock (syncRoot)
@@ -116,7 +116,7 @@ namespace JabraSDK
 			deviceAdded?.Invoke(this, new DeviceAddedEventArgs(device));
 		}
 
-		private void Remove(Api.IHidTelephonyDevice inner)
+		internal void Remove(Api.IHidTelephonyDevice inner)
 		{
 			Device device;
 			lock (syncRoot)

@@ -3,14 +3,75 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
+using CefSharp;
+using Elderix.Communicator.OfficeIntegration;
 using JabraHidTelephonyApi;
+using ucamobile;
+using ucamobile.Headset;
 using Xunit;
 
 namespace Elderix.Tests
 {
+    /// <summary>
+    /// The headset library, and the program's headset integration over the maker's SDK stand-in.
+    /// The integration, the page's host and the cross-process lock are process-wide, so these run
+    /// with the library's tests, alone.
+    /// </summary>
+    [Collection(WindowsIntegrationState.Name)]
     public class HeadsetTests
     {
+        /// <summary>
+        /// The page starts the integration on login and drives it with the call's state through the
+        /// program's plug-in; a headset plugged in, its buttons and its removal reach the page as
+        /// scripts, and the page's commands reach the headset's outputs.
+        /// </summary>
+        [Fact]
+        public void ProgramIntegration_PageAndHeadsetDriveEachOther()
+        {
+            // the program's log and storage go to the program tests' temporary home
+            RuntimeHelpers.RunClassConstructor(typeof(ProgramTests).TypeHandle);
+            var page = new Page();
+            var plugin = new UcaPlugin(new Wrapper(page));
+            var telephony = new FakeInterface(11, 0x17, 0x18, 0x09, 0x20);
+            var headset = new HidTelephonyDevice(DeviceFactory.Create(new FakeTransport(0x0410, telephony)));
+            Wrapper officePage = OfficeIntegration.Instance.JsWrapper;
+            // Wrapper.init hands its page to the Office server, through which the integration calls the page
+            ClassFactoryInitRoutines.StartClassFactory(Wrapper.Instance);
+            try
+            {
+                plugin.jabraCreateInstance();
+                var service = (JabraSDK.DeviceService)JabraHeadsetIntegrationV2.DeviceService;
+                service.Add(headset);
+                // a press on a headset the program has not locked is no call's
+                telephony.Press(11, 0x20, true);
+                telephony.Press(11, 0x20, false);
+                plugin.jabraSetRinging();
+                telephony.Press(11, 0x20, true);
+                plugin.jabraSetOffHook();
+                telephony.Press(11, 0x2F, true);
+                telephony.Press(11, 0x21, true);
+                // the device went on hook for the hold: no hang-up
+                telephony.Press(11, 0x20, false);
+                telephony.Press(11, 0x21, true);
+                telephony.Press(11, 0x20, false);
+                plugin.jabraSetOnHook();
+                plugin.jabraCreateInstance();
+                service.Remove(headset);
+            }
+            finally
+            {
+                OfficeIntegration.Instance.JsWrapper = officePage;
+                headset.Dispose();
+            }
+
+            Assert.Equal(new[] { "24:True", "23:True", "23:True", "24:False", "9:True", "32:True", "23:False", "23:False", "23:True", "32:False", "23:False", "23:False" }, telephony.Writes);
+            Assert.Equal(new[] { "HEADSET.deviceAttached(\"Jabra\")", "jabraClient.Receive(\"AcceptCall\")", "jabraClient.Receive(\"ToggleMute\")",
+                "jabraClient.Receive(\"HoldCall\")", "jabraClient.Receive(\"ResumeCall\")", "jabraClient.Receive(\"EndCall\")",
+                "HEADSET.deviceAttached(\"Jabra\")", "HEADSET.deviceDetached(\"Jabra\")" }, page.Scripts);
+        }
+
         [Fact]
         public void MessageCodecPacksHeaderKindAndPayloadAndReadsThemBack()
         {
@@ -190,6 +251,22 @@ namespace Elderix.Tests
             Assert.Equal("1#", device.GetPhoneNumber(PhoneNumberId.Redial));
             Assert.Equal(string.Empty, device.GetPhoneNumber(PhoneNumberId.Dialed));
             device.Dispose();
+        }
+
+        /// <summary>
+        /// The loaded page: it keeps the scripts it is given.
+        /// </summary>
+        private sealed class Page : IWebBrowser, IFrame
+        {
+            public readonly List<string> Scripts = new List<string>();
+
+            public bool CanExecuteJavascriptInMainFrame { get { return true; } }
+            public bool IsMain { get { return true; } }
+            public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd { add { } remove { } }
+
+            public IFrame GetMainFrame() { return this; }
+            public void ExecuteJavaScriptAsync(string code) { Scripts.Add(code); }
+            public void Dispose() { }
         }
 
         private static byte[] Reply(HidMessage request, HidMessage.MessageKind2 kind, byte sequence, byte command, params byte[] payload)

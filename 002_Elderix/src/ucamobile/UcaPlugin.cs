@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Timers;
 using Elderix.WindowsIntegration;
 using Newtonsoft.Json.Linq;
+using ucamobile.Headset;
 
 namespace ucamobile
 {
@@ -92,6 +93,57 @@ namespace ucamobile
             }
             Logger.i(LOGTAG, "reportNetworkStateChange: state:" + state + ", force:" + force);
             mWrapper.callback("UCA_PLUGIN", new JObject(new JProperty("type", "network"), new JProperty("state", state)));
+        }
+
+        /// <summary>
+        /// The page starts the headset integration on login; a later call announces the attached
+        /// headsets again.
+        /// </summary>
+        public void jabraCreateInstance()
+        {
+            JabraHeadsetIntegrationV2.createInstance();
+        }
+
+        // the page's call state, handed to the headset integration once it has started
+
+        public void jabraSetOffHook()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetOffHook();
+        }
+
+        public void jabraSetOnHook()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetOnHook();
+        }
+
+        public void jabraSetMute()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetMute();
+        }
+
+        public void jabraSetUnmute()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetUnmute();
+        }
+
+        public void jabraSetRinging()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetRinging();
+        }
+
+        public void jabraSetRingingOff()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetRingingOff();
+        }
+
+        public void jabraSetCallOnHold()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetCallOnHold();
+        }
+
+        public void jabraSetResumeCall()
+        {
+            JabraHeadsetIntegrationV2.TheInstance?.SetResumeCall();
         }
 
         private void OnNetworkChanged(object sender, EventArgs e)
