@@ -36,7 +36,10 @@ public sealed partial class PspRustBridge : IPspMsgCallback, IDisposable
     public bool Initialize()
     {
         bool started = PortableSoftPhone.Instance.Initialize();
-        PortableSoftPhone.Instance.SetMsgCallback(this);
+        if (started)
+        {
+            PortableSoftPhone.Instance.SetMsgCallback(this);
+        }
         return started;
     }
 

@@ -1067,9 +1067,6 @@ namespace Elderix.WindowsIntegration
                         success.ToString());
 
                    
-                        // The null-conditional here is not a guard: the "!_audioWorkItems.IsEmpty"
-                        // before it would throw first if the queue were null, and the outer catch
-                        // would log that.
                         if ((!_audioWorkItems.IsEmpty) || (_audioWorkItems?.Count ?? 0) > 0)
                         {
                             AudioWorkerArguments argument = null;
@@ -1120,8 +1117,8 @@ namespace Elderix.WindowsIntegration
             switch (argument?.Command ?? "")
             {
                 // "init" is always the first command, queued by the constructor before any other
-                // request exists. It creates the enumerator, the device list and the queue that
-                // every other command uses.
+                // request exists. It creates the enumerator and the device list that every other
+                // command uses.
                 case "init":
                     {
                         _deviceEnumerator = new MMDeviceEnumerator();

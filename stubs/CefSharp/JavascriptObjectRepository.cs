@@ -3,10 +3,7 @@ using System.Collections.Generic;
 
 namespace CefSharp
 {
-    /// <summary>
-    /// The objects a browser offers to its pages, by name.
-    /// </summary>
-    public class JavascriptObjectRepository
+    internal class JavascriptObjectRepository : IJavascriptObjectRepository
     {
         private readonly Dictionary<string, object> objects = new Dictionary<string, object>();
 

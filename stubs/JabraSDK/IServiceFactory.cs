@@ -9,7 +9,5 @@ namespace JabraSDK
 		void SetClientId(string clientId);
 
 		IDeviceService CreateDeviceService();
-
-		IIntegrationService CreateIntegrationService();
 	}
 }

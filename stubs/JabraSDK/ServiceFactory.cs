@@ -1,6 +1,5 @@
 // Stand-in for the headset maker's SDK (JabraSDK), which is not served: its service factory. The
-// device service and integration service it creates hand the work on to the JabraHidTelephonyApi
-// library.
+// device service it creates hands the work on to the JabraHidTelephonyApi library.
 namespace JabraSDK
 {
 	public class ServiceFactory : IServiceFactory
@@ -23,11 +22,6 @@ namespace JabraSDK
 		public IDeviceService CreateDeviceService()
 		{
 			return new DeviceService();
-		}
-
-		public IIntegrationService CreateIntegrationService()
-		{
-			return new IntegrationService();
 		}
 	}
 }

@@ -7,8 +7,8 @@ namespace Microsoft.Office.Interop.Outlook
 {
     public class NameSpace
     {
-        [JsonProperty] internal string version = "16.0";
-        [JsonProperty] internal bool isTrusted = true;
+        [JsonProperty] internal string version = null;
+        [JsonProperty] internal bool isTrusted = false;
         [JsonProperty] internal List<ExchangeUser> exchangeUsers = new List<ExchangeUser>();
 
         [JsonProperty("addressLists")]

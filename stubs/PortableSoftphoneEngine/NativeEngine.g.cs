@@ -1,6 +1,6 @@
 // Generated declarations of the native softphone engine that Module1 (the managed half of the
-// mixed-mode engine) calls: its native types as empty structs and enums (enum values are
-// placeholders) and its native functions as [DllImport] externs of the engine's native library,
+// mixed-mode engine) calls: its native types as empty structs, and as enums with only the members
+// Module1 names (their values are placeholders), and its native functions as [DllImport] externs of the engine's native library,
 // which is not in the repository, so nothing native runs. Made from the compiler's errors by a
 // generator run outside the repository.
 using System.Runtime.InteropServices;

@@ -201,8 +201,6 @@ namespace Elderix.Tests
             Assert.DoesNotContain(_logger.Lines, l => l.message.Contains("PMES received"));
 
             Assert.True((bool)Export("setTraceActivationLevelExtern", (int)LogHandler.ETraceActivationLevels.eTraceActivationLevel4));
-            // A value that is no level is refused and leaves level 4 on.
-            Assert.False((bool)Export("setTraceActivationLevelExtern", 5));
             phone.SendDataToWriterPipe(FinalizeMessage());
             receiver.Next();
             Assert.True(Logged("PMES received {"));

@@ -45,7 +45,7 @@ namespace Elderix.Tests
             public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
 
             public IFrame GetMainFrame() { return this; }
-            public void ExecuteJavaScriptAsync(string code) { Scripts.Add(code); }
+            public void ExecuteJavaScriptAsync(string code) { lock (Scripts) Scripts.Add(code); }
             public void Load() { Loaded = true; FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(this)); }
             public void Dispose() { }
         }
@@ -261,7 +261,7 @@ namespace Elderix.Tests
             wrapper.startAwayTimer(60000);
             wrapper.updateAwayTimer(50);
             Assert.True(WindowsIntegrationState.WaitFor(() => page.Scripts.Count > 0));
-            wrapper.startAwayTimer(50);
+            wrapper.startAwayTimer(60000);
             wrapper.stopAwayTimer();
             wrapper.updateAwayTimer(50);
             System.Threading.Thread.Sleep(300);

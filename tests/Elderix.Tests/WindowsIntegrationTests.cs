@@ -425,13 +425,11 @@ namespace Elderix.Tests
         public void DevicesStayEmptyUntilReadAndShutdownReleasesTheManager()
         {
             // Core Audio and WPF are not in Mono, so every worker run fails and no device is read.
-            // A request while the worker is busy, and Shutdown, then meet the queue and device list
-            // that only a finished "init" creates, and throw.
+            // A request made while "init" is queued or running waits its turn; Shutdown then meets
+            // the device list that only a finished "init" creates, and throws.
             MDMPlugin.Initialize(System.Diagnostics.Process.GetCurrentProcess().Id);
+            Assert.Null(Record.Exception(() => MDMPlugin.Supend(true)));
             Assert.Equal("", MDMPlugin.GetAvailableDevices());
-            Thread.Sleep(300);
-            MDMPlugin.Supend(true);
-            Thread.Sleep(300);
             Record.Exception(() => MDMPlugin.Shutdown());
             Assert.Equal("", MDMPlugin.GetAvailableDevices());
             MDMPlugin.Supend(false);

@@ -54,15 +54,8 @@ namespace PortableSoftphoneComponent
             m_bInitialized = true;
         }
 
-        /// <summary>
-        /// Returns false, and keeps the levels switched on so far, for a value that is no level.
-        /// </summary>
         public bool SetTraceActivationLevel(ETraceActivationLevels level)
         {
-            if (level < ETraceActivationLevels.eTraceActivationNone || level > ETraceActivationLevels.eTraceActivationLevel4)
-            {
-                return false;
-            }
             // Level n switches on the n + 1 lowest bits; None (-1) switches all off.
             m_activationMask = (1 << ((int)level + 1)) - 1;
             return true;

@@ -43,7 +43,6 @@ namespace ucamobile
             NotifyIcon.Icon = System.Drawing.Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().Location);
             NotifyIcon.Text = Title;
             NotifyIcon.Visible = true;
-            NotifyIcon.MouseClick += (s, e) => ForceShowWindow();
         }
 
         public static MainWindow Instance

@@ -91,7 +91,7 @@ namespace ucamobile
             window.Show();
         }
 
-        private void RegisterPlugins(JavascriptObjectRepository repository, MainWindow window)
+        private void RegisterPlugins(IJavascriptObjectRepository repository, MainWindow window)
         {
             var psp = new PspPlugin(this);
             uiPlugins["pspPlugin"] = psp;

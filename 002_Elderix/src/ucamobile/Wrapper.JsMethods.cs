@@ -112,7 +112,7 @@ namespace ucamobile
         /// <summary>
         /// Offers the page its host as tmts; name is how the page is known to the others.
         /// </summary>
-        private void RegisterPage(JavascriptObjectRepository repository, string name)
+        private void RegisterPage(IJavascriptObjectRepository repository, string name)
         {
             repository.Register(JS_OBJECT, new JsWrapper(this, name), false, BindingOptions.DefaultBinder);
         }

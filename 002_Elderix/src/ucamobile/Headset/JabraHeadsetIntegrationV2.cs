@@ -80,7 +80,6 @@ namespace ucamobile.Headset
                 _serviceFactory.DetectNonJabraDevice = false;
 
                 DeviceService = _serviceFactory.CreateDeviceService();
-                IntegrationServices = _serviceFactory.CreateIntegrationService();
 
                 // The collection is a copy of the devices known at creation; further changes come
                 // only through DeviceAttached and DeviceDetached.

@@ -17,7 +17,7 @@ namespace CefSharp.Wpf.HwndHost
 
         public string Address { get; private set; }
 
-        public JavascriptObjectRepository JavascriptObjectRepository { get; } = new JavascriptObjectRepository();
+        public IJavascriptObjectRepository JavascriptObjectRepository { get; } = new JavascriptObjectRepository();
 
         public bool CanExecuteJavascriptInMainFrame { get { return false; } }
 
