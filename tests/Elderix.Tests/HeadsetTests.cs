@@ -32,7 +32,7 @@ namespace Elderix.Tests
         {
             // the program's log and storage go to the program tests' temporary home
             RuntimeHelpers.RunClassConstructor(typeof(ProgramTests).TypeHandle);
-            var page = new Page();
+            var page = new ProgramTests.Page { Loaded = true };
             var plugin = new UcaPlugin(new Wrapper(page));
             var telephony = new FakeInterface(11, 0x17, 0x18, 0x09, 0x20);
             var headset = new HidTelephonyDevice(DeviceFactory.Create(new FakeTransport(0x0410, telephony)));
@@ -251,19 +251,6 @@ namespace Elderix.Tests
         /// <summary>
         /// The loaded page: it keeps the scripts it is given.
         /// </summary>
-        private sealed class Page : IWebBrowser, IFrame
-        {
-            public readonly List<string> Scripts = new List<string>();
-
-            public bool CanExecuteJavascriptInMainFrame { get { return true; } }
-            public bool IsMain { get { return true; } }
-            public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd { add { } remove { } }
-
-            public IFrame GetMainFrame() { return this; }
-            public void ExecuteJavaScriptAsync(string code) { Scripts.Add(code); }
-            public void Dispose() { }
-        }
-
         private static byte[] Reply(HidMessage request, HidMessage.MessageKind2 kind, byte sequence, byte command, params byte[] payload)
         {
             var reply = new HidMessage();

@@ -25,7 +25,7 @@ namespace Elderix.Tests
         private const string Version = "15.0.0.0";
         // as the server names it (two backslashes), so Mono's registry shares the server's view of the key
         private const string ImProviders = @"Software\\IM Providers";
-        private static readonly Page ThePage = new Page();
+        private static readonly ProgramTests.Page ThePage = new ProgramTests.Page();
         private static readonly Wrapper TheWrapper;
 
         static OfficeIntegrationTests()
@@ -40,20 +40,6 @@ namespace Elderix.Tests
         public void Dispose()
         {
             Registry.CurrentUser.DeleteSubKeyTree(ImProviders, false);
-        }
-
-        private sealed class Page : IWebBrowser, IFrame
-        {
-            public readonly List<string> Scripts = new List<string>();
-            public bool Loaded;
-
-            public bool CanExecuteJavascriptInMainFrame { get { return Loaded; } }
-            public bool IsMain { get { return true; } }
-            public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd { add { } remove { } }
-
-            public IFrame GetMainFrame() { return this; }
-            public void ExecuteJavaScriptAsync(string code) { lock (Scripts) Scripts.Add(code); }
-            public void Dispose() { }
         }
 
         // Office's sink for a contact's events

@@ -35,7 +35,8 @@ namespace Elderix.Tests
         /// <summary>
         /// The page in the browser: it runs nothing, it keeps the scripts.
         /// </summary>
-        private sealed class Page : IWebBrowser, IFrame
+        // the page a Wrapper runs its scripts in; the Office and headset tests use it too
+        internal sealed class Page : IWebBrowser, IFrame
         {
             public readonly List<string> Scripts = new List<string>();
             public bool Loaded;
