@@ -1060,6 +1060,28 @@ internal partial class Module1
         }
     }
 
+    /// <summary>
+    /// A UTF-8 copy of the text on the C runtime's heap, so free_string releases it. Null stays null.
+    /// </summary>
+    internal static unsafe sbyte* ToNativeString(string text)
+    {
+        if (text == null)
+        {
+            return null;
+        }
+        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+        sbyte* copy = (sbyte*)malloc((UIntPtr)(bytes.Length + 1));
+        Marshal.Copy(bytes, 0, (IntPtr)copy, bytes.Length);
+        copy[bytes.Length] = 0;
+        return copy;
+    }
+
+    [DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl)]
+    private static extern unsafe void* malloc(UIntPtr size);
+
+    [DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl)]
+    private static extern unsafe void free(void* ptr);
+
     internal static void shutdown_mdm()
     {
         Elderix.WindowsIntegration.MDMPlugin.Shutdown();

@@ -77,7 +77,7 @@ namespace Elderix.WindowsIntegration
             {
                 log(ILogger.ELogLevel.eInfo, GetLogInfo(), "exception when cleaing up work items");
             }
-            _audioDevices.Clear();
+            _audioDevices?.Clear();
             _devices.Clear();
             log(ILogger.ELogLevel.eInfo, GetLogInfo(), "cleaned up devices");
 

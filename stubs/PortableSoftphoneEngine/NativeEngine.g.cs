@@ -2529,7 +2529,6 @@ internal static unsafe partial class Module1
     [DllImport(EngineLibrary)] internal static extern bool SubjectOpenSslEquals(CCertificateSubjectOpenSsl* p0, CCertificateSubjectOpenSsl* p1);
     [DllImport(EngineLibrary)] internal static extern void SwapVectorElements(CVectorBase* p0, uint p1, uint p2);
     [DllImport(EngineLibrary)] internal static extern void ThrowLengthError();
-    [DllImport(EngineLibrary)] internal static extern sbyte* ToNativeString(string p0);
     [DllImport(EngineLibrary)] internal static extern void* VectorGetAt(CVectorBase* p0, uint p1);
     [DllImport(EngineLibrary)] internal static extern int VerifyCertificateIssuerBase(CCertificateBase* p0, CCertificateBase* p1);
     [DllImport(EngineLibrary)] internal static extern int _Strcoll(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, _Collvec* p4);
@@ -2873,7 +2872,6 @@ internal static unsafe partial class Module1
     [DllImport(EngineLibrary)] internal static extern CXmlElement.SNamespace* dcpz(CXmlElement* p0, sbyte* p1);
     [DllImport(EngineLibrary)] internal static extern CSipPersistentConnectionList.SConnectionData* dcry(CSipPersistentConnectionList* p0, void* p1, uint* p2);
     [DllImport(EngineLibrary)] internal static extern CSipPersistentConnectionManagement.SPersistentConnection* dcsa(CSipPersistentConnectionManagement* p0, void* p1);
-    [DllImport(EngineLibrary)] internal static extern void free(sbyte* p0);
     [DllImport(EngineLibrary)] internal static extern int isupper(int p0);
     [DllImport(EngineLibrary)] internal static extern void memmove(sbyte* p0, sbyte* p1, ulong p2);
     [DllImport(EngineLibrary)] internal static extern void* @new(ulong p0);

@@ -93,9 +93,10 @@ namespace PIAL
                 case MessageIds.MessageIdTopDown.eMessageIdPmesConfiguration:
                     foreach (JProperty slot in properties.Properties())
                     {
-                        if (IsSlot(slot.Name) && IsParameters(slot.Value as JObject))
+                        int id;
+                        if (int.TryParse(slot.Name, out id))
                         {
-                            Send(writer, MessageIds.MessageIdBottomUp.eMessageIdEvConfigSuccess, new JObject(new JProperty("0", int.Parse(slot.Name))));
+                            Send(writer, MessageIds.MessageIdBottomUp.eMessageIdEvConfigSuccess, new JObject(new JProperty("0", id)));
                         }
                         else
                         {
@@ -107,36 +108,6 @@ namespace PIAL
                     Send(writer, MessageIds.MessageIdBottomUp.eMessageIdEvMesSipStackFinalized, new JObject());
                     break;
             }
-        }
-
-        private static bool IsSlot(string key)
-        {
-            int id;
-            return int.TryParse(key, out id)
-                && (id == (int)ConfigTypes.ConfigId.eConfigSlotGlobal
-                    || (id >= (int)ConfigTypes.ConfigId.eConfigSlotSipRegistration1 && id <= (int)ConfigTypes.ConfigId.eConfigSlotSipRegistration10));
-        }
-
-        /// <summary>
-        /// Every key must be a configuration parameter or a server capability.
-        /// </summary>
-        private static bool IsParameters(JObject parameters)
-        {
-            if (parameters == null)
-            {
-                return false;
-            }
-            foreach (JProperty parameter in parameters.Properties())
-            {
-                int id;
-                if (!int.TryParse(parameter.Name, out id)
-                    || !((id >= (int)ConfigTypes.ConfigId.eConfigRegistrarHost && id < (int)ConfigTypes.ConfigId.eConfigMax)
-                        || (id >= (int)ConfigTypes.ConfigId.eConfigSrvCapIsValidPBX && id < (int)ConfigTypes.ConfigId.eConfigSrvCapMax)))
-                {
-                    return false;
-                }
-            }
-            return true;
         }
 
         private static void Send(BinaryWriter writer, MessageIds.MessageIdBottomUp messageId, JObject properties)

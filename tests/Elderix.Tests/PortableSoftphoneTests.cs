@@ -183,6 +183,21 @@ namespace Elderix.Tests
             Assert.DoesNotContain(_logger.Lines, l => l.message.Contains("[PspRustBridge::OnMessageReceived] {\"messageId\":1002"));
         }
 
+        private unsafe delegate void FreeString(sbyte* ptr);
+
+        [Fact]
+        public unsafe void NativeCallerGetsACopyOfTheDeviceListAndFreesIt()
+        {
+            Assert.True((bool)Export("startPortableSoftphoneExtern"));
+            sbyte* devices = (sbyte*)Pointer.Unbox(Export("get_available_devices"));
+            Assert.Equal(MDMPlugin.GetAvailableDevices(), System.Runtime.InteropServices.Marshal.PtrToStringAnsi((IntPtr)devices));
+            MethodInfo export = typeof(PspRustBridge).Assembly.GetType("Module1").GetMethod("free_string", BindingFlags.Static | BindingFlags.NonPublic);
+            FreeString free = (FreeString)Delegate.CreateDelegate(typeof(FreeString), export);
+            free(devices);
+            free(null);
+            Assert.True((bool)Export("stopPortableSoftphoneExtern"));
+        }
+
         [Fact]
         public void EngineTracesReachTheLogAtTheActivatedLevels()
         {

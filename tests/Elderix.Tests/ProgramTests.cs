@@ -248,7 +248,7 @@ namespace Elderix.Tests
             }
             finally
             {
-                Record.Exception(() => MDMPlugin.Shutdown());
+                MDMPlugin.Shutdown();
             }
         }
 

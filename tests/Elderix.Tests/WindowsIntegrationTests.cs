@@ -425,12 +425,12 @@ namespace Elderix.Tests
         public void DevicesStayEmptyUntilReadAndShutdownReleasesTheManager()
         {
             // Core Audio and WPF are not in Mono, so every worker run fails and no device is read.
-            // A request made while "init" is queued or running waits its turn; Shutdown then meets
-            // the device list that only a finished "init" creates, and throws.
+            // A request made while "init" is queued or running waits its turn; Shutdown also
+            // ends a manager whose "init" never made the device list.
             MDMPlugin.Initialize(System.Diagnostics.Process.GetCurrentProcess().Id);
             Assert.Null(Record.Exception(() => MDMPlugin.Supend(true)));
             Assert.Equal("", MDMPlugin.GetAvailableDevices());
-            Record.Exception(() => MDMPlugin.Shutdown());
+            MDMPlugin.Shutdown();
             Assert.Equal("", MDMPlugin.GetAvailableDevices());
             MDMPlugin.Supend(false);
         }

@@ -64,10 +64,7 @@ namespace ucamobile
         public static void initialisePspLogHandler(int level)
         {
             LogHandler.Instance.Initialize();
-            if (!LogHandler.Instance.SetTraceActivationLevel((LogHandler.ETraceActivationLevels)level))
-            {
-                e(LOGTAG, "initialisePspLogHandler: no trace level " + level);
-            }
+            LogHandler.Instance.SetTraceActivationLevel((LogHandler.ETraceActivationLevels)level);
             LogHandler.Instance.SetTraceLevel((LogHandler.ETraceLevels)level);
             i(LOGTAG, "initialisePspLogHandler: level:" + level);
         }
