@@ -269,11 +269,12 @@ internal partial class SharedClientRegistry : IDisposable
 	/// <summary>
 	/// Creates this client's listener event under a unique name, which goes into its record so
 	/// writers can wake it, and the thread that calls the subscribers on each wake. Setting
-	/// writeSignal ends the thread, which then sets readSignal.
+	/// writeSignal ends the thread, which then sets readSignal. The client's id keeps the name
+	/// its own.
 	/// </summary>
 	private void StartListening()
 	{
-		string name = this.BuildUniqueName();
+		string name = this.BuildUniqueName() + this.Id().ToString();
 		this.mappingName = name;
 		this.readSignal = new AutoResetEvent(false);
 		this.writeSignal = new AutoResetEvent(false);

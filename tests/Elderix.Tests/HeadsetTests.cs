@@ -187,6 +187,46 @@ namespace Elderix.Tests
         }
 
         [Fact]
+        public void AFocusChangeReachesBothClientsItMovesBetween()
+        {
+            foreach (int count in new[] { 2, 3 })
+            {
+                var clients = new List<IIntegrationService>();
+                var ids = new List<Guid>();
+                var changes = new List<SemaphoreSlim>();
+                for (int i = 0; i < count; i++)
+                {
+                    IIntegrationService client = ServiceFactory.CreateIntegrationService();
+                    var changed = new SemaphoreSlim(0);
+                    client.FocusChanged += (sender, e) => changed.Release();
+                    ids.Add(Guid.NewGuid());
+                    Record.Exception(() => client.ConnectClient(ids[i], "Elderix", new Version(1, 0)));
+                    clients.Add(client);
+                    changes.Add(changed);
+                }
+                clients[0].ClientState = ClientStateId.ReadyForTelephony;
+                Assert.True(changes[0].Wait(5000));
+
+                // The focus goes back and forth between the first and the last client; each move is
+                // told to both, and to nobody else.
+                for (int move = 1; move <= 10; move++)
+                {
+                    IIntegrationService to = clients[move % 2 == 1 ? count - 1 : 0];
+                    to.ClientState = ClientStateId.ReadyForTelephony;
+                    Assert.True(changes[0].Wait(5000), "first client, move " + move);
+                    Assert.True(changes[count - 1].Wait(5000), "last client, move " + move);
+                    Assert.True(to.IsInFocus);
+                }
+                Thread.Sleep(200);
+                Assert.All(changes, changed => Assert.Equal(0, changed.CurrentCount));
+                for (int i = 0; i < count; i++)
+                {
+                    clients[i].DisconnectClient(ids[i]);
+                }
+            }
+        }
+
+        [Fact]
         public void DeviceFactoryPicksTheModelByProductIdAndDropsDevicesWithoutHook()
         {
             var models = new Dictionary<int, Type> {
