@@ -224,6 +224,10 @@ namespace Elderix.Tests
 
             Assert.Equal(new[] { "ucAvailabilityBusy", "ucAvailabilityFree" }, events);
             Assert.Equal(new[] { "ucAvailabilityBusy In a call" }, sink.Calls);
+            // a reported contact offers Office's call and chat, and nothing else
+            Assert.True(frank.CanStart(ModalityTypes.ucModalityAudioVideo));
+            Assert.True(frank.CanStart(ModalityTypes.ucModalityInstantMessage));
+            Assert.False(frank.CanStart((ModalityTypes)4));
         }
 
         [Fact]

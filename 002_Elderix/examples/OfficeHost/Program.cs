@@ -79,6 +79,7 @@ namespace OfficeHost
             // the page's presence update, as it calls the officePlugin that Wrapper.init registers
             Console.WriteLine("page: updateStatusFromClient alice@example.com green Available");
             UCContactManager.Instance.updateStatusFromClient("alice@example.com", "green", "Available");
+            Console.WriteLine("CanStart: IM " + alice.CanStart(ModalityTypes.ucModalityInstantMessage) + ", audio/video " + alice.CanStart(ModalityTypes.ucModalityAudioVideo));
 
             var remote = new[] { AutomationModalitySettings.uiaConversationContextRemoteEndpointUri };
             foreach (var mode in new[] { AutomationModalities.uiaConversationModeAudio, AutomationModalities.uiaConversationModeVideo, AutomationModalities.uiaConversationModeInstantMessage })

@@ -329,6 +329,8 @@ namespace Elderix.Communicator.OfficeIntegration
         {
             Presence = UCContactManager.TransferPresenceStatus(elderixStatus);
             StatusName = elderixStatusName;
+            // A contact the page reports can be called and chatted with.
+            CanCall = true;
             UCContactInformationChangedData cd = new UCContactInformationChangedData();
             foreach (ContactInformationType cit in Enum.GetValues(typeof(ContactInformationType)))
                 cd.Add(cit);
