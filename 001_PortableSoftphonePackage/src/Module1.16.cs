@@ -1061,14 +1061,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A UTF-8 copy of the text on the C runtime's heap, so free_string releases it. Null stays null.
+    /// A UTF-8 copy of the text on the C runtime's heap, so free_string releases it.
     /// </summary>
     internal static unsafe sbyte* ToNativeString(string text)
     {
-        if (text == null)
-        {
-            return null;
-        }
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
         sbyte* copy = (sbyte*)malloc((UIntPtr)(bytes.Length + 1));
         Marshal.Copy(bytes, 0, (IntPtr)copy, bytes.Length);

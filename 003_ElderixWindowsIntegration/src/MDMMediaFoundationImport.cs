@@ -12,13 +12,7 @@ namespace Elderix.WindowsIntegration
     {
         internal enum HResult : int
         {
-            S_OK = 0,
-            S_FALSE = 1,
-            E_NOTIMPL = unchecked((int)0x80004001),
-            E_POINTER = unchecked((int)0x80004003),
-            E_FAIL = unchecked((int)0x80004005),
-            E_INVALIDARG = unchecked((int)0x80070057),
-            E_OUTOFMEMORY = unchecked((int)0x8007000E)
+            S_OK = 0
         }
 
         internal static readonly Guid MF_DEVSOURCE_ATTRIBUTE_SOURCE_TYPE_VIDCAP_GUID = new Guid("8ac3587a-4ae7-42d8-99e0-0a6013eef90f");

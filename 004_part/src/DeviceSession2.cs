@@ -16,7 +16,6 @@ internal partial class DeviceSession2
 	private const string Digits = "0123456789*#ABCD";
 	private readonly StringBuilder dialedNumber = new StringBuilder();
 	private string redialNumber = string.Empty;
-	private readonly ViewOptions batteryStatus = new ViewOptions();
 
 	internal DeviceSession2(DeviceService2 interfaceChannel)
 	{
@@ -363,9 +362,7 @@ internal partial class DeviceSession2
 	/// </summary>
 	protected void SetOffHook(bool offHook)
 	{
-		CheckLocked();
-		WriteVendorState(KnownMessages.WriteAudioLink, offHook);
-		audioLinkEnabled = offHook;
+		eg(offHook);
 		hx(offHook, false);
 	}
 
@@ -411,8 +408,7 @@ internal partial class DeviceSession2
 		isRinging = on;
 		if (ringerEnabled && supportsAudioLink)
 		{
-			WriteVendorState(KnownMessages.WriteAudioLink, on);
-			audioLinkEnabled = on;
+			eg(on);
 		}
 		else
 		{
@@ -451,16 +447,11 @@ internal partial class DeviceSession2
 	}
 
 	/// <summary>
-	/// The last battery state the device reported; no item reports one here (IsBatteryStatusSupported
-	/// is false), so it stays empty.
+	/// No item reports a battery state here (IsBatteryStatusSupported is false), so it is empty.
 	/// </summary>
 	public ViewOptions GetBatteryStatus()
 	{
-		ViewOptions copy = new ViewOptions();
-		copy.Level(batteryStatus.Level());
-		copy.Enabled(batteryStatus.Enabled());
-		copy.Locked(batteryStatus.Locked());
-		return copy;
+		return new ViewOptions();
 	}
 
 	/// <summary>

@@ -269,7 +269,7 @@ internal partial class SharedClientRegistry : IDisposable
 	/// <summary>
 	/// Creates this client's listener event under a unique name, which goes into its record so
 	/// writers can wake it, and the thread that calls the subscribers on each wake. Setting
-	/// writeSignal ends the thread, which then sets readSignal. The client's id keeps the name
+	/// writeSignal ends the thread, which then sets readSignal. The client's id makes the name
 	/// its own.
 	/// </summary>
 	private void StartListening()

@@ -8,8 +8,6 @@ namespace CefSharp
     /// </summary>
     public abstract class CefSettingsBase
     {
-        private readonly List<CefCustomScheme> schemes = new List<CefCustomScheme>();
-
         public IDictionary<string, string> CefCommandLineArgs { get; } = new Dictionary<string, string>();
 
         public string CachePath { get; set; }
@@ -28,7 +26,6 @@ namespace CefSharp
 
         public void RegisterScheme(CefCustomScheme scheme)
         {
-            schemes.Add(scheme);
         }
     }
 }

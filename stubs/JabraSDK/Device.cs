@@ -9,12 +9,11 @@ namespace JabraSDK
 	internal sealed class Device : IDevice
 	{
 		private readonly Api.IHidTelephonyDevice device;
-		private EventHandler<StateChangeEventArgs> stateChanged;
-
 		internal Device(Api.IHidTelephonyDevice device, int deviceId)
 		{
 			this.device = device;
 			DeviceId = deviceId;
+			device.StateChanged += OnStateChanged;
 		}
 
 		public int DeviceId { get; private set; }
@@ -29,25 +28,7 @@ namespace JabraSDK
 		public bool IsOffHook { get { return device.IsOffHook; } }
 		public bool IsOnHold { get { return device.IsOnHold; } }
 
-		public event EventHandler<StateChangeEventArgs> StateChanged
-		{
-			add
-			{
-				if (stateChanged == null)
-				{
-					device.StateChanged += OnStateChanged;
-				}
-				stateChanged += value;
-			}
-			remove
-			{
-				stateChanged -= value;
-				if (stateChanged == null)
-				{
-					device.StateChanged -= OnStateChanged;
-				}
-			}
-		}
+		public event EventHandler<StateChangeEventArgs> StateChanged;
 
 		public bool Lock()
 		{
@@ -86,7 +67,7 @@ namespace JabraSDK
 
 		private void OnStateChanged(object sender, Api.StateChangeEventArgs e)
 		{
-			stateChanged?.Invoke(this, new StateChangeEventArgs(e.State, e.Value));
+			StateChanged?.Invoke(this, new StateChangeEventArgs(e.State, e.Value));
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace Microsoft.Office.Interop.Outlook
 {
     public class Application
     {
-        public const string DataVariable = "ELDERIX_STUB_OUTLOOK";
+        private const string DataVariable = "ELDERIX_STUB_OUTLOOK";
 
         public Application()
         {

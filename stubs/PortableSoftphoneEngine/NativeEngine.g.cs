@@ -1,8 +1,9 @@
 // Generated declarations of the native softphone engine that Module1 (the managed half of the
 // mixed-mode engine) calls: its native types as empty structs, and as enums with only the members
-// Module1 names (their values are placeholders), and its native functions as [DllImport] externs of the engine's native library,
-// which is not in the repository, so nothing native runs. Made from the compiler's errors by a
-// generator run outside the repository.
+// Module1 names (their values are placeholders), its native functions as [DllImport] externs of
+// the engine's native library, which is not in the repository, so nothing native runs, and its
+// native globals as static fields. Made from the compiler's errors by a generator run outside the
+// repository.
 using System.Runtime.InteropServices;
 
 internal struct AATreeNode { }
@@ -2142,7 +2143,6 @@ internal struct yo { }
 internal struct yp { }
 namespace std
 {
-    internal struct __namespace_anchor { }
     internal struct CharIterator { }
     internal struct RandomAdapter { }
     internal struct RandomEngine { }

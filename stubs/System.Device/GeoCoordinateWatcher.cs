@@ -12,7 +12,7 @@ namespace System.Device.Location
 {
     public class GeoCoordinateWatcher : IDisposable, INotifyPropertyChanged
     {
-        public const string DataVariable = "ELDERIX_STUB_SYSTEM_DEVICE";
+        private const string DataVariable = "ELDERIX_STUB_SYSTEM_DEVICE";
 
         private GeoPositionStatus _status = GeoPositionStatus.NoData;
         private GeoPositionPermission _permission = GeoPositionPermission.Unknown;

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using CefSharp;
 using Elderix.Communicator.OfficeIntegration;
 using JabraHidTelephonyApi;
 using ucamobile;
@@ -289,7 +288,7 @@ namespace Elderix.Tests
         }
 
         /// <summary>
-        /// The loaded page: it keeps the scripts it is given.
+        /// A vendor reply as the headset sends it, encoded.
         /// </summary>
         private static byte[] Reply(HidMessage request, HidMessage.MessageKind2 kind, byte sequence, byte command, params byte[] payload)
         {

@@ -32,18 +32,23 @@ namespace Elderix.Tests
         }
 
         /// <summary>
-        /// Calls one of Module1's entry points for native callers.
+        /// One of Module1's entry points for native callers.
         /// </summary>
+        private static MethodInfo ExportMethod(string name)
+        {
+            return typeof(PspRustBridge).Assembly.GetType("Module1").GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic);
+        }
+
         private static object Export(string name, params object[] args)
         {
-            return typeof(PspRustBridge).Assembly.GetType("Module1").GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
+            return ExportMethod(name).Invoke(null, args);
         }
 
         private unsafe delegate int SendMessageExtern(sbyte* msg);
 
         private static unsafe int SendExtern(string json)
         {
-            MethodInfo export = typeof(PspRustBridge).Assembly.GetType("Module1").GetMethod("sendMessageExtern", BindingFlags.Static | BindingFlags.NonPublic);
+            MethodInfo export = ExportMethod("sendMessageExtern");
             byte[] utf8 = Encoding.UTF8.GetBytes(json + "\0");
             fixed (byte* msg = utf8)
             {
@@ -162,7 +167,6 @@ namespace Elderix.Tests
             Assert.True(phone.Shutdown());
             Assert.Empty(receiver.Messages);
         }
-    
 
         [Fact]
         public void NativeCallerStartsTalksAndStopsThroughTheBridge()
@@ -191,8 +195,7 @@ namespace Elderix.Tests
             Assert.True((bool)Export("startPortableSoftphoneExtern"));
             sbyte* devices = (sbyte*)Pointer.Unbox(Export("get_available_devices"));
             Assert.Equal(MDMPlugin.GetAvailableDevices(), System.Runtime.InteropServices.Marshal.PtrToStringAnsi((IntPtr)devices));
-            MethodInfo export = typeof(PspRustBridge).Assembly.GetType("Module1").GetMethod("free_string", BindingFlags.Static | BindingFlags.NonPublic);
-            FreeString free = (FreeString)Delegate.CreateDelegate(typeof(FreeString), export);
+            FreeString free = (FreeString)Delegate.CreateDelegate(typeof(FreeString), ExportMethod("free_string"));
             free(devices);
             free(null);
             Assert.True((bool)Export("stopPortableSoftphoneExtern"));

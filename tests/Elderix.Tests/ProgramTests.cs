@@ -33,9 +33,9 @@ namespace Elderix.Tests
         }
 
         /// <summary>
-        /// The page in the browser: it runs nothing, it keeps the scripts.
+        /// The page in the browser that a Wrapper runs its scripts in: it runs nothing, it keeps
+        /// the scripts. The Office and headset tests use it too.
         /// </summary>
-        // the page a Wrapper runs its scripts in; the Office and headset tests use it too
         internal sealed class Page : IWebBrowser, IFrame
         {
             public readonly List<string> Scripts = new List<string>();

@@ -209,7 +209,7 @@ namespace ucamobile
 
         private static void callback(IWebBrowser page, string pageObject, JObject message)
         {
-            runJS(page, "try {" + pageObject + ".callback(" + message.ToString(Formatting.None) + ");} catch(e) {tmts.log(e);}");
+            runJS(page, "try {" + pageObject + ".callback(" + message.ToString(Formatting.None) + ");} catch(e) {" + JS_OBJECT + ".log(e);}");
         }
 
         /// <summary>

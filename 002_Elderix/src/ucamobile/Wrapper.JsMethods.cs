@@ -743,10 +743,7 @@ namespace ucamobile
                 audioFile = file;
                 audioSecond = -1;
                 // the softphone starts the media device manager; without it the page's file starts it
-                if (MDMPlugin._mdmManager == null)
-                {
-                    MDMPlugin.Initialize(Process.GetCurrentProcess().Id);
-                }
+                MDMPlugin.Initialize(Process.GetCurrentProcess().Id);
                 MDMPlugin._mdmManager.Open(file, false, -1, AUDIO_DEVICES, this);
             }
             catch (Exception ex)

@@ -3,16 +3,8 @@ namespace Windows.Foundation
 {
     public sealed class Deferral
     {
-        private readonly System.Action _completed;
-
-        public Deferral(System.Action completed)
-        {
-            _completed = completed;
-        }
-
         public void Complete()
         {
-            _completed?.Invoke();
         }
     }
 }

@@ -5,17 +5,13 @@ using System.Windows;
 namespace CefSharp.Wpf.HwndHost
 {
     /// <summary>
-    /// The browser control: it keeps its address and bound objects; with no renderer it never
-    /// loads a page, so no frame can run script.
+    /// The browser control: with no renderer it never loads a page, so no frame can run script.
     /// </summary>
     public class ChromiumWebBrowser : FrameworkElement, IWebBrowser
     {
         public ChromiumWebBrowser(string initialAddress)
         {
-            Address = initialAddress;
         }
-
-        public string Address { get; private set; }
 
         public IJavascriptObjectRepository JavascriptObjectRepository { get; } = new JavascriptObjectRepository();
 

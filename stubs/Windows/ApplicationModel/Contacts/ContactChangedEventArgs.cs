@@ -8,7 +8,7 @@ namespace Windows.ApplicationModel.Contacts
     {
         public Deferral GetDeferral()
         {
-            return new Deferral(null);
+            return new Deferral();
         }
     }
 }

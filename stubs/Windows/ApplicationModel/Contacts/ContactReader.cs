@@ -1,6 +1,5 @@
 // Stand-in for the Windows Runtime People store (Windows.ApplicationModel.Contacts), which is not
 // here; its data comes from the file that StubData reads.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -31,8 +31,8 @@ namespace Elderix.Communicator.OfficeIntegration
         }
 
         /// <summary>
-        /// m_Contacts caches contacts by lowercase address. m_sContacts is the comma-separated
-        /// batch of addresses subscribed since the last reset.
+        /// m_Contacts caches contacts by lowercase address, without sip:. m_sContacts is the
+        /// comma-separated batch of addresses subscribed since the last reset.
         /// </summary>
         private Dictionary<string, Contact> m_Contacts;
         private string m_sContacts;
