@@ -264,7 +264,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseMarshaler(CMarshaler* self) { ResetMarshaler(self); FinalizeMarshalerBase(self); }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsStringDifferent(CString* self, sbyte* pszRhs) { int result; if (!IsStringLess(self, pszRhs) && !IsStringGreater(self, pszRhs)) { result = 1; } else { result = 0; } return result != 0; }
+    internal static unsafe bool IsStringDifferent(CString* self, sbyte* pszRhs) { int result; if (!IsStringLess(self, pszRhs) && !IsStringGreater(self, pszRhs)) { result = 0; } else { result = 1; } return result != 0; }
     internal static unsafe CUuidGenerator* InitializeUuidGenerator(CUuidGenerator* self) { InitializeUuidGeneratorBase((CUuidGeneratorMitosFw*)self); return self; }
     internal static unsafe void FinalizeUuidGenerator(CUuidGenerator* self) { FinalizeUuidGeneratorBase((CUuidGeneratorMitosFw*)self); }
     internal static unsafe void GenerateUuidFromHash(CUuidGenerator* self, CHash.EAlgorithm eAlgorithm, CString* rstrData, uint uMaxLength, CString* rstrUuid) { GenerateUuidBase((CUuidGeneratorMitosFw*)self, eAlgorithm, rstrData, uMaxLength, rstrUuid); }
