@@ -256,9 +256,9 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsVersionNotLess(CVersion* self, CVersion* rVersion)
     {
-        // Only cbbb is negated here, without cbaz. The result can therefore differ from
-        // IsVersionAtLeast when the two versions are equal.
-        return !cbbb(self, rVersion);
+        // "Not less" is true when either of the two comparisons holds, the same test as
+        // IsVersionAtLeast, so equal versions also give true.
+        return cbbb(self, rVersion) || cbaz(self, rVersion);
     }
 
     internal static unsafe uint GetListBaseCount(CVListBase* self)
