@@ -456,11 +456,11 @@ internal static partial class Module1
     }
 
     /// <summary>
-    /// A fixed 16 is returned whatever the address holds.
+    /// Returns 28 for an IPv6 address and 16 for anything else.
     /// </summary>
     internal static unsafe uint GetSocketAddrSize(CSocketAddr* self)
     {
-        return 16u;
+        return IsSocketAddrIpv6(self) ? 28u : 16u;
     }
 
     /// <summary>
