@@ -764,13 +764,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasFmtp(CSdpLevelMedia* a, CSdpParser.ERtpCompressionAlgorithm eEncoding)
     {
-        return RemoveFmtpAttribute(a, GetEncodingName(eEncoding));
+        return FindFmtpAttribute(a, eEncoding) != null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasRedundancyFmtp(CSdpLevelMedia* a)
     {
-        return RemoveFmtpAttribute(a, GetEncodingName(CSdpParser.ERtpCompressionAlgorithm.eCOMPRESSION_802_3RED));
+        return FindRedundancyFmtp(a) != null;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
