@@ -84,6 +84,13 @@ namespace Elderix.Tests
             Assert.Equal("cookie", File.ReadAllText(AppStorage.path("c", "Default", "Cookies")));
             Assert.Equal("ldb", File.ReadAllText(AppStorage.path("c", "Default", "Local Storage", "leveldb", "x.ldb")));
             Assert.False(Directory.Exists(AppStorage.path("c", "Local Storage")));
+
+            // a folder that can't be moved whole keeps the old cache
+            Directory.Delete(AppStorage.path("c", "Default", "Local Storage"), true);
+            Write(AppStorage.path("c", "Session Storage", "s.log"), "new");
+            Write(AppStorage.path("c", "Default", "Session Storage", "s.log"), "kept");
+            AppStorage.CopyToDefault();
+            Assert.Equal("new", File.ReadAllText(AppStorage.path("c", "Session Storage", "s.log")));
         }
 
         [Fact]

@@ -429,7 +429,7 @@ namespace ucamobile
 
         /// <summary>
         /// Despite the name, files are moved, not copied. Default is skipped to avoid recursing
-        /// into the destination. Errors in subfolders are logged but do not change the result.
+        /// into the destination. Errors in subfolders are logged and make the result false.
         /// </summary>
         private static bool CopyDirectory(String sourceDir, String destinationDir, bool recursive)
         {
@@ -447,6 +447,7 @@ namespace ucamobile
                 // not among the folders to copy.
                 DirectoryInfo[] dirs = dir.GetDirectories();
                 Directory.CreateDirectory(destinationDir);
+                bool allMoved = true;
 
                 foreach (FileInfo file in dir.GetFiles())
                 {
@@ -464,11 +465,14 @@ namespace ucamobile
                             string newDestinationDir = Path.Combine(destinationDir, subDir.Name);
                             // Recursively copy subdirectories only if the folder name is not "Default"
                             // with all subdirectory and files
-                            CopyDirectory(subDir.FullName, newDestinationDir, true);
+                            if (!CopyDirectory(subDir.FullName, newDestinationDir, true))
+                            {
+                                allMoved = false;
+                            }
                         }
                     }
                 }
-                return true;
+                return allMoved;
             }
             catch (Exception e)
             {
