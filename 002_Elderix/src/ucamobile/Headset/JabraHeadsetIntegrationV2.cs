@@ -122,7 +122,7 @@ namespace ucamobile.Headset
             {
                 // Jabra wants "readvertising the device availability event on login-success from JS"
                 // restore instance may have notified devices BEFORE JS has been setup for callbacks
-                if (AvailableDevices.Count > 0) {
+                if (AvailableDevices != null && AvailableDevices.Count > 0) {
                     Elderix.Communicator.OfficeIntegration.OfficeIntegration.Instance.JsWrapper.runJS("HEADSET.deviceAttached(\"Jabra\")");
                     Logger.i(nameof(JabraHeadsetIntegrationV2) , "createInstance:republished availability:" + AvailableDevices.Count); 
                 }
