@@ -332,8 +332,8 @@ namespace ucamobile
         }
 
         /// <summary>
-        /// Builds the code-3 envelope by hand around the raw properties text. With empty properties
-        /// the result reads "properties":} and is not valid JSON.
+        /// Builds the code-3 envelope by hand around the raw properties text. Empty properties are
+        /// sent as null.
         /// </summary>
         public void OnJsonMessageReceived(int messageId, string properties, IPspMsgCallback.EDataType dataType)
         {
@@ -349,7 +349,7 @@ namespace ucamobile
             }
 
             var obj = "{\"type\":\"psp\",\"code\":3,\"msg\":{\"messageId\":" + messageId +
-                          ",\"properties\":" + bodyString + "}}";
+                          ",\"properties\":" + (bodyString.Length == 0 ? "null" : bodyString) + "}}";
 
             onMessageReceived(obj);
             Logger.i("PSPPluginCS", $"OnJsonMessageReceived-Exit:length:{bodyString.Length}");
@@ -483,9 +483,9 @@ namespace ucamobile
 
         private void OnPluginCtxVisibilityChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            // Visibility here is the canvas's own property, not the inherited IsVisible that
-            // raised the event.
-            bool visible = pluginCtx?.Visibility == System.Windows.Visibility.Visible;
+            // IsVisible here is the inherited visibility that raised the event, so hidden parents
+            // also hide the video windows.
+            bool visible = pluginCtx != null && pluginCtx.IsVisible;
             if (inboundWin  != null) inboundWin.Visibility  = visible ? Visibility.Visible : Visibility.Hidden;
             if (outboundWin != null) outboundWin.Visibility = visible ? Visibility.Visible : Visibility.Hidden;
         }
@@ -653,8 +653,8 @@ namespace ucamobile
                 // ---- Position outbound (selfie) window (bottom-right of panel) ----
                 if (outboundWin != null)
                 {
-                    // A zero selfie size hides the window; it is shown again only by a visibility
-                    // change on the canvas.
+                    // A zero selfie size hides the window; a non-zero size shows it again while the
+                    // canvas is visible.
                     if (maxSelfieW > 0 && maxSelfieH > 0)
                     {
                         double outX = screenX + panelWidth  - maxSelfieW;
@@ -663,6 +663,7 @@ namespace ucamobile
                         outboundWin.Top    = outY;
                         outboundWin.Width  = maxSelfieW;
                         outboundWin.Height = maxSelfieH;
+                        if (pluginCtx.IsVisible) outboundWin.Visibility = System.Windows.Visibility.Visible;
                     }
                     else
                     {
