@@ -983,7 +983,7 @@ namespace ucamobile
             UcaPlugin.Instance?.reportNetworkStateChange(0, true); // report network down when we listen to power event
             MDMPlugin.Supend(true);
             UcaPlugin.Instance?.DisposeNetworkListener(); // dispose network listener only on power suspend event
-            UcaPlugin.Instance.InitialNetworkStateReported = false; // update the local flag to false to trigger reportNetworkStateChange after 30s
+            if (UcaPlugin.Instance != null) UcaPlugin.Instance.InitialNetworkStateReported = false; // update the local flag to false to trigger reportNetworkStateChange after 30s
           }
           break;
         case App.PBT_APMRESUMESUSPEND:
