@@ -560,6 +560,10 @@ namespace Elderix.WindowsIntegration
                             // The type of dump wer should take
                             appTarget.SetValue("DumpType", dumpType, RegistryValueKind.DWord);
 
+                            // Folder where WER stores the dumps
+                            if (!string.IsNullOrEmpty(fldPath))
+                                appTarget.SetValue("DumpFolder", fldPath, RegistryValueKind.ExpandString);
+
                             appTarget.Flush();
                         }
                     }

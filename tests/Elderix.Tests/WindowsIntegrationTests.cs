@@ -97,6 +97,7 @@ namespace Elderix.Tests
         {
             Registry.CurrentUser.CreateSubKey(@"Software\Classes").Dispose();
             Registry.CurrentUser.CreateSubKey(Wer).Dispose();
+            Configuration.AppStorageLogPath = "/home/user/Elderix/log";
 
             Configuration.RegisterAsDefaultApp("Elderix", "Calls", "/opt/Elderix App/ucamobile.exe");
 
@@ -118,6 +119,7 @@ namespace Elderix.Tests
                 Assert.Equal(2, dumps.GetValue("DumpCount"));
                 Assert.Equal(2, dumps.GetValue("DumpType"));
                 Assert.Equal(0, dumps.GetValue("CustomDumpFlags"));
+                Assert.Equal("/home/user/Elderix/log", dumps.GetValue("DumpFolder"));
             }
             Assert.True(_logger.Has(ILogger.ELogLevel.eInfo, "Application", "RegisterAsDefaultApp-Exit"));
         }
