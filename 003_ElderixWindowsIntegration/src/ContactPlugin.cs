@@ -342,11 +342,14 @@ namespace Elderix.WindowsIntegration
 
                         if (result == true)
                         {
-                            // ReadAddressLists catches its own exceptions and returns a bool, but
-                            // that value is discarded here.
-                            await ReadAddressLists(nameSpace, filter);
-                            result = true;
+                            // ReadAddressLists returns a bool that becomes the result here. COM
+                            // exceptions pass through to the retry handling below.
+                            result = await ReadAddressLists(nameSpace, filter);
                         }
+                    }
+                    catch (COMException)
+                    {
+                        throw;
                     }
                     catch (Exception ex)
                     {
@@ -521,6 +524,10 @@ namespace Elderix.WindowsIntegration
                             }
                         }
                     }
+                }
+                catch (COMException)
+                {
+                    throw;
                 }
                 catch (Exception ex)
                 {
@@ -1056,14 +1063,14 @@ namespace Elderix.WindowsIntegration
         /// <param name="sender"></param>
         private void _uwpContactPlugin_ContactsChanged(object sender)
         {
-            // UWP contacts are appended, not merged. Picture entries with the same key are
+            // UWP contacts not yet in the list are appended. Picture entries with the same key are
             // overwritten by the UWP value.
             IReadOnlyList<string> uwpContacts = _uwpContactPlugin.Contacts;
             IReadOnlyList<string> uwpContactsGroups = _uwpContactPlugin.ContactLists;
             IReadOnlyDictionary<string, string> uwpPictures = _uwpContactPlugin.ContactPictures;
 
-            _contacts.AddRange(uwpContacts);
-            _contactLists.AddRange(uwpContactsGroups);
+            _contacts.AddRange(uwpContacts.Where(x => !_contacts.Contains(x)).ToList());
+            _contactLists.AddRange(uwpContactsGroups.Where(x => !_contactLists.Contains(x)).ToList());
             uwpPictures.ToList().ForEach(x =>
             {
                 _contactPictures[x.Key] = x.Value;
