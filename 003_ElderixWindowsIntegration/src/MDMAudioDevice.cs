@@ -257,7 +257,7 @@ namespace Elderix.WindowsIntegration
             for (int i = 0; i < (_audioPlayers?.Count ?? -1); i++)
             {
                 if (_audioPlayers[i].File == file)
-                    _audioPlayers[i].AdjustVolume(true, 0f);
+                    _audioPlayers[i].Pause();
             }
         }
 

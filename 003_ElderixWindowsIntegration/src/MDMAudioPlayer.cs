@@ -35,6 +35,11 @@ namespace Elderix.WindowsIntegration
         public static volatile int devCount = 0;
         private bool _bDucking = true;
         /// <summary>
+        /// Set by Pause and cleared by Start, so unmuting does not resume a pause that a caller
+        /// asked for.
+        /// </summary>
+        private bool _bPaused = false;
+        /// <summary>
         /// Static, so Stop calls on every player are serialized, not just calls on the same
         /// instance.
         /// </summary>
@@ -115,6 +120,7 @@ namespace Elderix.WindowsIntegration
                     _wavePlayer?.PlaybackState.ToString() ?? "null");
                 _loop = loop;
                 _repeats = repeats;
+                _bPaused = false;
                 if (_wavePlayer == null)
                 {
                     InitWavePlayer();
@@ -201,6 +207,14 @@ namespace Elderix.WindowsIntegration
                     log(ILogger.ELogLevel.eInfo, GetLogInfo(), _logDevice + ":exception:msg:{0},stack:{1}", e.Message, e.StackTrace);
                 }
             }
+        }
+        /// <summary>
+        /// Pauses as muting does, keeping the position; only Start resumes it.
+        /// </summary>
+        internal void Pause()
+        {
+            AdjustVolume(true, 0f);
+            _bPaused = true;
         }
         #endregion Public methods
         #region Private methods
