@@ -141,7 +141,7 @@ namespace Elderix.WindowsIntegration
 
         private long SourceToDest(long sourceBytes)
         {
-            return destBytesPerSample * (sourceBytes / sourceBytesPerSample);
+            return destBytesPerSample * (sourceBytes / (sourceBytesPerSample != 0 ? sourceBytesPerSample : 1));
         }
 
         private long DestToSource(long destBytes)
