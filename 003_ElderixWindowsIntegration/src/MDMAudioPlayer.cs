@@ -147,8 +147,7 @@ namespace Elderix.WindowsIntegration
             }
         }
         /// <summary>
-        /// Muting pauses playback; unmuting only sets the volume, and Play is called only when
-        /// playback is neither playing nor paused.
+        /// Muting pauses playback; unmuting sets the volume and resumes playback that muting paused.
         /// </summary>
         internal void AdjustVolume (bool bMuteState, float fVolume)
         {
@@ -170,7 +169,7 @@ namespace Elderix.WindowsIntegration
                     {
                         _fileReader.Volume = DuckInboundVolume();
                     }
-                    if(_wavePlayer.PlaybackState != PlaybackState.Playing && _wavePlayer.PlaybackState != PlaybackState.Paused)
+                    if(_wavePlayer.PlaybackState == PlaybackState.Paused && !_bPaused)
                     _wavePlayer.Play();
                 }
             }
@@ -527,6 +526,7 @@ namespace Elderix.WindowsIntegration
             {
                 log(ILogger.ELogLevel.eInfo, GetLogInfo(), _logDevice + ":loop:{0},repeats:{1}, exception:{2}",
                     _loop.ToString(), _repeats.ToString(), e.Exception != null ? e.Exception.Message : "<null>");
+                bool finished = !_loop || (_repeats != -1 && _repeats <= 1);
                 if (e.Exception == null)
                 {
                     if (_loop)
@@ -554,9 +554,9 @@ namespace Elderix.WindowsIntegration
                 }
                 // Observers get notice once playback truly ends, or on error; in that case OnError
                 // replaces OnCompleted.
-                if (!_loop || (_loop && _repeats <= 1) || e.Exception != null)
+                if (finished || e.Exception != null)
                 {
-                    foreach (IObserver<AudioInformation> observer in _observers)
+                    foreach (IObserver<AudioInformation> observer in new List<IObserver<AudioInformation>>(_observers))
                     {
                         if (e.Exception != null)
                         {
