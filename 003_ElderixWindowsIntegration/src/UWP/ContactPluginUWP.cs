@@ -132,6 +132,8 @@ namespace Elderix.WindowsIntegration.UWP
                     // While this flag is set, store change events do not raise OnContactsChanged,
                     // so the partly built contact set is not announced.
                     _bIsInitializing = true;
+                    if (_contactStore != null)
+                        _contactStore.ContactChanged -= contactStore_ContactChanged;
                     _contactStore = null;
                     _contactListsUWP = null;
                     // The collections are cleared rather than replaced, so a new read replaces all
@@ -153,6 +155,8 @@ namespace Elderix.WindowsIntegration.UWP
                     _contactStore = await ContactManager.RequestStoreAsync(storeAccessType: ContactStoreAccessType.AllContactsReadOnly);
                     if (_contactStore != null)
                     {
+                        _contactStore.ChangeTracker.Enable();
+                        _contactStore.ContactChanged += contactStore_ContactChanged;
                         _contactListsUWP = await _contactStore.FindContactListsAsync();
                     }
                     else
@@ -262,6 +266,7 @@ namespace Elderix.WindowsIntegration.UWP
                                         reader2 = null;
                                         reader2 = null;
                                     }
+                                    img?.Dispose();
                                     img = null;
                                     if (pictureBuffer != null && pictureBuffer.Length > 0)
                                     {

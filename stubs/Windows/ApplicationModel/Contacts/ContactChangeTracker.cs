@@ -4,6 +4,10 @@ namespace Windows.ApplicationModel.Contacts
 {
     public sealed class ContactChangeTracker
     {
+        public void Enable()
+        {
+        }
+
         public ContactChangeReader GetChangeReader()
         {
             return new ContactChangeReader();

@@ -2,6 +2,7 @@
 // here; its data comes from the file that StubData reads.
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Windows.Foundation;
 
 namespace Windows.ApplicationModel.Contacts
 {
@@ -15,6 +16,10 @@ namespace Windows.ApplicationModel.Contacts
         }
 
         public ContactChangeTracker ChangeTracker { get; } = new ContactChangeTracker();
+
+        // The file the store is read from does not change while the program runs, so this is
+        // never raised.
+        public event TypedEventHandler<ContactStore, ContactChangedEventArgs> ContactChanged;
 
         public Task<IReadOnlyList<ContactList>> FindContactListsAsync()
         {

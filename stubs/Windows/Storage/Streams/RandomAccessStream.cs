@@ -14,5 +14,9 @@ namespace Windows.Storage.Streams
         public bool CanRead => true;
 
         public ulong Size => (ulong)Data.Length;
+
+        public void Dispose()
+        {
+        }
     }
 }
