@@ -82,6 +82,7 @@ namespace Elderix.WindowsIntegration.UWP
         {
           return;
         }
+        bool failed = false;
         try
         {
           ToastNotifier notifier = ToastNotificationManager.CreateToastNotifier(APP_ID);
@@ -95,10 +96,15 @@ namespace Elderix.WindowsIntegration.UWP
         }
         catch (Exception)
         {
+          failed = true;
         }
         // This is only reached after the catch, so an exception from Show ends draining for this
         // round. Anything still queued waits for the next queueToast.
         Monitor.Exit(queueLock);
+        if (!failed && queue.Count > 0)
+        {
+          runQueue();
+        }
       });
     }
 
@@ -532,7 +538,7 @@ namespace Elderix.WindowsIntegration.UWP
     }
 
     /// <summary>
-    /// Runs on the COM activation thread without showToastLock. The callback fires at most once,
+    /// Runs on the COM activation thread under showToastLock. The callback fires at most once,
     /// for the first tracked notification with this notifyId, while every matching toast is
     /// untracked.
     /// </summary>
@@ -541,22 +547,25 @@ namespace Elderix.WindowsIntegration.UWP
 
       if (notifyId != null)
       {
-        var toasts = FindToasts(null, notifyId);
-        bool shouldFireEvent = false;
-
-        log(ILogger.ELogLevel.eInfo, GetLogInfo(), "found toasts for notifyId({0}):count:{1}", notifyId, toasts?.Length.ToString() ?? "null");
-        foreach (ToastNotification toast in toasts)
+        lock (showToastLock)
         {
-          Notification n = null;
+          var toasts = FindToasts(null, notifyId);
+          bool shouldFireEvent = false;
 
-          notificationDict.TryGetValue(toast, out n);
-          notificationDict.Remove(toast);
-
-          if (n != null && !shouldFireEvent)
+          log(ILogger.ELogLevel.eInfo, GetLogInfo(), "found toasts for notifyId({0}):count:{1}", notifyId, toasts?.Length.ToString() ?? "null");
+          foreach (ToastNotification toast in toasts)
           {
-            shouldFireEvent = true;
-            log(ILogger.ELogLevel.eInfo, GetLogInfo(), "firing activation event for notification:notifyId:{0}", notifyId);
-            ActivatedCallback(n);
+            Notification n = null;
+
+            notificationDict.TryGetValue(toast, out n);
+            notificationDict.Remove(toast);
+
+            if (n != null && !shouldFireEvent)
+            {
+              shouldFireEvent = true;
+              log(ILogger.ELogLevel.eInfo, GetLogInfo(), "firing activation event for notification:notifyId:{0}", notifyId);
+              ActivatedCallback(n);
+            }
           }
         }
       }
