@@ -24,9 +24,9 @@ internal sealed partial class DeviceService : IDisposable, IDeviceService
 			try
 			{
 				Monitor.Enter(devices, ref flag);
-				// AsReadOnly wraps the live list, so later additions and removals show through the
-				// returned collection.
-				readOnlyCollection = devices.AsReadOnly();
+				// The list is copied before wrapping, so later additions and removals do not show
+				// through the returned collection.
+				readOnlyCollection = new List<IHidTelephonyDevice>(devices).AsReadOnly();
 			}
 			finally
 			{
