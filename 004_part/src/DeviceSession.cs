@@ -290,6 +290,7 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         byte[] copyBuffer = new byte[featureReport.ValueLength];
         while ((copiedBytes < data.Length))
         {
+            System.Array.Clear(copyBuffer, 0, copyBuffer.Length);
             System.Array.Copy(data, copiedBytes, copyBuffer, 0, Math.Min(copyBuffer.Length, (data.Length - copiedBytes)));
             // The report buffer is cleared before each chunk, so every write carries only this
             // item's value and the report id.
