@@ -40,7 +40,7 @@ internal sealed partial class IntegrationClient : IIntegrationService
 			{
 				try
 				{
-					// The enabling call is sent once per connection; the flag is not reset on
+					// The enabling call is sent once per connection; the flag is reset on
 					// disconnect.
 					if (!audioInputDeviceSet)
 					{
@@ -210,6 +210,9 @@ internal sealed partial class IntegrationClient : IIntegrationService
 			{
 			}
 			isConnected = false;
+			audioInputDeviceSet = false;
+			audioOutputDeviceSet = false;
+			callControlDeviceSet = false;
 			connectedClientId = Guid.Empty;
 			if (integration != null)
 			{

@@ -180,9 +180,26 @@ namespace Elderix.Tests
             client.ClientState = ClientStateId.ReadyForTelephony;
             Assert.True(focusChanged.Wait(5000));
             Assert.True(client.IsInFocus);
+            client.AudioInputDeviceName = "Headset";
 
             client.DisconnectClient(clientId);
             Assert.False(client.IsInFocus);
+
+            // a client that connects again enables its devices again
+            Record.Exception(() => client.ConnectClient(clientId, "Elderix", new Version(1, 0)));
+            client.AudioInputDeviceName = "Headset";
+            using (var registry = new SharedRegistry())
+                Assert.Equal("True", registry.Properties(clientId)["AudioInputEnabled"]);
+            client.DisconnectClient(clientId);
+        }
+
+        /// <summary>
+        /// The registry that the clients share, as another softphone on the machine reads it.
+        /// </summary>
+        private sealed class SharedRegistry : SharedClientRegistry
+        {
+            public SharedRegistry() : base("HidTelephonyClientRegistryLock", "HidTelephonyClientRegistry", 65536) { }
+            public Dictionary<string, string> Properties(Guid clientId) { return ReadStore().Records()[clientId].Properties(); }
         }
 
         [Fact]
