@@ -298,16 +298,8 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 
     public override int GetHashCode()
 	{
-		// Label is preferred, then Path, then reference identity.
-		if (!string.IsNullOrEmpty(Label))
-		{
-			return Label.GetHashCode();
-		}
-		if (!string.IsNullOrEmpty(Path))
-		{
-			return Path.GetHashCode();
-		}
-		return base.GetHashCode();
+		// Equality may rest on either Label or Path, so every group shares one hash code.
+		return 0;
 	}
 
     public void Dispose()
