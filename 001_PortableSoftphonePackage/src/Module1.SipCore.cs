@@ -1126,7 +1126,7 @@ internal partial class Module1
 		// Returns 0 only when pcPos sits on s_terminatorChar, meaning the whole input was
 		// consumed; any leftover character yields the nonzero code 99328, so callers treat
 		// trailing text as a failure.
-		if (*(sbyte*)pcPos != Module1.s_terminatorChar)
+		if (*pcPos != Module1.s_terminatorChar)
 		{
 			result = 99328;
 		}

@@ -152,9 +152,7 @@ static partial class Module1
 
 	internal static unsafe int InsertSummaryLines(OpaqueRecord04* a, uint uIndex, uint uCount, CMessageSummary.SSummaryLine* rElement)
 	{
-		int result = default;
-		result = cbbz((CVListBase*)a, uIndex, uCount, rElement);
-		return result;
+		return cbbz((CVListBase*)a, uIndex, uCount, rElement);
 	}
 
 	internal static unsafe void ReleaseNameAddr(CNameAddr* a)
@@ -538,7 +536,7 @@ static partial class Module1
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)(*(long*)a + 8L));
 		// The old value must be read before the store, inside the lock, or the returned value
 		// could belong to another thread's swap.
-		CStringHelper.ESipEscapeHexCase result = (CStringHelper.ESipEscapeHexCase)(*pDestination);
+		CStringHelper.ESipEscapeHexCase result = *pDestination;
 		*pDestination = source;
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)(*(long*)a + 8L));
 		return result;
@@ -818,7 +816,7 @@ static partial class Module1
 	internal static unsafe ISipCoreConfig.ERfc3261ServerNonInviteTransactionMatchingScheme ExchangeMatchingScheme(MatchingSchemeHolder* a, ISipCoreConfig.ERfc3261ServerNonInviteTransactionMatchingScheme source, ISipCoreConfig.ERfc3261ServerNonInviteTransactionMatchingScheme* pDestination)
 	{
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)(*(long*)a + 8L));
-		ISipCoreConfig.ERfc3261ServerNonInviteTransactionMatchingScheme result = (ISipCoreConfig.ERfc3261ServerNonInviteTransactionMatchingScheme) (*pDestination);
+		ISipCoreConfig.ERfc3261ServerNonInviteTransactionMatchingScheme result = *pDestination;
 		*pDestination = source;
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)(*(long*)a + 8L));
 		return result;

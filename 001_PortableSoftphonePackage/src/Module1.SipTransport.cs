@@ -137,7 +137,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static CListBase.SPtr* ListGetElementCopy(CListBase* a, CListBase.SPtr* b, uint uIndex)
 	{
-		*(long*)b = cawe((CListBase*)a, uIndex);
+		*(long*)b = cawe(a, uIndex);
 		return b;
 	}
 
@@ -347,7 +347,7 @@ internal partial class Module1
 
 	internal unsafe static CGenParamList* GetParamList(CSipHeader* a, int* pres)
 	{
-		return cmtf((CSipHeader*)a, pres);
+		return cmtf(a, pres);
 	}
 
 	internal unsafe static int CompareListenAddresses(CSipParserSvc.SListenAddress** rpOneElement, CSipParserSvc.SListenAddress** rpOtherElement, void* opq)
@@ -929,7 +929,7 @@ internal partial class Module1
 
 	internal unsafe static CSipHeader* GetSipHeaderAt(CSipHeader* a, uint uIndex)
 	{
-		return cmth((CSipHeader*)a, uIndex);
+		return cmth(a, uIndex);
 	}
 
 	internal unsafe static int GetUShortElements(NativeRecordH* a, uint uIndex, uint uCount, ushort* rElement)

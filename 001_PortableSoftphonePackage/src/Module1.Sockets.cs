@@ -45,7 +45,7 @@ internal static partial class Module1
     internal static unsafe bool IsEqualEComCLSID(SEComGuid* clsid1, SEComGuid* clsid2)
     {
         // A CLSID is compared as an ordinary GUID.
-        return IsEqualSEComGuid((SEComGuid*)((nint)clsid1), (SEComGuid*)((nint)clsid2));
+        return IsEqualSEComGuid(clsid1, clsid2);
     }
 
     internal static unsafe int ReserveListCapacity(RecordBlock25* self, uint uUpToCapacity)
@@ -851,7 +851,7 @@ internal static partial class Module1
     internal static unsafe int InitializeCertificateOpenSslSelf(CCertificateOpenSsl* self)
     {
         // The method the call reaches must allow source and destination to be the same object.
-        return InitializeFromCertificate((CCertificateOpenSsl*)((nint)self), (CCertificateOpenSsl*)((nint)self));
+        return InitializeFromCertificate(self, self);
     }
 
     /// <summary>
@@ -1002,7 +1002,7 @@ internal static partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BasicConstraintsOpenSslDiffer(CBasicConstraintsOpenSsl* self, CBasicConstraintsOpenSsl* rBasicConstraints)
     {
-        return !BasicConstraintsOpenSslEqual((CBasicConstraintsOpenSsl*)((nint)self), rBasicConstraints);
+        return !BasicConstraintsOpenSslEqual(self, rBasicConstraints);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1026,7 +1026,7 @@ internal static partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AlternateNameOpenSslDiffer(CAlternateNameOpenSsl* self, CAlternateNameOpenSsl* rAlternateName)
     {
-        return !AlternateNameOpenSslEqual((CAlternateNameOpenSsl*)((nint)self), rAlternateName);
+        return !AlternateNameOpenSslEqual(self, rAlternateName);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -197,8 +197,7 @@ internal partial class Module1
 
     internal static unsafe uint GetRandomUint(std.RandomAdapter* self)
     {
-        uint value = NextRandom((std.RandomEngine*)*(long*)self);
-        return value;
+        return NextRandom((std.RandomEngine*)*(long*)self);
     }
 
     /// <summary>
@@ -252,7 +251,7 @@ internal partial class Module1
     /// but no rejection step is applied. _Niter is not used.
     /// </summary>
     internal static unsafe ulong GetRandomScaled(std.RandomAdapter* self, uint _Index, uint _Niter) { uint value = NextRandom((std.RandomEngine*)*(long*)self); return (ulong)value * (ulong)_Index; }
-    internal static unsafe uint GetRandomSeed(std.RandomAdapter* self) { uint value = NextRandom((std.RandomEngine*)*(long*)self); return value; }
+    internal static unsafe uint GetRandomSeed(std.RandomAdapter* self) { return NextRandom((std.RandomEngine*)*(long*)self); }
     internal static unsafe uint GetRandomSourceValue(std.RandomSource* self) { return NextRandom((std.RandomEngine*)self); }
     internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope15.__clr_placement_new_t tag) { return _Where; }
     internal static unsafe void* PlacementNew(ulong size, void* _Where, PlacementScope16.__clr_placement_new_t tag) { return _Where; }

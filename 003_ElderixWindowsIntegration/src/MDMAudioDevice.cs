@@ -207,7 +207,7 @@ namespace Elderix.WindowsIntegration
             }
         }
 
-        private MDMAudioPlayer PlayerExists(string file) => _audioPlayers?.Find((item) => item.File == file) ?? null;
+        private MDMAudioPlayer PlayerExists(string file) => _audioPlayers?.Find((item) => item.File == file);
 
         internal double Open(string file, bool loop, int repeats, IMDMObserver<AudioInformation> observer)
         {

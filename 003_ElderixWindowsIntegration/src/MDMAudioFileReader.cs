@@ -162,7 +162,7 @@ namespace Elderix.WindowsIntegration
                     readerStream.Position = 0;
                     readerStream.Flush();
                 }
-                Position = (long)((double)value.TotalSeconds * WaveFormat?.AverageBytesPerSecond ?? 1);
+                Position = (long)(value.TotalSeconds * WaveFormat?.AverageBytesPerSecond ?? 1);
             }
         }
 

@@ -811,7 +811,7 @@ namespace ucamobile
         case PowerModes.Resume:
           _currentPowerMode = PowerModes.Resume;
           MDMPlugin.Supend(false);
-          UcaPlugin.Instance?.initNetworkListener(UcaPlugin.Instance?.m_straHosts ?? null, UcaPlugin.Instance?.m_iaPorts ?? null, UcaPlugin.Instance?.m_straTypes ?? null); // Report network change when we listen to SystemEvents_PowerModeChanged Resume event
+          UcaPlugin.Instance?.initNetworkListener(UcaPlugin.Instance?.m_straHosts, UcaPlugin.Instance?.m_iaPorts, UcaPlugin.Instance?.m_straTypes); // Report network change when we listen to SystemEvents_PowerModeChanged Resume event
           break;
         case PowerModes.StatusChange:
           // log only
@@ -836,7 +836,7 @@ namespace ucamobile
             key.SetValue("Locale", custom.Name, RegistryValueKind.String);
             key.Flush();
           }
-          string name = (string)(key?.GetValue("Locale") ?? null);
+          string name = (string)key?.GetValue("Locale");
           if (!string.IsNullOrWhiteSpace(name))
           {
             _customCulture = CultureInfo.CreateSpecificCulture(name);
@@ -865,7 +865,7 @@ namespace ucamobile
 
       List<string> supportedParams = new System.Collections.Generic.List<string>();
       var values = Enum.GetValues(typeof(URIParams)) as URIParams[];
-      var enums = values?.ToList() ?? null;
+      var enums = values?.ToList();
 
       // divide the call schema into parts
       for (int index = 0; index < (all?.Count() ?? 0); index++)
@@ -992,7 +992,7 @@ namespace ucamobile
             _currentPowerMode = PowerModes.Resume;
             Wrapper.Instance?.PowerModeChangedHandler(null, new Microsoft.Win32.PowerModeChangedEventArgs(PowerModes.Resume));
             MDMPlugin.Supend(false);
-            UcaPlugin.Instance?.initNetworkListener(UcaPlugin.Instance?.m_straHosts ?? null, UcaPlugin.Instance?.m_iaPorts ?? null, UcaPlugin.Instance?.m_straTypes ?? null);  // Recreate UDP network change listener when computer is back awake
+            UcaPlugin.Instance?.initNetworkListener(UcaPlugin.Instance?.m_straHosts, UcaPlugin.Instance?.m_iaPorts, UcaPlugin.Instance?.m_straTypes);  // Recreate UDP network change listener when computer is back awake
           }
           break;
       }

@@ -264,7 +264,6 @@ namespace Elderix.WindowsIntegration.UWP
                                         if (reader2 != null)
                                             reader2.DetachStream();
                                         reader2 = null;
-                                        reader2 = null;
                                     }
                                     img?.Dispose();
                                     img = null;
@@ -277,7 +276,7 @@ namespace Elderix.WindowsIntegration.UWP
                                         // look the image up. The bytes are labelled as JPEG
                                         // whatever their real format. Add throws on a duplicate
                                         // id, which would end the whole read in the outer catch.
-                                        _contactPictures.Add(deviceContact.id, (string)("data:image/jpeg;base64," + Convert.ToBase64String(pictureBuffer)));
+                                        _contactPictures.Add(deviceContact.id, "data:image/jpeg;base64," + Convert.ToBase64String(pictureBuffer));
                                     }
                                     string json = JsonConvert.SerializeObject(deviceContact, _serializerSettings);
                                     _contacts.Add(json);
