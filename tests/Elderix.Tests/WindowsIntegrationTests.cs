@@ -85,7 +85,7 @@ namespace Elderix.Tests
             bool enabled = LocationPlugin.Instance.IsLocationEnabled;
 
             string prefix = "|" + Thread.CurrentThread.ManagedThreadId + "|returning:" + enabled;
-            Assert.Contains(_logger.Lines, l => l.level == 2 && l.tag == "LocationPlugin" && l.message.StartsWith(prefix) && l.message.Contains(", in:IsLocationEnabled,"));
+            Assert.Contains(_logger.Lines, l => l.level == (int)ILogger.ELogLevel.eInfo && l.tag == "LocationPlugin" && l.message.StartsWith(prefix) && l.message.Contains(", in:IsLocationEnabled,"));
 
             Configuration.SetLogger(null);
             Configuration.log(ILogger.ELogLevel.eError, "t", "{0}", "dropped");

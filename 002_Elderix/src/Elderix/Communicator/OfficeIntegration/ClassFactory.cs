@@ -21,7 +21,7 @@ namespace Elderix.Communicator.OfficeIntegration
         /// </summary>
         public int CreateInstance(nint pUnkOuter, ref Guid riid, out nint ppvObject)
         {
-            ucamobile.Logger.Instance.log(2, "OfficeIntegration", "CreateInstance: GUID = " + riid);
+            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "CreateInstance: GUID = " + riid);
             ppvObject = IntPtr.Zero;
             // Aggregation is refused with CLASS_E_NOAGGREGATION, which surfaces to COM as a failed
             // HRESULT.

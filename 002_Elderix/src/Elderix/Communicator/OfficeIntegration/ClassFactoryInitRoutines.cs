@@ -78,9 +78,9 @@ namespace Elderix.Communicator.OfficeIntegration
       {
           try
           {
-              ucamobile.Logger.Instance.log(2, "OfficeIntegration", "Starting the MicrosoftOfficeClicktoCall component");
+              ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "Starting the MicrosoftOfficeClicktoCall component");
 
-              ucamobile.Logger.Instance.log(3, "OfficeIntegration", "Pass JS Wrapper to OfficeIntegration...");
+              ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eNotice, "OfficeIntegration", "Pass JS Wrapper to OfficeIntegration...");
               // Set before the class object is registered, so Office's first calls find the page.
               // The cast yields null for any other object type.
               OfficeIntegration.Instance.JsWrapper = JsWrapper as ucamobile.Wrapper;
@@ -118,7 +118,7 @@ namespace Elderix.Communicator.OfficeIntegration
           catch (Exception e)
           {
               // Startup failures are only logged and never reach the caller.
-              ucamobile.Logger.Instance.log(4, "OfficeIntegration", "Exception in office component startup: " + e.Message);
+              ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eWarning, "OfficeIntegration", "Exception in office component startup: " + e.Message);
           }
       }
 
@@ -126,7 +126,7 @@ namespace Elderix.Communicator.OfficeIntegration
     {
       try
       {
-          ucamobile.Logger.Instance.log(2, "OfficeIntegration", "Stopping the MicrosoftOfficeClicktoCall component");
+          ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "Stopping the MicrosoftOfficeClicktoCall component");
           
             // Marks the provider as not running before the class object is revoked.
             SetRegistryImProviderRunning(false);
@@ -135,7 +135,7 @@ namespace Elderix.Communicator.OfficeIntegration
       }
       catch (Exception e) 
       {
-         ucamobile.Logger.Instance.log(4, "OfficeIntegration", "Exception in office component stopping: " + e.Message);    
+         ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eWarning, "OfficeIntegration", "Exception in office component stopping: " + e.Message);    
       }
     }
 
@@ -154,7 +154,7 @@ namespace Elderix.Communicator.OfficeIntegration
         /// </summary>
         public static void SetRegistryDefaultIMProvider(bool bEnabled, bool isOnStart = false)
         {
-            ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryDefaultIMProvider: " + bEnabled.ToString());
+            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryDefaultIMProvider: " + bEnabled.ToString());
 
             string keyDefIMApp = "DefaultIMApp";
             //getting sub key
@@ -202,7 +202,7 @@ namespace Elderix.Communicator.OfficeIntegration
             }
             catch (Exception ex)
             {
-                ucamobile.Logger.Instance.log(4, "OfficeIntegration", "SetRegistryDefaultIMProvider: exception msg=" + (ex.Message != null ? ex.Message : "no msg"));
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eWarning, "OfficeIntegration", "SetRegistryDefaultIMProvider: exception msg=" + (ex.Message != null ? ex.Message : "no msg"));
             }
         }
 
@@ -215,11 +215,11 @@ namespace Elderix.Communicator.OfficeIntegration
         if (regKey != null)
         {
           regKey.SetValue(sDefaultIMValueName, sDefaultIMValue, RegistryValueKind.String);
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryDefaultIMProvider: set Default IM Provider to " + sDefaultIMValue);
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryDefaultIMProvider: set Default IM Provider to " + sDefaultIMValue);
         }
         else
         {
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryDefaultIMProvider: value " + sDefaultIMValue + " does not exist");
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryDefaultIMProvider: value " + sDefaultIMValue + " does not exist");
         }
       }
     }
@@ -232,7 +232,7 @@ namespace Elderix.Communicator.OfficeIntegration
       string sDefaultIMValueName = "DefaultIMApp";
       //getting sub key
       string result = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sHKCUImProviderPath)?.GetValue(sDefaultIMValueName) as string;
-            ucamobile.Logger.Instance.log(2, "OfficeIntegration", "GetRegistryDefaultIMProvider() result: " + result);
+            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "GetRegistryDefaultIMProvider() result: " + result);
       return result;
     }
 
@@ -242,7 +242,7 @@ namespace Elderix.Communicator.OfficeIntegration
         /// </summary>
         internal static void SetRegistryImProviderRunning(bool running)
         {
-            ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryImProviderRunning: " + running.ToString());
+            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryImProviderRunning: " + running.ToString());
 
             string imAppValues = sHKCUImProviderPath + "\\MiCollab";
             string keyDefIMApp = "DefaultIMApp";
@@ -250,7 +250,7 @@ namespace Elderix.Communicator.OfficeIntegration
             //getting sub key
             string currentDefaultIMApp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sHKCUImProviderPath)?.GetValue(keyDefIMApp) as string;
 
-            ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryImProviderRunning: Set Software\\\\IM Providers\\MiCollab - " + running.ToString());
+            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryImProviderRunning: Set Software\\\\IM Providers\\MiCollab - " + running.ToString());
 
             //Outlook decides about lync in certain time range. Need to change it every time application is run or close.
             int val = running ? 2 : 0;
@@ -272,7 +272,7 @@ namespace Elderix.Communicator.OfficeIntegration
 
                         if (lynckey != null)
                         {
-                            ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryImProviderRunning: create subkey MiCollab");
+                            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryImProviderRunning: create subkey MiCollab");
                             lynckey.CreateSubKey("MiCollab");
                             lynckey.Close();
                         }
@@ -284,16 +284,16 @@ namespace Elderix.Communicator.OfficeIntegration
                         {
                             try
                             {
-                                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryImProviderRunning: set ProcessId:"+ ucamobile.App.ProcessId);
+                                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryImProviderRunning: set ProcessId:"+ ucamobile.App.ProcessId);
                                 // A ProcessId failure is logged separately so UpAndRunning is
                                 // still written.
                                 regKey.SetValue("ProcessId", ucamobile.App.ProcessId, RegistryValueKind.DWord);
                             }
                             catch (System.Exception ex)
                             {
-                                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryImProviderRunning: exception while setting ProcessId " + ex.Message);
+                                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryImProviderRunning: exception while setting ProcessId " + ex.Message);
                             }
-                            ucamobile.Logger.Instance.log(2, "OfficeIntegration", "SetRegistryImProviderRunning: set " + val);
+                            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "SetRegistryImProviderRunning: set " + val);
                             // Without a value kind, SetValue stores an int as a DWORD.
                             regKey.SetValue("UpAndRunning", val);
                         }
@@ -301,7 +301,7 @@ namespace Elderix.Communicator.OfficeIntegration
                 }
                 catch (System.Exception e)
                 {
-                    ucamobile.Logger.Instance.log(4, "OfficeIntegration", "Exception: " + e.Message);
+                    ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eWarning, "OfficeIntegration", "Exception: " + e.Message);
                 }      
             }
         }

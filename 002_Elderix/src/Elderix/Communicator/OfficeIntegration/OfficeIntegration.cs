@@ -81,12 +81,12 @@ namespace Elderix.Communicator.OfficeIntegration
             //present in all UC Connectors (on this level) - clik to call actions for different versions
             if (pversion == "15.0.0.0")
             {
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "OfficeIntegration: GetAuthenticationInfo for version returns OK! " + pversion);
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "OfficeIntegration: GetAuthenticationInfo for version returns OK! " + pversion);
                 return "<authenticationinfo>";
             }
             else
             {
-                ucamobile.Logger.Instance.log(3, "OfficeIntegration", "OfficeIntegration: GetAuthenticationInfo for version returns null! " + pversion);                
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eNotice, "OfficeIntegration", "OfficeIntegration: GetAuthenticationInfo for version returns null! " + pversion);                
                 return null;
             }
         }
@@ -107,17 +107,17 @@ namespace Elderix.Communicator.OfficeIntegration
             {
                 case OIInterface.oiInterfaceILyncClient:
                     {
-                        ucamobile.Logger.Instance.log(2, "OfficeIntegration", "OfficeIntegration: GetInterface returns UCLyncClient for " + pInterface.ToString());
+                        ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "OfficeIntegration: GetInterface returns UCLyncClient for " + pInterface.ToString());
                         return new UCLyncClient();
                     }
                 case OIInterface.oiInterfaceIAutomation:
                     {
-                        ucamobile.Logger.Instance.log(2, "OfficeIntegration", "OfficeIntegration: GetInterface returns UCAutomation for " + pInterface.ToString());
+                        ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "OfficeIntegration: GetInterface returns UCAutomation for " + pInterface.ToString());
                         return new UCAutomation();
                     }
                 default:
                     {
-                        ucamobile.Logger.Instance.log(3, "OfficeIntegration", "OfficeIntegration: GetInterface returns null for " + pInterface.ToString());
+                        ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eNotice, "OfficeIntegration", "OfficeIntegration: GetInterface returns null for " + pInterface.ToString());
                         return null;
                     }
             }
@@ -131,7 +131,7 @@ namespace Elderix.Communicator.OfficeIntegration
         /// <returns>OI_Feature - indicating the feature set supported by the connector</returns>
         public OIFeature GetSupportedFeatures(string pversion)
         {
-            ucamobile.Logger.Instance.log(3, "OfficeIntegration", "OfficeIntegration: GetSupportedFeatures for version returns 255! - " + pversion);
+            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eNotice, "OfficeIntegration", "OfficeIntegration: GetSupportedFeatures for version returns 255! - " + pversion);
             // 255 sets every bit in the low byte, claiming all feature flags that fit in it.
             return (OIFeature)255;    //Get all supported features (255)
         }

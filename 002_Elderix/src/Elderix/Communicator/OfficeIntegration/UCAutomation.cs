@@ -43,12 +43,12 @@ namespace Elderix.Communicator.OfficeIntegration
         {
             foreach (string participantUri in _participantUris)
             {
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "participantUris = " + participantUri);
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "participantUris = " + participantUri);
             }
         }
         catch (System.Exception e)
         {
-                ucamobile.Logger.Instance.log(4, "OfficeIntegration", "exception (participantUris): " + e.Message);
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eWarning, "OfficeIntegration", "exception (participantUris): " + e.Message);
         }
         
         try
@@ -57,24 +57,24 @@ namespace Elderix.Communicator.OfficeIntegration
             // logged.
             for (int i = 0; i < _contextTypes.Length; i++)
             {
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "_contextTypes = " + _contextTypes[i].ToString());
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "_contextTypes = " + _contextTypes[i].ToString());
             }
         }
         catch(System.Exception e)
         {
-            ucamobile.Logger.Instance.log(4, "OfficeIntegration", "exception (_contextTypes): " + e.Message);
+            ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eWarning, "OfficeIntegration", "exception (_contextTypes): " + e.Message);
         }
 
         try
         {
             for (int i = 0; i < _contextDatas.Length; i++)
             {
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "_contextDatas = " + _contextDatas[i].ToString());
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "_contextDatas = " + _contextDatas[i].ToString());
             }
         }
         catch(System.Exception e)
         {
-               ucamobile.Logger.Instance.log(4, "OfficeIntegration", "exception (_contextDatas): " + e.Message);
+               ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eWarning, "OfficeIntegration", "exception (_contextDatas): " + e.Message);
         }
 
             string phoneNumber = string.Empty;
@@ -113,7 +113,7 @@ namespace Elderix.Communicator.OfficeIntegration
 
             if (_conversationModes == AutomationModalities.uiaConversationModeAudio && !string.IsNullOrEmpty(phoneNumber))
             { 
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "StartAudio: for number " + phoneNumber);
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "StartAudio: for number " + phoneNumber);
 
                 if (ucamobile.MainWindow.Instance != null)
                 {
@@ -130,7 +130,7 @@ namespace Elderix.Communicator.OfficeIntegration
             else if (_conversationModes == AutomationModalities.uiaConversationModeVideo)
             { 
 
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "StartVideo: for " + phoneNumber);
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "StartVideo: for " + phoneNumber);
 
                 if (ucamobile.MainWindow.Instance != null)
                 {
@@ -142,7 +142,7 @@ namespace Elderix.Communicator.OfficeIntegration
             }
             else if (_conversationModes == AutomationModalities.uiaConversationModeInstantMessage)
             { 
-                ucamobile.Logger.Instance.log(2, "OfficeIntegration", "StartIM: for " + phoneNumber);
+                ucamobile.Logger.Instance.log((int)ILogger.ELogLevel.eInfo, "OfficeIntegration", "StartIM: for " + phoneNumber);
 
                 if (ucamobile.MainWindow.Instance != null)
                 {
