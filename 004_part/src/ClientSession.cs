@@ -212,7 +212,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 		}
 		ProtocolException error = null;
 		byte code = response.Payload()[0];
-		p status = (p)code;
+		ProtocolErrorCode status = (ProtocolErrorCode)code;
 		switch (code) 
 		{
 		case 0:

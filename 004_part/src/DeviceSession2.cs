@@ -457,12 +457,12 @@ internal partial class DeviceSession2
 	/// <summary>
 	/// The number keyed in on the device's keypad during this call, or during the call before.
 	/// </summary>
-	public string ee(y which)
+	public string ee(SessionPhoneNumberId which)
 	{
 		CheckLocked();
 		lock (deviceLock)
 		{
-			return which == y.Dialed ? dialedNumber.ToString() : redialNumber;
+			return which == SessionPhoneNumberId.Dialed ? dialedNumber.ToString() : redialNumber;
 		}
 	}
 
@@ -475,7 +475,7 @@ internal partial class DeviceSession2
 	/// <summary>
 	/// Raises a button input.
 	/// </summary>
-	internal virtual void hx(r input, bool? state)
+	internal virtual void hx(SessionButtonId input, bool? state)
 	{
 		EventHandler<SelectionEventArgs> handler = buttonInputHandlers;
 		if (handler != null)
@@ -504,7 +504,7 @@ internal partial class DeviceSession2
 		isHookOff = offHook;
 		if (notify)
 		{
-			RaiseState(t.OffHook, offHook);
+			RaiseState(SessionStateId.OffHook, offHook);
 		}
 	}
 
@@ -533,25 +533,25 @@ internal partial class DeviceSession2
 
 	private void hr(object sender, DeviceEventArgs e)
 	{
-		r button;
+		SessionButtonId button;
 		if (!TryGetButton(e.Value.UsagePage, e.Value.Usage, out button))
 		{
 			return;
 		}
-		if (button == r.HookSwitch)
+		if (button == SessionButtonId.HookSwitch)
 		{
 			hx(e.IsActive, true);
 		}
-		else if (button == r.LineBusy)
+		else if (button == SessionButtonId.LineBusy)
 		{
 			isLineBusy = e.IsActive;
-			RaiseState(e.IsActive ? t.Busy : t.Idle, e.IsActive);
+			RaiseState(e.IsActive ? SessionStateId.Busy : SessionStateId.Idle, e.IsActive);
 		}
-		else if (button >= r.Digit0 && e.IsActive)
+		else if (button >= SessionButtonId.Digit0 && e.IsActive)
 		{
 			lock (deviceLock)
 			{
-				dialedNumber.Append(Digits[button - r.Digit0]);
+				dialedNumber.Append(Digits[button - SessionButtonId.Digit0]);
 			}
 		}
 		hx(button, e.IsActive);
@@ -572,12 +572,12 @@ internal partial class DeviceSession2
 		if (message.Command() == PacketTemplates.EventFilterOne.Command() && payload[0] == PacketTemplates.EventFilterOne.Payload()[0])
 		{
 			audioLinkEnabled = payload[2] != 0;
-			RaiseState(t.AudioLink, audioLinkEnabled);
+			RaiseState(SessionStateId.AudioLink, audioLinkEnabled);
 		}
 		else if (message.Command() == PacketTemplates.EventFilterTwo.Command() && payload[0] == PacketTemplates.EventFilterTwo.Payload()[0])
 		{
 			communicationLinkEnabled = payload[2] != 0;
-			RaiseState(t.CommunicationLink, communicationLinkEnabled);
+			RaiseState(SessionStateId.CommunicationLink, communicationLinkEnabled);
 		}
 	}
 
@@ -585,9 +585,9 @@ internal partial class DeviceSession2
 	/// Telephony items (page 11, and the vendor page 65328 that mirrors it), consumer items (page
 	/// 12, and 65312) and button 7 of the button page, which rejects a call.
 	/// </summary>
-	private static bool TryGetButton(int usagePage, int usage, out r button)
+	private static bool TryGetButton(int usagePage, int usage, out SessionButtonId button)
 	{
-		button = r.HookSwitch;
+		button = SessionButtonId.HookSwitch;
 		switch (usagePage)
 		{
 		case 11:
@@ -595,38 +595,38 @@ internal partial class DeviceSession2
 			if (usage >= 0xB0 && usage <= 0xBF)
 			{
 				// Phone keys 0xB0 to 0xBF are 0 to 9, *, # and A to D.
-				button = (r)((int)r.Digit0 + (usage - 0xB0));
+				button = (SessionButtonId)((int)SessionButtonId.Digit0 + (usage - 0xB0));
 				return true;
 			}
 			switch (usage)
 			{
-			case 0x20: button = r.HookSwitch; return true;
-			case 0x21: button = r.Flash; return true;
-			case 0x24: button = r.Redial; return true;
-			case 0x26: button = r.TransferDrop; return true;
-			case 0x2F: button = r.Mute; return true;
-			case 0x50: button = r.SpeedDial; return true;
-			case 0x97: button = r.LineBusy; return true;
-			case 0x9E: button = r.Ring; return true;
+			case 0x20: button = SessionButtonId.HookSwitch; return true;
+			case 0x21: button = SessionButtonId.Flash; return true;
+			case 0x24: button = SessionButtonId.Redial; return true;
+			case 0x26: button = SessionButtonId.TransferDrop; return true;
+			case 0x2F: button = SessionButtonId.Mute; return true;
+			case 0x50: button = SessionButtonId.SpeedDial; return true;
+			case 0x97: button = SessionButtonId.LineBusy; return true;
+			case 0x9E: button = SessionButtonId.Ring; return true;
 			}
 			return false;
 		case 12:
 		case 65312:
 			switch (usage)
 			{
-			case 0xE2: button = r.Mute; return true;
-			case 0xE9: button = r.VolumeUp; return true;
-			case 0xEA: button = r.VolumeDown; return true;
+			case 0xE2: button = SessionButtonId.Mute; return true;
+			case 0xE9: button = SessionButtonId.VolumeUp; return true;
+			case 0xEA: button = SessionButtonId.VolumeDown; return true;
 			}
 			return false;
 		case 9:
-			button = r.Reject;
+			button = SessionButtonId.Reject;
 			return usage == 7;
 		}
 		return false;
 	}
 
-	private void RaiseState(t item, bool value)
+	private void RaiseState(SessionStateId item, bool value)
 	{
 		EventHandler<ItemEventArgs> handler = stateChangedHandlers;
 		if (handler != null)

@@ -55,12 +55,12 @@ internal sealed class PulsingDevice : DeviceSession2
 			telephonyInterface.oo(65296, 4, false);
 		}
 	}
-	internal override void hx(r input, bool? state)
+	internal override void hx(SessionButtonId input, bool? state)
 	{
-		if (input == r.Flash)
+		if (input == SessionButtonId.Flash)
 		{
 			// A Flash input is reported as a hook-switch input first, then as Flash.
-			base.hx(r.HookSwitch, default(bool?));
+			base.hx(SessionButtonId.HookSwitch, default(bool?));
 		}
 		base.hx(input, state);
 	}

@@ -563,7 +563,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			return session.ee((y)which);
+			return session.ee((SessionPhoneNumberId)which);
 		}
 		catch (NotLockedException ex)
 		{

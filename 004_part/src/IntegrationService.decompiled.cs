@@ -11,7 +11,7 @@ internal sealed partial class IntegrationClient : IIntegrationService
 	private bool audioInputDeviceSet;
 	private bool audioOutputDeviceSet;
 	private bool callControlDeviceSet;
-	private at integration;
+	private TelephonyClientRegistration integration;
 	private EventHandler focusChanged;
 	/// <summary>
 	/// Setting state while disconnected does nothing, and errors from the service are ignored.
@@ -173,7 +173,7 @@ internal sealed partial class IntegrationClient : IIntegrationService
 			try
 			{
 				// A failed creation leaves integration null, so a later call can try again.
-				integration = new at();
+				integration = new TelephonyClientRegistration();
 			}
 			catch (Exception)
 			{

@@ -1,12 +1,12 @@
 using System;
 
 /// <summary>
-/// Event data carrying a t item and a handled flag.
+/// Event data carrying a SessionStateId item and a handled flag.
 /// </summary>
 internal sealed class ItemEventArgs : EventArgs 
 {
 	
-	private t _status;
+	private SessionStateId _status;
 	
 	private bool _offHook;
 	
@@ -14,12 +14,12 @@ internal sealed class ItemEventArgs : EventArgs
 	{
 	}
 	
-	public t Item() 
+	public SessionStateId Item() 
 	{
 		return this._status;
 	}
 	
-	public void Item(t value) 
+	public void Item(SessionStateId value) 
 	{
 		this._status = value;
 	}

@@ -2,17 +2,17 @@ using System;
 
 internal sealed class ProtocolException : ApplicationException
 {
-	private p info;
-	public ProtocolException(string msg, p error)
+	private ProtocolErrorCode info;
+	public ProtocolException(string msg, ProtocolErrorCode error)
 		: base(msg)
 	{
 		Info(error);
 	}
-	public p Info()
+	public ProtocolErrorCode Info()
 	{
 		return info;
 	}
-	public void Info(p newValue)
+	public void Info(ProtocolErrorCode newValue)
 	{
 		info = newValue;
 	}

@@ -1,12 +1,12 @@
 using System;
 
 /// <summary>
-/// Event data carrying an r value and a nullable flag where null means no answer.
+/// Event data carrying a SessionButtonId value and a nullable flag where null means no answer.
 /// </summary>
 internal sealed class SelectionEventArgs : EventArgs 
 {
 	
-	private r _currentPcSideState;
+	private SessionButtonId _currentPcSideState;
 	
 	private bool? _hookSwitch;
 	
@@ -14,12 +14,12 @@ internal sealed class SelectionEventArgs : EventArgs
 	{
 	}
 	
-	public r Owner() 
+	public SessionButtonId Owner() 
 	{
 		return this._currentPcSideState;
 	}
 	
-	public void Owner(r value) 
+	public void Owner(SessionButtonId value) 
 	{
 		this._currentPcSideState = value;
 	}

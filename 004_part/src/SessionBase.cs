@@ -70,6 +70,6 @@ internal interface SessionBase : IDisposable
 	void el(bool waiting);
 	void em(bool on);
 	ViewOptions GetBatteryStatus();
-	string ee(y which);
+	string ee(SessionPhoneNumberId which);
 	void SelectProprietaryHidTelephonyInterface();
 }

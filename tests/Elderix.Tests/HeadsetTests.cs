@@ -120,7 +120,7 @@ namespace Elderix.Tests
 
                 vendor.Responder = request => new[] { Reply(request, HidMessage.MessageKind2.Reply, request.Sequence(), 254, 250) };
                 var error = Assert.Throws<ProtocolException>(() => session.Request(KnownMessages.ReadTelephonyStatus));
-                Assert.Equal(p.Code250, error.Info());
+                Assert.Equal(ProtocolErrorCode.Code250, error.Info());
 
                 vendor.Responder = request => new byte[0][];
                 Assert.Throws<TimeoutException>(() => session.RequestWithTimeout(KnownMessages.ReadLineState, 50));

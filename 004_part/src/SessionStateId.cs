@@ -1,7 +1,7 @@
 /// <summary>
 /// Device states; the values match the public StateId one for one.
 /// </summary>
-internal enum t
+internal enum SessionStateId
 {
 	Unknown,
 	Busy,

@@ -1,7 +1,7 @@
 /// <summary>
 /// Phone numbers the session keeps; the values match the public PhoneNumberId one for one.
 /// </summary>
-internal enum y
+internal enum SessionPhoneNumberId
 {
 	Dialed,
 	Redial

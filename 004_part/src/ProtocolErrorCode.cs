@@ -2,7 +2,7 @@
 /// Status byte of a device error reply (command 254). 0 and 243 to 255 each have their own text;
 /// any other byte gets the generic one.
 /// </summary>
-internal enum p
+internal enum ProtocolErrorCode
 {
 	Code0 = 0,
 	Code243 = 243,

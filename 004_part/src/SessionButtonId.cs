@@ -1,7 +1,7 @@
 /// <summary>
 /// Device buttons; the values match the public ButtonId one for one.
 /// </summary>
-internal enum r
+internal enum SessionButtonId
 {
 	HookSwitch,
 	Flash,

@@ -6,11 +6,11 @@ using System.Globalization;
 /// holds the application's name and version and its audio and call-control devices; Names lists
 /// the clients that are ready for telephony, the one in focus first.
 /// </summary>
-internal sealed class at : SharedClientRegistry
+internal sealed class TelephonyClientRegistration : SharedClientRegistry
 {
 	private const string RegistryName = "HidTelephonyClientRegistry";
 
-	public at()
+	public TelephonyClientRegistration()
 		: base(RegistryName + "Lock", RegistryName, 65536)
 	{
 	}
