@@ -5,7 +5,7 @@ internal sealed partial class IntegrationClient
 	/// <summary>
 	/// The registry changed: the focus is read again and, when it moved, FocusChanged is raised.
 	/// </summary>
-	private void ed(object sender, EventArgs e)
+	private void OnRegistryChanged(object sender, EventArgs e)
 	{
 		bool inFocus = IsInFocus;
 		if (inFocus != isInFocus)

@@ -24,7 +24,7 @@ internal sealed partial class IntegrationClient : IIntegrationService
 			{
 				try
 				{
-					integration.nz(value == ClientStateId.ReadyForTelephony);
+					integration.SetReadyForTelephony(value == ClientStateId.ReadyForTelephony);
 				}
 				catch (Exception)
 				{
@@ -44,10 +44,10 @@ internal sealed partial class IntegrationClient : IIntegrationService
 					// disconnect.
 					if (!audioInputDeviceSet)
 					{
-						integration.ob(true);
+						integration.SetAudioInputEnabled(true);
 						audioInputDeviceSet = true;
 					}
-					integration.nz(value);
+					integration.SetAudioInputDevice(value);
 				}
 				catch (Exception)
 				{
@@ -65,10 +65,10 @@ internal sealed partial class IntegrationClient : IIntegrationService
 				{
 					if (!audioOutputDeviceSet)
 					{
-						integration.oc(true);
+						integration.SetAudioOutputEnabled(true);
 						audioOutputDeviceSet = true;
 					}
-					integration.oa(value);
+					integration.SetAudioOutputDevice(value);
 				}
 				catch (Exception)
 				{
@@ -86,10 +86,10 @@ internal sealed partial class IntegrationClient : IIntegrationService
 				{
 					if (!callControlDeviceSet)
 					{
-						integration.od(true);
+						integration.SetCallControlEnabled(true);
 						callControlDeviceSet = true;
 					}
-					integration.ob(value);
+					integration.SetCallControlDevice(value);
 				}
 				catch (Exception)
 				{
@@ -106,7 +106,7 @@ internal sealed partial class IntegrationClient : IIntegrationService
 			{
 				try
 				{
-					return integration.oa();
+					return integration.HasFocus();
 				}
 				catch (Exception)
 				{
@@ -181,15 +181,15 @@ internal sealed partial class IntegrationClient : IIntegrationService
 				return false;
 			}
 		}
-		isConnected = integration.acv(clientId);
+		isConnected = integration.RegisterClient(clientId);
 		if (isConnected)
 		{
-			integration.nv(ed);
+			integration.AddChangedHandler(OnRegistryChanged);
 			connectedClientId = clientId;
-			integration.ny(userAppName);
-			integration.ny(userAppVersion);
-			integration.ny(true);
-			isInFocus = integration.oa();
+			integration.SetAppName(userAppName);
+			integration.SetAppVersion(userAppVersion);
+			integration.SetRegistered(true);
+			isInFocus = integration.HasFocus();
 			// A per-user registry key named after the client id marks the registration;
 			// DisconnectClient deletes it.
 			Registry.CurrentUser.CreateSubKey(string.Format(ResourceStrings.vi(83580804), clientId.ToString(ResourceStrings.vi(83580867))));
@@ -218,9 +218,9 @@ internal sealed partial class IntegrationClient : IIntegrationService
 			{
 				try
 				{
-					integration.ny(false);
-					integration.nw(ed);
-					integration.acs();
+					integration.SetRegistered(false);
+					integration.RemoveChangedHandler(OnRegistryChanged);
+					integration.UnregisterClient();
 					integration.Dispose();
 				}
 				catch (Exception)

@@ -15,32 +15,32 @@ internal sealed class TelephonyClientRegistration : SharedClientRegistry
 	{
 	}
 
-	public bool acv(Guid clientId)
+	public bool RegisterClient(Guid clientId)
 	{
 		return Register(clientId);
 	}
 
-	public void nv(EventHandler handler)
+	public void AddChangedHandler(EventHandler handler)
 	{
 		Subscribe(handler);
 	}
 
-	public void nw(EventHandler handler)
+	public void RemoveChangedHandler(EventHandler handler)
 	{
 		Unsubscribe(handler);
 	}
 
-	public void ny(string userAppName)
+	public void SetAppName(string userAppName)
 	{
 		SetProperty("AppName", userAppName);
 	}
 
-	public void ny(Version userAppVersion)
+	public void SetAppVersion(Version userAppVersion)
 	{
 		SetProperty("AppVersion", userAppVersion.ToString());
 	}
 
-	public void ny(bool registered)
+	public void SetRegistered(bool registered)
 	{
 		SetProperty("Registered", registered.ToString(CultureInfo.InvariantCulture));
 	}
@@ -48,7 +48,7 @@ internal sealed class TelephonyClientRegistration : SharedClientRegistry
 	/// <summary>
 	/// A client that becomes ready for telephony takes the focus; one that stops leaves the list.
 	/// </summary>
-	public void nz(bool readyForTelephony)
+	public void SetReadyForTelephony(bool readyForTelephony)
 	{
 		string id = Id().ToString();
 		WriteState(state => {
@@ -60,32 +60,32 @@ internal sealed class TelephonyClientRegistration : SharedClientRegistry
 		});
 	}
 
-	public void nz(string audioInputDeviceName)
+	public void SetAudioInputDevice(string audioInputDeviceName)
 	{
 		SetProperty("AudioInputDevice", audioInputDeviceName);
 	}
 
-	public void ob(bool audioInputDeviceEnabled)
+	public void SetAudioInputEnabled(bool audioInputDeviceEnabled)
 	{
 		SetProperty("AudioInputEnabled", audioInputDeviceEnabled.ToString(CultureInfo.InvariantCulture));
 	}
 
-	public void oa(string audioOutputDeviceName)
+	public void SetAudioOutputDevice(string audioOutputDeviceName)
 	{
 		SetProperty("AudioOutputDevice", audioOutputDeviceName);
 	}
 
-	public void oc(bool audioOutputDeviceEnabled)
+	public void SetAudioOutputEnabled(bool audioOutputDeviceEnabled)
 	{
 		SetProperty("AudioOutputEnabled", audioOutputDeviceEnabled.ToString(CultureInfo.InvariantCulture));
 	}
 
-	public void ob(string callControlDeviceName)
+	public void SetCallControlDevice(string callControlDeviceName)
 	{
 		SetProperty("CallControlDevice", callControlDeviceName);
 	}
 
-	public void od(bool callControlDeviceEnabled)
+	public void SetCallControlEnabled(bool callControlDeviceEnabled)
 	{
 		SetProperty("CallControlEnabled", callControlDeviceEnabled.ToString(CultureInfo.InvariantCulture));
 	}
@@ -93,13 +93,13 @@ internal sealed class TelephonyClientRegistration : SharedClientRegistry
 	/// <summary>
 	/// True when this client is first in Names.
 	/// </summary>
-	public bool oa()
+	public bool HasFocus()
 	{
 		StoreSnapshot state = ReadStore();
 		return state.Names().Count > 0 && state.Names()[0] == Id().ToString();
 	}
 
-	public void acs()
+	public void UnregisterClient()
 	{
 		Unregister();
 		Id(Guid.Empty);
