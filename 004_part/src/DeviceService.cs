@@ -7,7 +7,7 @@ internal sealed partial class DeviceService
 	/// <summary>
 	/// Builds the telephony device of one physical device, or null when no model takes it.
 	/// </summary>
-	private IHidTelephonyDevice abu(DevicePathReader reader)
+	private IHidTelephonyDevice CreateTelephonyDevice(DevicePathReader reader)
 	{
 		SessionGroup group = new SessionGroup(reader);
 		SessionBase session = DeviceFactory.Create(group);
@@ -19,9 +19,9 @@ internal sealed partial class DeviceService
 		return new HidTelephonyDevice(session);
 	}
 
-	private void dn(DevicePathReader reader)
+	private void HandleDeviceAdded(DevicePathReader reader)
 	{
-		IHidTelephonyDevice device = abu(reader);
+		IHidTelephonyDevice device = CreateTelephonyDevice(reader);
 		if (device == null)
 		{
 			return;
@@ -41,7 +41,7 @@ internal sealed partial class DeviceService
 	/// The device is the one whose path is among the reader's interfaces; it is raised as removed
 	/// and then disposed.
 	/// </summary>
-	private void dm(DevicePathReader reader)
+	private void HandleDeviceRemoved(DevicePathReader reader)
 	{
 		IHidTelephonyDevice device;
 		lock (devices)

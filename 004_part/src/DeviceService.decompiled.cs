@@ -105,8 +105,8 @@ internal sealed partial class DeviceService : IDisposable, IDeviceService
 			Monitor.Enter(devices, ref flag);
 			foreach (DevicePathReader item in deviceSource.Devices)
 			{
-				// abu may return null for a device it cannot use; such devices are skipped.
-				IHidTelephonyDevice hidTelephonyDevice = abu(item);
+				// CreateTelephonyDevice may return null for a device it cannot use; such devices are skipped.
+				IHidTelephonyDevice hidTelephonyDevice = CreateTelephonyDevice(item);
 				if (hidTelephonyDevice != null)
 				{
 					devices.Add(hidTelephonyDevice);
@@ -122,8 +122,8 @@ internal sealed partial class DeviceService : IDisposable, IDeviceService
 		}
 		// Handlers are attached after the initial scan so arrivals are not handled before the list
 		// exists.
-		deviceSource.AddDeviceRemovedHandler(new DeviceEventHandler(dm));
-		deviceSource.AddDeviceAddedHandler(new DeviceEventHandler(dn));
+		deviceSource.AddDeviceRemovedHandler(new DeviceEventHandler(HandleDeviceRemoved));
+		deviceSource.AddDeviceAddedHandler(new DeviceEventHandler(HandleDeviceAdded));
 		this.deviceSource.Start();
 	}
 	public void Dispose()
@@ -132,8 +132,8 @@ internal sealed partial class DeviceService : IDisposable, IDeviceService
 		{
 			// Removal builds new delegates over the same methods, which compare equal to the ones
 			// added.
-			deviceSource.RemoveDeviceRemovedHandler(new DeviceEventHandler(dm));
-			deviceSource.RemoveDeviceAddedHandler(new DeviceEventHandler(dn));
+			deviceSource.RemoveDeviceRemovedHandler(new DeviceEventHandler(HandleDeviceRemoved));
+			deviceSource.RemoveDeviceAddedHandler(new DeviceEventHandler(HandleDeviceAdded));
 			deviceSource.Dispose();
 		}
 		bool flag = false;

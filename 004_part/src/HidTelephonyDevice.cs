@@ -7,7 +7,7 @@ internal sealed partial class HidTelephonyDevice
 	/// The session's events are raised again with this device as sender and the public event
 	/// data; the internal enums match the public ones value for value.
 	/// </summary>
-	private void du(object sender, EventArgs e)
+	private void OnSessionDeviceRemoved(object sender, EventArgs e)
 	{
 		EventHandler handler = deviceRemoved;
 		if (handler != null)
@@ -16,7 +16,7 @@ internal sealed partial class HidTelephonyDevice
 		}
 	}
 
-	private void du(object sender, SelectionEventArgs e)
+	private void OnSessionButtonInput(object sender, SelectionEventArgs e)
 	{
 		EventHandler<ButtonInputEventArgs> handler = buttonInput;
 		if (handler != null)
@@ -25,7 +25,7 @@ internal sealed partial class HidTelephonyDevice
 		}
 	}
 
-	private void du(object sender, ItemEventArgs e)
+	private void OnSessionStateChanged(object sender, ItemEventArgs e)
 	{
 		EventHandler<StateChangeEventArgs> handler = stateChanged;
 		if (handler != null)
@@ -34,7 +34,7 @@ internal sealed partial class HidTelephonyDevice
 		}
 	}
 
-	private void du(object sender, StatusEventArgs e)
+	private void OnSessionBatteryStatusChanged(object sender, StatusEventArgs e)
 	{
 		EventHandler<BatteryChangeEventArgs> handler = batteryStatusChanged;
 		if (handler != null)

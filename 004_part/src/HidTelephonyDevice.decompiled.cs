@@ -289,13 +289,13 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 			// Each subscription also registers a forwarding handler with the session, so the
 			// session holds as many copies as there are subscribers.
 			deviceRemoved = (EventHandler)Delegate.Combine((Delegate)deviceRemoved, (Delegate)value);
-			session.ee(new EventHandler(du));
+			session.ee(new EventHandler(OnSessionDeviceRemoved));
 		}
 		remove
 		{
 			// The session handler is removed before the local one, pairing one removal with each
 			// earlier add.
-			session.ef(new EventHandler(du));
+			session.ef(new EventHandler(OnSessionDeviceRemoved));
 			deviceRemoved = (EventHandler)Delegate.Remove((Delegate)deviceRemoved, (Delegate)value);
 		}
 	}
@@ -304,11 +304,11 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		add
 		{
 			buttonInput = (EventHandler<ButtonInputEventArgs>)Delegate.Combine((Delegate)buttonInput, (Delegate)value);
-			session.ee(new EventHandler<SelectionEventArgs>(du));
+			session.ee(new EventHandler<SelectionEventArgs>(OnSessionButtonInput));
 		}
 		remove
 		{
-			session.ef(new EventHandler<SelectionEventArgs>(du));
+			session.ef(new EventHandler<SelectionEventArgs>(OnSessionButtonInput));
 			buttonInput = (EventHandler<ButtonInputEventArgs>)Delegate.Remove((Delegate)buttonInput, (Delegate)value);
 		}
 	}
@@ -317,11 +317,11 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		add
 		{
 			stateChanged = (EventHandler<StateChangeEventArgs>)Delegate.Combine((Delegate)stateChanged, (Delegate)value);
-			session.ee(new EventHandler<ItemEventArgs>(du));
+			session.ee(new EventHandler<ItemEventArgs>(OnSessionStateChanged));
 		}
 		remove
 		{
-			session.ef(new EventHandler<ItemEventArgs>(du));
+			session.ef(new EventHandler<ItemEventArgs>(OnSessionStateChanged));
 			stateChanged = (EventHandler<StateChangeEventArgs>)Delegate.Remove((Delegate)stateChanged, (Delegate)value);
 		}
 	}
@@ -330,11 +330,11 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		add
 		{
 			batteryStatusChanged = (EventHandler<BatteryChangeEventArgs>)Delegate.Combine((Delegate)batteryStatusChanged, (Delegate)value);
-			session.ee(new EventHandler<StatusEventArgs>(du));
+			session.ee(new EventHandler<StatusEventArgs>(OnSessionBatteryStatusChanged));
 		}
 		remove
 		{
-			session.ef(new EventHandler<StatusEventArgs>(du));
+			session.ef(new EventHandler<StatusEventArgs>(OnSessionBatteryStatusChanged));
 			batteryStatusChanged = (EventHandler<BatteryChangeEventArgs>)Delegate.Remove((Delegate)batteryStatusChanged, (Delegate)value);
 		}
 	}
