@@ -40,9 +40,9 @@ internal partial class DeviceSession2
 		telephonyInterface = Attach(isTelephonyInterface);
 		audioInterface = Attach(isAudioInterface);
 		busylightInterface = Attach(isBusylightInterface);
-		transport.ok(hr);
+		transport.ok(OnDeviceClosed);
 		hidDevice = new ClientSession(transport);
-		hidDevice.AddMessageListener(hr);
+		hidDevice.AddMessageListener(OnVendorMessage);
 		// The first argument names the interface by its usage page, the next two the item.
 		supportsHookState = transport.ContainsItem(11, 8, 0x17, MediaKind.Usage, ItemGroup.Output);
 		supportsRinger = transport.ContainsItem(11, 8, 0x18, MediaKind.Usage, ItemGroup.Output);
@@ -149,95 +149,95 @@ internal partial class DeviceSession2
 		}
 	}
 
-	public void ee(bool useInBandRinger)
+	public void SetUseInBandRinger(bool useInBandRinger)
 	{
 		ringerEnabled = useInBandRinger;
 	}
-	public bool ej()
+	public bool IsHookStateSupported()
 	{
 		return supportsHookState;
 	}
-	public bool ek()
+	public bool IsMicrophoneMuteSupported()
 	{
 		return supportsMicrophoneMute;
 	}
-	public bool el()
+	public bool IsCallOnHoldSupported()
 	{
 		return supportsCallOnHold;
 	}
-	public bool em()
+	public bool IsCallerIdSupported()
 	{
 		return supportsCallerId;
 	}
-	public bool en()
+	public bool IsBatteryStatusSupported()
 	{
 		return supportsBatteryStatus;
 	}
-	public bool eo()
+	public bool IsLineBusySupported()
 	{
 		return supportsLineBusy;
 	}
-	public bool ep()
+	public bool IsOutOfRangeSupported()
 	{
 		return supportsOutOfRange;
 	}
-	public bool eq()
+	public bool IsSetBusylightSupported()
 	{
 		return supportsBusylight;
 	}
-	public bool es()
+	public bool IsMessageWaitingSupported()
 	{
 		return supportsMessageWaiting;
 	}
-	public bool et()
+	public bool IsQDConnectionStateSupported()
 	{
 		return supportsQdConnection;
 	}
-	public bool eu()
+	public bool IsJackConnectionStateSupported()
 	{
 		return supportsJackConnection;
 	}
-	public bool er()
+	public bool IsAudioLinkSupported()
 	{
 		return supportsAudioLink;
 	}
-	public bool ev()
+	public bool IsAudioLinkOpen()
 	{
 		return audioLinkEnabled;
 	}
-	public bool ew()
+	public bool IsCommunicationLinkSupported()
 	{
 		return supportsCommunicationLink;
 	}
-	public bool ex()
+	public bool IsCommunicationLinkOpen()
 	{
 		return communicationLinkEnabled;
 	}
-	public bool ey()
+	public bool IsMicrophoneMuted()
 	{
 		return isMicrophoneMuted;
 	}
-	public bool ez()
+	public bool IsRinging()
 	{
 		return isRinging;
 	}
-	public bool fa()
+	public bool IsOffHook()
 	{
 		return isHookOff;
 	}
-	public bool fb()
+	public bool IsOnHold()
 	{
 		return isCallOnHold;
 	}
-	public bool fc()
+	public bool IsLineBusy()
 	{
 		return isLineBusy;
 	}
-	public bool fd()
+	public bool IsOutOfRange()
 	{
 		return isOutOfRange;
 	}
-	public bool fe()
+	public bool IsBusylightOn()
 	{
 		return isBusylightOn;
 	}
@@ -246,73 +246,73 @@ internal partial class DeviceSession2
 	/// Docking, QD and jack states come from no item this session reads, so they stay false, as
 	/// their Is*Supported do.
 	/// </summary>
-	public bool ff()
+	public bool IsHeadsetDocked()
 	{
 		return false;
 	}
-	public bool fg()
+	public bool IsHeadsetQDConnected()
 	{
 		return false;
 	}
-	public bool fh()
+	public bool IsHeadsetJackConnected()
 	{
 		return false;
 	}
-	public bool fi()
+	public bool IsLocked()
 	{
 		return isLocked;
 	}
 
-	public void ee(EventHandler handler)
+	public void AddDeviceRemovedHandler(EventHandler handler)
 	{
 		lock (deviceLock)
 		{
 			deviceRemovedHandlers += handler;
 		}
 	}
-	public void ef(EventHandler handler)
+	public void RemoveDeviceRemovedHandler(EventHandler handler)
 	{
 		lock (deviceLock)
 		{
 			deviceRemovedHandlers -= handler;
 		}
 	}
-	public void ee(EventHandler<SelectionEventArgs> handler)
+	public void AddButtonInputHandler(EventHandler<SelectionEventArgs> handler)
 	{
 		lock (deviceLock)
 		{
 			buttonInputHandlers += handler;
 		}
 	}
-	public void ef(EventHandler<SelectionEventArgs> handler)
+	public void RemoveButtonInputHandler(EventHandler<SelectionEventArgs> handler)
 	{
 		lock (deviceLock)
 		{
 			buttonInputHandlers -= handler;
 		}
 	}
-	public void ee(EventHandler<ItemEventArgs> handler)
+	public void AddStateChangedHandler(EventHandler<ItemEventArgs> handler)
 	{
 		lock (deviceLock)
 		{
 			stateChangedHandlers += handler;
 		}
 	}
-	public void ef(EventHandler<ItemEventArgs> handler)
+	public void RemoveStateChangedHandler(EventHandler<ItemEventArgs> handler)
 	{
 		lock (deviceLock)
 		{
 			stateChangedHandlers -= handler;
 		}
 	}
-	public void ee(EventHandler<StatusEventArgs> handler)
+	public void AddBatteryStatusChangedHandler(EventHandler<StatusEventArgs> handler)
 	{
 		lock (deviceLock)
 		{
 			batteryChangedHandlers += handler;
 		}
 	}
-	public void ef(EventHandler<StatusEventArgs> handler)
+	public void RemoveBatteryStatusChangedHandler(EventHandler<StatusEventArgs> handler)
 	{
 		lock (deviceLock)
 		{
@@ -323,7 +323,7 @@ internal partial class DeviceSession2
 	/// <summary>
 	/// Takes the device's semaphore without waiting; false when another application holds it.
 	/// </summary>
-	public bool fj()
+	public bool Lock()
 	{
 		lock (syncRoot)
 		{
@@ -349,11 +349,11 @@ internal partial class DeviceSession2
 		}
 	}
 
-	public virtual void ef(bool offHook)
+	public virtual void SetHookState(bool offHook)
 	{
 		CheckLocked();
 		WriteOutput(telephonyInterface, 8, 0x17, offHook);
-		hx(offHook, false);
+		UpdateHookState(offHook, false);
 	}
 
 	/// <summary>
@@ -362,53 +362,53 @@ internal partial class DeviceSession2
 	/// </summary>
 	protected void SetOffHook(bool offHook)
 	{
-		eg(offHook);
-		hx(offHook, false);
+		SetAudioLinkState(offHook);
+		UpdateHookState(offHook, false);
 	}
 
-	public void eg(bool open)
+	public void SetAudioLinkState(bool open)
 	{
 		CheckLocked();
 		WriteVendorState(KnownMessages.WriteAudioLink, open);
 		audioLinkEnabled = open;
 	}
 
-	public void eh(bool open)
+	public void SetCommunicationLinkState(bool open)
 	{
 		CheckLocked();
 		WriteVendorState(KnownMessages.WriteLineState, open);
 		communicationLinkEnabled = open;
 	}
 
-	public void ei(bool muted)
+	public void SetMicrophoneMuted(bool muted)
 	{
 		CheckLocked();
 		isMicrophoneMuted = muted;
-		hu(muted);
-		hv(muted);
+		WriteMuteOutput(muted);
+		WriteMicrophoneOutput(muted);
 	}
 
-	public void ej(bool on)
+	public void SetRinger(bool on)
 	{
-		ee(on, true);
+		SetRinger(on, true);
 	}
 
-	public void ee(bool on, string ringtone)
+	public void SetRinger(bool on, string ringtone)
 	{
-		ee(on, true);
+		SetRinger(on, true);
 	}
 
 	/// <summary>
 	/// The device's own ringer; with the in-band ringer chosen, the audio link is switched instead
 	/// so the ring tone plays in the headset.
 	/// </summary>
-	public virtual void ee(bool on, bool loop)
+	public virtual void SetRinger(bool on, bool loop)
 	{
 		CheckLocked();
 		isRinging = on;
 		if (ringerEnabled && supportsAudioLink)
 		{
-			eg(on);
+			SetAudioLinkState(on);
 		}
 		else
 		{
@@ -419,26 +419,26 @@ internal partial class DeviceSession2
 	/// <summary>
 	/// No interface here shows a caller id (IsCallerIdSupported is false): only the lock is checked.
 	/// </summary>
-	public void ee(string callerId)
+	public void SetCallerId(string callerId)
 	{
 		CheckLocked();
 	}
 
-	public virtual void ek(bool onHold)
+	public virtual void SetCallOnHold(bool onHold)
 	{
 		CheckLocked();
 		isCallOnHold = onHold;
 		WriteOutput(telephonyInterface, 8, 0x20, onHold);
 	}
 
-	public void el(bool waiting)
+	public void SetMessageWaiting(bool waiting)
 	{
 		CheckLocked();
 		messageWaitingState = (byte)(waiting ? 1 : 0);
 		WriteOutput(telephonyInterface, 8, 0x19, waiting);
 	}
 
-	public void em(bool on)
+	public void SetBusylightState(bool on)
 	{
 		CheckLocked();
 		isBusylightOn = on;
@@ -457,7 +457,7 @@ internal partial class DeviceSession2
 	/// <summary>
 	/// The number keyed in on the device's keypad during this call, or during the call before.
 	/// </summary>
-	public string ee(SessionPhoneNumberId which)
+	public string GetPhoneNumber(SessionPhoneNumberId which)
 	{
 		CheckLocked();
 		lock (deviceLock)
@@ -475,7 +475,7 @@ internal partial class DeviceSession2
 	/// <summary>
 	/// Raises a button input.
 	/// </summary>
-	internal virtual void hx(SessionButtonId input, bool? state)
+	internal virtual void RaiseButtonInput(SessionButtonId input, bool? state)
 	{
 		EventHandler<SelectionEventArgs> handler = buttonInputHandlers;
 		if (handler != null)
@@ -491,7 +491,7 @@ internal partial class DeviceSession2
 	/// The hook state changed, from the device when notify is set or from a command. Going on hook
 	/// ends the call, so its keyed-in number becomes the redial number.
 	/// </summary>
-	internal virtual void hx(bool offHook, bool notify)
+	internal virtual void UpdateHookState(bool offHook, bool notify)
 	{
 		lock (deviceLock)
 		{
@@ -508,12 +508,12 @@ internal partial class DeviceSession2
 		}
 	}
 
-	protected void hu(bool muted)
+	protected void WriteMuteOutput(bool muted)
 	{
 		WriteOutput(telephonyInterface, 8, 0x09, muted);
 	}
 
-	protected void hv(bool muted)
+	protected void WriteMicrophoneOutput(bool muted)
 	{
 		WriteOutput(telephonyInterface, 8, 0x21, muted);
 	}
@@ -521,7 +521,7 @@ internal partial class DeviceSession2
 	/// <summary>
 	/// The group found the device gone.
 	/// </summary>
-	private void hr(object sender, EventArgs e)
+	private void OnDeviceClosed(object sender, EventArgs e)
 	{
 		hasIoError = true;
 		EventHandler handler = deviceRemovedHandlers;
@@ -531,7 +531,7 @@ internal partial class DeviceSession2
 		}
 	}
 
-	private void hr(object sender, DeviceEventArgs e)
+	private void OnEntryChanged(object sender, DeviceEventArgs e)
 	{
 		SessionButtonId button;
 		if (!TryGetButton(e.Value.UsagePage, e.Value.Usage, out button))
@@ -540,7 +540,7 @@ internal partial class DeviceSession2
 		}
 		if (button == SessionButtonId.HookSwitch)
 		{
-			hx(e.IsActive, true);
+			UpdateHookState(e.IsActive, true);
 		}
 		else if (button == SessionButtonId.LineBusy)
 		{
@@ -554,14 +554,14 @@ internal partial class DeviceSession2
 				dialedNumber.Append(Digits[button - SessionButtonId.Digit0]);
 			}
 		}
-		hx(button, e.IsActive);
+		RaiseButtonInput(button, e.IsActive);
 	}
 
 	/// <summary>
 	/// Vendor events with the command and first payload byte of the two event templates carry the
 	/// audio link and the communication link state in their third byte.
 	/// </summary>
-	private void hr(object sender, HidMessageEventArgs e)
+	private void OnVendorMessage(object sender, HidMessageEventArgs e)
 	{
 		HidMessage message = e.Message();
 		byte[] payload = message.Payload();
@@ -647,14 +647,14 @@ internal partial class DeviceSession2
 			{
 				device.Open();
 			}
-			device.oo(new EventHandler<DeviceEventArgs>(hr));
+			device.oo(new EventHandler<DeviceEventArgs>(OnEntryChanged));
 		}
 		return device;
 	}
 
 	private void CheckLocked()
 	{
-		if (!fi())
+		if (!IsLocked())
 		{
 			throw new NotLockedException(ResourceStrings.vi(83580248));
 		}

@@ -15,18 +15,18 @@ internal sealed class PulsingDevice : DeviceSession2
 		isOutOfRange = true;
 		isBusylightOn = true;
 	}
-	public override void ef(bool offHook)
+	public override void SetHookState(bool offHook)
 	{
-		if (!fi())
+		if (!IsLocked())
 		{
 			throw new NotLockedException(ResourceStrings.vi(83580248));
 		}
 		offHookLedPulsing = false;
-		base.ef(offHook);
+		base.SetHookState(offHook);
 	}
-	public override void ee(bool on, bool loop)
+	public override void SetRinger(bool on, bool loop)
 	{
-		if (!fi())
+		if (!IsLocked())
 		{
 			throw new NotLockedException(ResourceStrings.vi(83580248));
 		}
@@ -38,13 +38,13 @@ internal sealed class PulsingDevice : DeviceSession2
 		{
 			// On stop, the outputs return to the real hook and mute state instead of the last
 			// pulse phase.
-			telephonyInterface.oo(8, 23, fa());
-			telephonyInterface.oo(8, 33, ey());
+			telephonyInterface.oo(8, 23, IsOffHook());
+			telephonyInterface.oo(8, 33, IsMicrophoneMuted());
 		}
 	}
-	public override void ek(bool onHold)
+	public override void SetCallOnHold(bool onHold)
 	{
-		if (!fi())
+		if (!IsLocked())
 		{
 			throw new NotLockedException(ResourceStrings.vi(83580248));
 		}
@@ -55,14 +55,14 @@ internal sealed class PulsingDevice : DeviceSession2
 			telephonyInterface.oo(65296, 4, false);
 		}
 	}
-	internal override void hx(SessionButtonId input, bool? state)
+	internal override void RaiseButtonInput(SessionButtonId input, bool? state)
 	{
 		if (input == SessionButtonId.Flash)
 		{
 			// A Flash input is reported as a hook-switch input first, then as Flash.
-			base.hx(SessionButtonId.HookSwitch, default(bool?));
+			base.RaiseButtonInput(SessionButtonId.HookSwitch, default(bool?));
 		}
-		base.hx(input, state);
+		base.RaiseButtonInput(input, state);
 	}
 	public override void Dispose()
 	{

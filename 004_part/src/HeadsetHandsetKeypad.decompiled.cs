@@ -11,27 +11,27 @@ internal sealed class BlinkingRingerDevice : DeviceSession2
 		// The timer toggles every 300 ms for the whole life of the session.
 		blinkTimer = new Timer(OnBlinkTimer, null, 300, 300);
 	}
-	public override void ef(bool offHook)
+	public override void SetHookState(bool offHook)
 	{
-		if (fi())
+		if (IsLocked())
 		{
 			// An explicit hook command stops the blinking so the timer does not overwrite it.
 			blinking = false;
 		}
-		base.ef(offHook);
+		base.SetHookState(offHook);
 	}
-	public override void ee(bool on, bool loop)
+	public override void SetRinger(bool on, bool loop)
 	{
-		if (fi())
+		if (IsLocked())
 		{
 			blinking = on;
 			if (!on)
 			{
 				// When ringing stops the blinked hook output is reset to off.
-				base.ef(false);
+				base.SetHookState(false);
 			}
 		}
-		base.ee(on, loop);
+		base.SetRinger(on, loop);
 	}
 	public override void Dispose()
 	{
@@ -46,7 +46,7 @@ internal sealed class BlinkingRingerDevice : DeviceSession2
 			// Timer errors are swallowed; blinking stays on and retries on the next tick.
 			try
 			{
-				base.ef(blinkState);
+				base.SetHookState(blinkState);
 			}
 			catch
 			{

@@ -10,31 +10,31 @@ internal sealed class HidDeviceSession : DeviceSession2
 		pollTimer = new Timer(OnPollTimer, null, -1, 3000);
 		isLineBusy = true;
 	}
-	public override void ef(bool offHook)
+	public override void SetHookState(bool offHook)
 	{
-		if (er())
+		if (IsAudioLinkSupported())
 		{
 			SetOffHook(offHook);
 		}
 		else
 		{
-			base.ef(offHook);
+			base.SetHookState(offHook);
 		}
 	}
-	public override void ee(bool on, bool loop)
+	public override void SetRinger(bool on, bool loop)
 	{
-		if (fi())
+		if (IsLocked())
 		{
 			// Ringing on starts polling at once, then every 3 s; off stops it.
 			pollTimer.Change((on ? 0 : -1), 3000);
 		}
-		base.ee(on, loop);
+		base.SetRinger(on, loop);
 	}
-	internal override void hx(bool first, bool second)
+	internal override void UpdateHookState(bool first, bool second)
 	{
-		base.hx(first, second);
-		hu(isMicrophoneMuted);
-		hv(isMicrophoneMuted);
+		base.UpdateHookState(first, second);
+		WriteMuteOutput(isMicrophoneMuted);
+		WriteMicrophoneOutput(isMicrophoneMuted);
 	}
 	public override void Dispose()
 	{
@@ -45,7 +45,7 @@ internal sealed class HidDeviceSession : DeviceSession2
 	{
 		try
 		{
-			base.ee(true, false);
+			base.SetRinger(true, false);
 		}
 		catch
 		{

@@ -97,189 +97,189 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		set
 		{
-			session.ee(value);
+			session.SetUseInBandRinger(value);
 		}
 	}
 	public bool IsHookStateSupported
 	{
 		get
 		{
-			return session.ej();
+			return session.IsHookStateSupported();
 		}
 	}
 	public bool IsMicrophoneMuteSupported
 	{
 		get
 		{
-			return session.ek();
+			return session.IsMicrophoneMuteSupported();
 		}
 	}
 	public bool IsCallOnHoldSupported
 	{
 		get
 		{
-			return session.el();
+			return session.IsCallOnHoldSupported();
 		}
 	}
 	public bool IsCallerIdSupported
 	{
 		get
 		{
-			return session.em();
+			return session.IsCallerIdSupported();
 		}
 	}
 	public bool IsBatteryStatusSupported
 	{
 		get
 		{
-			return session.en();
+			return session.IsBatteryStatusSupported();
 		}
 	}
 	public bool IsLineBusySupported
 	{
 		get
 		{
-			return session.eo();
+			return session.IsLineBusySupported();
 		}
 	}
 	public bool IsOutOfRangeSupported
 	{
 		get
 		{
-			return session.ep();
+			return session.IsOutOfRangeSupported();
 		}
 	}
 	public bool IsSetBusylightSupported
 	{
 		get
 		{
-			return session.eq();
+			return session.IsSetBusylightSupported();
 		}
 	}
 	public bool IsMessageWaitingSupported
 	{
 		get
 		{
-			return session.es();
+			return session.IsMessageWaitingSupported();
 		}
 	}
 	public bool IsQDConnectionStateSupported
 	{
 		get
 		{
-			return session.et();
+			return session.IsQDConnectionStateSupported();
 		}
 	}
 	public bool IsJackConnectionStateSupported
 	{
 		get
 		{
-			return session.eu();
+			return session.IsJackConnectionStateSupported();
 		}
 	}
 	public bool IsAudioLinkSupported
 	{
 		get
 		{
-			return session.er();
+			return session.IsAudioLinkSupported();
 		}
 	}
 	public bool IsAudioLinkOpen
 	{
 		get
 		{
-			return session.ev();
+			return session.IsAudioLinkOpen();
 		}
 	}
 	public bool IsCommunicationLinkSupported
 	{
 		get
 		{
-			return session.ew();
+			return session.IsCommunicationLinkSupported();
 		}
 	}
 	public bool IsCommunicationLinkOpen
 	{
 		get
 		{
-			return session.ex();
+			return session.IsCommunicationLinkOpen();
 		}
 	}
 	public bool IsMicrophoneMuted
 	{
 		get
 		{
-			return session.ey();
+			return session.IsMicrophoneMuted();
 		}
 	}
 	public bool IsRinging
 	{
 		get
 		{
-			return session.ez();
+			return session.IsRinging();
 		}
 	}
 	public bool IsOffHook
 	{
 		get
 		{
-			return session.fa();
+			return session.IsOffHook();
 		}
 	}
 	public bool IsOnHold
 	{
 		get
 		{
-			return session.fb();
+			return session.IsOnHold();
 		}
 	}
 	public bool IsLineBusy
 	{
 		get
 		{
-			return session.fc();
+			return session.IsLineBusy();
 		}
 	}
 	public bool IsOutOfRange
 	{
 		get
 		{
-			return session.fd();
+			return session.IsOutOfRange();
 		}
 	}
 	public bool IsBusylightOn
 	{
 		get
 		{
-			return session.fe();
+			return session.IsBusylightOn();
 		}
 	}
 	public bool IsHeadsetDocked
 	{
 		get
 		{
-			return session.ff();
+			return session.IsHeadsetDocked();
 		}
 	}
 	public bool IsHeadsetQDConnected
 	{
 		get
 		{
-			return session.fg();
+			return session.IsHeadsetQDConnected();
 		}
 	}
 	public bool IsHeadsetJackConnected
 	{
 		get
 		{
-			return session.fh();
+			return session.IsHeadsetJackConnected();
 		}
 	}
 	public bool IsLocked
 	{
 		get
 		{
-			return session.fi();
+			return session.IsLocked();
 		}
 	}
 	public event EventHandler DeviceRemoved
@@ -289,13 +289,13 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 			// Each subscription also registers a forwarding handler with the session, so the
 			// session holds as many copies as there are subscribers.
 			deviceRemoved = (EventHandler)Delegate.Combine((Delegate)deviceRemoved, (Delegate)value);
-			session.ee(new EventHandler(OnSessionDeviceRemoved));
+			session.AddDeviceRemovedHandler(new EventHandler(OnSessionDeviceRemoved));
 		}
 		remove
 		{
 			// The session handler is removed before the local one, pairing one removal with each
 			// earlier add.
-			session.ef(new EventHandler(OnSessionDeviceRemoved));
+			session.RemoveDeviceRemovedHandler(new EventHandler(OnSessionDeviceRemoved));
 			deviceRemoved = (EventHandler)Delegate.Remove((Delegate)deviceRemoved, (Delegate)value);
 		}
 	}
@@ -304,11 +304,11 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		add
 		{
 			buttonInput = (EventHandler<ButtonInputEventArgs>)Delegate.Combine((Delegate)buttonInput, (Delegate)value);
-			session.ee(new EventHandler<SelectionEventArgs>(OnSessionButtonInput));
+			session.AddButtonInputHandler(new EventHandler<SelectionEventArgs>(OnSessionButtonInput));
 		}
 		remove
 		{
-			session.ef(new EventHandler<SelectionEventArgs>(OnSessionButtonInput));
+			session.RemoveButtonInputHandler(new EventHandler<SelectionEventArgs>(OnSessionButtonInput));
 			buttonInput = (EventHandler<ButtonInputEventArgs>)Delegate.Remove((Delegate)buttonInput, (Delegate)value);
 		}
 	}
@@ -317,11 +317,11 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		add
 		{
 			stateChanged = (EventHandler<StateChangeEventArgs>)Delegate.Combine((Delegate)stateChanged, (Delegate)value);
-			session.ee(new EventHandler<ItemEventArgs>(OnSessionStateChanged));
+			session.AddStateChangedHandler(new EventHandler<ItemEventArgs>(OnSessionStateChanged));
 		}
 		remove
 		{
-			session.ef(new EventHandler<ItemEventArgs>(OnSessionStateChanged));
+			session.RemoveStateChangedHandler(new EventHandler<ItemEventArgs>(OnSessionStateChanged));
 			stateChanged = (EventHandler<StateChangeEventArgs>)Delegate.Remove((Delegate)stateChanged, (Delegate)value);
 		}
 	}
@@ -330,11 +330,11 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		add
 		{
 			batteryStatusChanged = (EventHandler<BatteryChangeEventArgs>)Delegate.Combine((Delegate)batteryStatusChanged, (Delegate)value);
-			session.ee(new EventHandler<StatusEventArgs>(OnSessionBatteryStatusChanged));
+			session.AddBatteryStatusChangedHandler(new EventHandler<StatusEventArgs>(OnSessionBatteryStatusChanged));
 		}
 		remove
 		{
-			session.ef(new EventHandler<StatusEventArgs>(OnSessionBatteryStatusChanged));
+			session.RemoveBatteryStatusChangedHandler(new EventHandler<StatusEventArgs>(OnSessionBatteryStatusChanged));
 			batteryStatusChanged = (EventHandler<BatteryChangeEventArgs>)Delegate.Remove((Delegate)batteryStatusChanged, (Delegate)value);
 		}
 	}
@@ -348,7 +348,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	/// </summary>
 	public bool Lock()
 	{
-		return session.fj();
+		return session.Lock();
 	}
 	public void Unlock()
 	{
@@ -358,7 +358,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ef(offHook);
+			session.SetHookState(offHook);
 		}
 		catch (NotLockedException ex)
 		{
@@ -375,7 +375,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.eg(open);
+			session.SetAudioLinkState(open);
 		}
 		catch (NotLockedException ex)
 		{
@@ -392,7 +392,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.eh(open);
+			session.SetCommunicationLinkState(open);
 		}
 		catch (NotLockedException ex)
 		{
@@ -409,7 +409,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ei(muted);
+			session.SetMicrophoneMuted(muted);
 		}
 		catch (NotLockedException ex)
 		{
@@ -426,7 +426,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ej(on);
+			session.SetRinger(on);
 		}
 		catch (NotLockedException ex)
 		{
@@ -443,7 +443,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ee(on, ringtone);
+			session.SetRinger(on, ringtone);
 		}
 		catch (NotLockedException ex)
 		{
@@ -460,7 +460,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ee(on, loop);
+			session.SetRinger(on, loop);
 		}
 		catch (NotLockedException ex)
 		{
@@ -477,7 +477,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ee(id);
+			session.SetCallerId(id);
 		}
 		catch (NotLockedException ex)
 		{
@@ -494,7 +494,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.ek(onHold);
+			session.SetCallOnHold(onHold);
 		}
 		catch (NotLockedException ex)
 		{
@@ -511,7 +511,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.el(waiting);
+			session.SetMessageWaiting(waiting);
 		}
 		catch (NotLockedException ex)
 		{
@@ -528,7 +528,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			session.em(on);
+			session.SetBusylightState(on);
 		}
 		catch (NotLockedException ex)
 		{
@@ -563,7 +563,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 	{
 		try
 		{
-			return session.ee((SessionPhoneNumberId)which);
+			return session.GetPhoneNumber((SessionPhoneNumberId)which);
 		}
 		catch (NotLockedException ex)
 		{

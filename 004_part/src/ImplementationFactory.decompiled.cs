@@ -26,9 +26,9 @@ internal static class DeviceFactory
 				session = new DeviceSession2(interfaceChannel);
 				break;
 			}
-			// A session for which both ej() and et() are false is dropped, so the caller receives
-			// null.
-			if (!session.ej() && !session.et())
+			// A session for which both IsHookStateSupported() and IsQDConnectionStateSupported() are
+			// false is dropped, so the caller receives null.
+			if (!session.IsHookStateSupported() && !session.IsQDConnectionStateSupported())
 			{
 				session = null;
 			}

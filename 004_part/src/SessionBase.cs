@@ -1,11 +1,11 @@
 using System;
 
 /// <summary>
-/// The telephony logic of one device, behind HidTelephonyDevice. Members that the callers name
-/// only by return type carry the name of the public member they back; the others keep the
-/// callers' names: ee/ef(handler) add and remove event handlers, ej() to fi() are the capability
-/// and state getters behind HidTelephonyDevice's Is* properties, fj() locks, ee(bool) sets the
-/// in-band ringer, and ef(bool) to em(bool) are the commands.
+/// The telephony logic of one device, behind HidTelephonyDevice. Members carry the name of the
+/// public member they back: Add*Handler/Remove*Handler add and remove event handlers,
+/// IsHookStateSupported() to IsLocked() are the capability and state getters behind
+/// HidTelephonyDevice's Is* properties, Lock() locks, SetUseInBandRinger(bool) sets the in-band
+/// ringer, and SetHookState(bool) to SetBusylightState(bool) are the commands.
 /// </summary>
 internal interface SessionBase : IDisposable
 {
@@ -21,55 +21,55 @@ internal interface SessionBase : IDisposable
 	bool IsInBandRingerSupported { get; }
 	bool IsOutBandRingerSupported { get; }
 	bool UseInBandRinger { get; }
-	void ee(bool useInBandRinger);
-	bool ej();
-	bool ek();
-	bool el();
-	bool em();
-	bool en();
-	bool eo();
-	bool ep();
-	bool eq();
-	bool es();
-	bool et();
-	bool eu();
-	bool er();
-	bool ev();
-	bool ew();
-	bool ex();
-	bool ey();
-	bool ez();
-	bool fa();
-	bool fb();
-	bool fc();
-	bool fd();
-	bool fe();
-	bool ff();
-	bool fg();
-	bool fh();
-	bool fi();
-	void ee(EventHandler handler);
-	void ef(EventHandler handler);
-	void ee(EventHandler<SelectionEventArgs> handler);
-	void ef(EventHandler<SelectionEventArgs> handler);
-	void ee(EventHandler<ItemEventArgs> handler);
-	void ef(EventHandler<ItemEventArgs> handler);
-	void ee(EventHandler<StatusEventArgs> handler);
-	void ef(EventHandler<StatusEventArgs> handler);
-	bool fj();
+	void SetUseInBandRinger(bool useInBandRinger);
+	bool IsHookStateSupported();
+	bool IsMicrophoneMuteSupported();
+	bool IsCallOnHoldSupported();
+	bool IsCallerIdSupported();
+	bool IsBatteryStatusSupported();
+	bool IsLineBusySupported();
+	bool IsOutOfRangeSupported();
+	bool IsSetBusylightSupported();
+	bool IsMessageWaitingSupported();
+	bool IsQDConnectionStateSupported();
+	bool IsJackConnectionStateSupported();
+	bool IsAudioLinkSupported();
+	bool IsAudioLinkOpen();
+	bool IsCommunicationLinkSupported();
+	bool IsCommunicationLinkOpen();
+	bool IsMicrophoneMuted();
+	bool IsRinging();
+	bool IsOffHook();
+	bool IsOnHold();
+	bool IsLineBusy();
+	bool IsOutOfRange();
+	bool IsBusylightOn();
+	bool IsHeadsetDocked();
+	bool IsHeadsetQDConnected();
+	bool IsHeadsetJackConnected();
+	bool IsLocked();
+	void AddDeviceRemovedHandler(EventHandler handler);
+	void RemoveDeviceRemovedHandler(EventHandler handler);
+	void AddButtonInputHandler(EventHandler<SelectionEventArgs> handler);
+	void RemoveButtonInputHandler(EventHandler<SelectionEventArgs> handler);
+	void AddStateChangedHandler(EventHandler<ItemEventArgs> handler);
+	void RemoveStateChangedHandler(EventHandler<ItemEventArgs> handler);
+	void AddBatteryStatusChangedHandler(EventHandler<StatusEventArgs> handler);
+	void RemoveBatteryStatusChangedHandler(EventHandler<StatusEventArgs> handler);
+	bool Lock();
 	void Unlock();
-	void ef(bool offHook);
-	void eg(bool open);
-	void eh(bool open);
-	void ei(bool muted);
-	void ej(bool on);
-	void ee(bool on, string ringtone);
-	void ee(bool on, bool loop);
-	void ee(string callerId);
-	void ek(bool onHold);
-	void el(bool waiting);
-	void em(bool on);
+	void SetHookState(bool offHook);
+	void SetAudioLinkState(bool open);
+	void SetCommunicationLinkState(bool open);
+	void SetMicrophoneMuted(bool muted);
+	void SetRinger(bool on);
+	void SetRinger(bool on, string ringtone);
+	void SetRinger(bool on, bool loop);
+	void SetCallerId(string callerId);
+	void SetCallOnHold(bool onHold);
+	void SetMessageWaiting(bool waiting);
+	void SetBusylightState(bool on);
 	ViewOptions GetBatteryStatus();
-	string ee(SessionPhoneNumberId which);
+	string GetPhoneNumber(SessionPhoneNumberId which);
 	void SelectProprietaryHidTelephonyInterface();
 }
