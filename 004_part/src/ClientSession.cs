@@ -52,13 +52,13 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 		Random rnd = new Random();
 		// Random start in 0 to 253 so sessions are unlikely to begin on the same sequence.
 		sequenceId = ((byte)(rnd.Next(0, 254)));
-		ReadOnlyCollection<HidDevice> devices = service.ok();
+		ReadOnlyCollection<HidDevice> devices = service.GetInterfaces();
 		// Picks the first device whose value is 65280; with none, host stays null.
 		host = devices.FirstOrDefault(IsPrimaryHost);
 		if ((host != null))
 		{
-			host.oo(new EventHandler<DataReceivedEventArgs>(this.OnReportReceived));
-			service.ok(new EventHandler(this.OnSessionClosed));
+			host.AddDataReceivedHandler(new EventHandler<DataReceivedEventArgs>(this.OnReportReceived));
+			service.AddClosedHandler(new EventHandler(this.OnSessionClosed));
 			if (!host.IsOpen) 
 			{
 				host.Open();
@@ -137,7 +137,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 			catch (AbandonedMutexException) {
 			}
 			this.awaiting = false;
-			host.oo(65280, 1, HidMessageCodec.Encode(request));
+			host.WriteOutputBytes(65280, 1, HidMessageCodec.Encode(request));
 		}
 		finally 
 		{
@@ -182,7 +182,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 			this.lastSequence = request.Sequence();
 			// Clears any stale signal before the send so an older reply cannot end this wait.
 			this.replyEvent.Reset();
-			host.oo(65280, 1, HidMessageCodec.Encode(request));
+			host.WriteOutputBytes(65280, 1, HidMessageCodec.Encode(request));
 			// Waits in milliseconds while holding the mutex, so other senders wait too.
 			if (replyEvent.WaitOne(timeoutms)) 
 			{
@@ -290,11 +290,11 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 	{
 		if ((host != null)) 
 		{
-			host.op(new EventHandler<DataReceivedEventArgs>(this.OnReportReceived));
+			host.RemoveDataReceivedHandler(new EventHandler<DataReceivedEventArgs>(this.OnReportReceived));
 			host.Close();
 			if (((!this.disposed && (owner != null)))) 
 			{
-				owner.ol(new EventHandler(this.OnSessionClosed));
+				owner.RemoveClosedHandler(new EventHandler(this.OnSessionClosed));
 			}
 		}
 		if ((instanceMutex != null)) 
@@ -332,7 +332,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 		}
 	}
 
-	void ReportChannelBase.jy(EventHandler<HidMessageEventArgs> value)
+	void ReportChannelBase.RemoveVendorMessageListener(EventHandler<HidMessageEventArgs> value)
 	{
 		this.RemoveMessageListener(value);
 	}

@@ -2,8 +2,9 @@ using System;
 using System.Collections.ObjectModel;
 
 /// <summary>
-/// One physical device: its identity and its HID interfaces. ok() gives the interfaces,
-/// ok/ol(handler) add and remove the handler called when an interface finds the device gone.
+/// One physical device: its identity and its HID interfaces. GetInterfaces() gives the
+/// interfaces, Add/RemoveClosedHandler(handler) add and remove the handler called when an
+/// interface finds the device gone.
 /// </summary>
 internal interface DeviceService2 : IDisposable
 {
@@ -23,11 +24,11 @@ internal interface DeviceService2 : IDisposable
 
 	bool IsSupportedDeviceType { get; }
 
-	ReadOnlyCollection<HidDevice> ok();
+	ReadOnlyCollection<HidDevice> GetInterfaces();
 
-	void ok(EventHandler handler);
+	void AddClosedHandler(EventHandler handler);
 
-	void ol(EventHandler handler);
+	void RemoveClosedHandler(EventHandler handler);
 
 	bool ContainsItem(int reportId, int bitIndex, int bitLength, MediaKind fenlarioHidReportType, ItemGroup fenlarioUsageApi);
 }

@@ -711,32 +711,32 @@ internal sealed partial class DeviceSession : IDisposable, HidDevice {
         }
     }
 
-    void HidDevice.oo(int usagePage, int usageId, bool state)
+    void HidDevice.SetOutputItem(int usagePage, int usageId, bool state)
     {
         this.SetItemState(usagePage, usageId, state);
     }
 
-    void HidDevice.oo(int usagePage, int usageId, byte[] data)
+    void HidDevice.WriteOutputBytes(int usagePage, int usageId, byte[] data)
     {
         this.WriteItemValue(usagePage, usageId, data);
     }
 
-    void HidDevice.oo(EventHandler<DataReceivedEventArgs> handler)
+    void HidDevice.AddDataReceivedHandler(EventHandler<DataReceivedEventArgs> handler)
     {
         this.DataReceived += handler;
     }
 
-    void HidDevice.op(EventHandler<DataReceivedEventArgs> handler)
+    void HidDevice.RemoveDataReceivedHandler(EventHandler<DataReceivedEventArgs> handler)
     {
         this.DataReceived -= handler;
     }
 
-    void HidDevice.oo(EventHandler<DeviceEventArgs> handler)
+    void HidDevice.AddEntryChangedHandler(EventHandler<DeviceEventArgs> handler)
     {
         this.EntryChanged += handler;
     }
 
-    void HidDevice.op(EventHandler<DeviceEventArgs> handler)
+    void HidDevice.RemoveEntryChangedHandler(EventHandler<DeviceEventArgs> handler)
     {
         this.EntryChanged -= handler;
     }

@@ -40,7 +40,7 @@ internal partial class DeviceSession2
 		telephonyInterface = Attach(isTelephonyInterface);
 		audioInterface = Attach(isAudioInterface);
 		busylightInterface = Attach(isBusylightInterface);
-		transport.ok(OnDeviceClosed);
+		transport.AddClosedHandler(OnDeviceClosed);
 		hidDevice = new ClientSession(transport);
 		hidDevice.AddMessageListener(OnVendorMessage);
 		// The first argument names the interface by its usage page, the next two the item.
@@ -640,14 +640,14 @@ internal partial class DeviceSession2
 
 	private HidDevice Attach(Func<HidDevice, bool> predicate)
 	{
-		HidDevice device = transport.ok().FirstOrDefault(predicate);
+		HidDevice device = transport.GetInterfaces().FirstOrDefault(predicate);
 		if (device != null)
 		{
 			if (!device.IsOpen)
 			{
 				device.Open();
 			}
-			device.oo(new EventHandler<DeviceEventArgs>(OnEntryChanged));
+			device.AddEntryChangedHandler(new EventHandler<DeviceEventArgs>(OnEntryChanged));
 		}
 		return device;
 	}

@@ -38,8 +38,8 @@ internal sealed class PulsingDevice : DeviceSession2
 		{
 			// On stop, the outputs return to the real hook and mute state instead of the last
 			// pulse phase.
-			telephonyInterface.oo(8, 23, IsOffHook());
-			telephonyInterface.oo(8, 33, IsMicrophoneMuted());
+			telephonyInterface.SetOutputItem(8, 23, IsOffHook());
+			telephonyInterface.SetOutputItem(8, 33, IsMicrophoneMuted());
 		}
 	}
 	public override void SetCallOnHold(bool onHold)
@@ -52,7 +52,7 @@ internal sealed class PulsingDevice : DeviceSession2
 		holdLedPulsing = onHold;
 		if (!onHold)
 		{
-			telephonyInterface.oo(65296, 4, false);
+			telephonyInterface.SetOutputItem(65296, 4, false);
 		}
 	}
 	internal override void RaiseButtonInput(SessionButtonId input, bool? state)
@@ -79,15 +79,15 @@ internal sealed class PulsingDevice : DeviceSession2
 		{
 			if (offHookLedPulsing)
 			{
-				telephonyInterface.oo(8, 23, pulseState);
+				telephonyInterface.SetOutputItem(8, 23, pulseState);
 			}
 			if (holdLedPulsing)
 			{
-				telephonyInterface.oo(65296, 4, pulseState);
+				telephonyInterface.SetOutputItem(65296, 4, pulseState);
 			}
 			if (muteLedPulsing)
 			{
-				telephonyInterface.oo(8, 33, pulseState);
+				telephonyInterface.SetOutputItem(8, 33, pulseState);
 			}
 		}
 		catch

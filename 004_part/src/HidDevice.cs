@@ -2,8 +2,8 @@ using System;
 
 /// <summary>
 /// One HID interface of a device (its top-level collection). VendorId is the collection's usage
-/// page. The oo/op overloads add and remove the DataReceived and EntryChanged handlers and write
-/// items, as the callers name them.
+/// page. Add/Remove*Handler add and remove the DataReceived and EntryChanged handlers;
+/// SetOutputItem and WriteOutputBytes write items, as SetItemState and WriteItemValue do.
 /// </summary>
 internal interface HidDevice : IDisposable
 {
@@ -25,15 +25,15 @@ internal interface HidDevice : IDisposable
 
 	void SetReportState(int usagePage, int usageId, bool state);
 
-	void oo(int usagePage, int usageId, bool state);
+	void SetOutputItem(int usagePage, int usageId, bool state);
 
-	void oo(int usagePage, int usageId, byte[] data);
+	void WriteOutputBytes(int usagePage, int usageId, byte[] data);
 
-	void oo(EventHandler<DataReceivedEventArgs> handler);
+	void AddDataReceivedHandler(EventHandler<DataReceivedEventArgs> handler);
 
-	void op(EventHandler<DataReceivedEventArgs> handler);
+	void RemoveDataReceivedHandler(EventHandler<DataReceivedEventArgs> handler);
 
-	void oo(EventHandler<DeviceEventArgs> handler);
+	void AddEntryChangedHandler(EventHandler<DeviceEventArgs> handler);
 
-	void op(EventHandler<DeviceEventArgs> handler);
+	void RemoveEntryChangedHandler(EventHandler<DeviceEventArgs> handler);
 }

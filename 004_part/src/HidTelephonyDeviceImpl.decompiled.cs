@@ -98,24 +98,24 @@ internal partial class DeviceSession2 : SessionBase, IDisposable
 			if (hidDevice != null)
 			{
 				// Handlers are detached before disposal so no event arrives on a disposed object.
-				hidDevice.jy(OnVendorMessage);
+				hidDevice.RemoveVendorMessageListener(OnVendorMessage);
 				hidDevice.Dispose();
 				hidDevice = null;
 			}
 			if (transport != null)
 			{
-				transport.ol(OnDeviceClosed);
+				transport.RemoveClosedHandler(OnDeviceClosed);
 				if (telephonyInterface != null)
 				{
-					telephonyInterface.op(new EventHandler<DeviceEventArgs>(OnEntryChanged));
+					telephonyInterface.RemoveEntryChangedHandler(new EventHandler<DeviceEventArgs>(OnEntryChanged));
 				}
 				if (audioInterface != null)
 				{
-					audioInterface.op(new EventHandler<DeviceEventArgs>(OnEntryChanged));
+					audioInterface.RemoveEntryChangedHandler(new EventHandler<DeviceEventArgs>(OnEntryChanged));
 				}
 				if (busylightInterface != null)
 				{
-					busylightInterface.op(new EventHandler<DeviceEventArgs>(OnEntryChanged));
+					busylightInterface.RemoveEntryChangedHandler(new EventHandler<DeviceEventArgs>(OnEntryChanged));
 				}
 				transport.Dispose();
 				transport = null;

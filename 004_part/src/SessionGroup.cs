@@ -325,17 +325,17 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 		}
 	}
 
-	ReadOnlyCollection<HidDevice> DeviceService2.ok()
+	ReadOnlyCollection<HidDevice> DeviceService2.GetInterfaces()
 	{
 		return Devices;
 	}
 
-	void DeviceService2.ok(EventHandler handler)
+	void DeviceService2.AddClosedHandler(EventHandler handler)
 	{
 		AddClosed(handler);
 	}
 
-	void DeviceService2.ol(EventHandler handler)
+	void DeviceService2.RemoveClosedHandler(EventHandler handler)
 	{
 		RemoveClosed(handler);
 	}

@@ -344,12 +344,12 @@ namespace Elderix.Tests
             public void SetItemState(int usagePage, int usageId, bool state) { Writes.Add(usageId + ":" + state); }
             public bool GetFeatureState(int usagePage, int usageId) { throw new NotSupportedException(); }
             public void SetReportState(int usagePage, int usageId, bool state) { throw new NotSupportedException(); }
-            public void oo(int usagePage, int usageId, bool state) { SetItemState(usagePage, usageId, state); }
-            public void oo(int usagePage, int usageId, byte[] data) { WriteItemValue(usagePage, usageId, data); }
-            public void oo(EventHandler<DataReceivedEventArgs> handler) { dataReceived += handler; }
-            public void op(EventHandler<DataReceivedEventArgs> handler) { dataReceived -= handler; }
-            public void oo(EventHandler<DeviceEventArgs> handler) { entryChanged += handler; }
-            public void op(EventHandler<DeviceEventArgs> handler) { entryChanged -= handler; }
+            public void SetOutputItem(int usagePage, int usageId, bool state) { SetItemState(usagePage, usageId, state); }
+            public void WriteOutputBytes(int usagePage, int usageId, byte[] data) { WriteItemValue(usagePage, usageId, data); }
+            public void AddDataReceivedHandler(EventHandler<DataReceivedEventArgs> handler) { dataReceived += handler; }
+            public void RemoveDataReceivedHandler(EventHandler<DataReceivedEventArgs> handler) { dataReceived -= handler; }
+            public void AddEntryChangedHandler(EventHandler<DeviceEventArgs> handler) { entryChanged += handler; }
+            public void RemoveEntryChangedHandler(EventHandler<DeviceEventArgs> handler) { entryChanged -= handler; }
 
             public void WriteItemValue(int usagePage, int usageId, byte[] data)
             {
@@ -387,9 +387,9 @@ namespace Elderix.Tests
             public string Path { get { return @"\\?\hid#vid_0b0e&pid_" + Priority.ToString("x4") + "#1#{4d1e55b2-f16f-11cf-88cb-001111000030}"; } }
             public bool IsReady { get { return interfaces.Any(device => device.VendorId == 65280); } }
             public bool IsSupportedDeviceType { get { return true; } }
-            public ReadOnlyCollection<HidDevice> ok() { return interfaces; }
-            public void ok(EventHandler handler) { }
-            public void ol(EventHandler handler) { }
+            public ReadOnlyCollection<HidDevice> GetInterfaces() { return interfaces; }
+            public void AddClosedHandler(EventHandler handler) { }
+            public void RemoveClosedHandler(EventHandler handler) { }
             public void Dispose() { }
 
             public bool ContainsItem(int reportId, int bitIndex, int bitLength, MediaKind kind, ItemGroup group)
