@@ -8,8 +8,8 @@ using Microsoft.Win32.SafeHandles;
 internal sealed class NativeMethods 
 {
 	[DllImport("kernel32.dll", EntryPoint="CreateFile", CharSet=CharSet.Auto, SetLastError=true)]
-	internal static extern SafeFileHandle CreateFile(string p0, uint p1, uint p2, System.IntPtr p3, uint p4, uint p5, System.IntPtr p6);
+	internal static extern SafeFileHandle CreateFile(string fileName, uint desiredAccess, uint shareMode, System.IntPtr securityAttributes, uint creationDisposition, uint flagsAndAttributes, System.IntPtr templateFile);
 
 	[DllImport("kernel32.dll", EntryPoint="CloseHandle", SetLastError=true)]
-	internal static extern bool CloseHandle(System.IntPtr p0);
+	internal static extern bool CloseHandle(System.IntPtr handle);
 }

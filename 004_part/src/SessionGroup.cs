@@ -7,17 +7,17 @@ using System.Windows.Forms;
 
 internal sealed class SessionGroup : IDisposable, DeviceService2
 {
-    private bool tj = false;
-    private bool tk = false;
-    private EventHandler tl;
-    private string tm;
-    private int tn;
-    private int to;
-    private Version tp;
-    private string tq;
-    private string tr;
-    private bool ts; 
-    private ReadOnlyCollection<HidDevice> tt;
+    private bool isSupportedDeviceType = false;
+    private bool isSupportedDeviceTypeProbed = false;
+    private EventHandler closedHandlers;
+    private string name;
+    private int size;
+    private int priority;
+    private Version version;
+    private string label;
+    private string path;
+    private bool isReady; 
+    private ReadOnlyCollection<HidDevice> deviceList;
 
     public SessionGroup(DevicePathReader reader)
     {
@@ -40,7 +40,7 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 	
 	public void AddClosed(EventHandler value)
 	{
-		EventHandler eventHandler = tl;
+		EventHandler eventHandler = closedHandlers;
 		EventHandler eventHandler2;
 		do
 		{
@@ -48,21 +48,21 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 			// swap, the loop retries with the newer list so no subscription is lost.
 			eventHandler2 = eventHandler;
 			EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-			eventHandler = Interlocked.CompareExchange(ref tl, value2, eventHandler2);
+			eventHandler = Interlocked.CompareExchange(ref closedHandlers, value2, eventHandler2);
 		}
 		while (eventHandler != eventHandler2);
 	}
 
 	public void RemoveClosed(EventHandler value)
 	{
-		EventHandler eventHandler = tl;
+		EventHandler eventHandler = closedHandlers;
 		EventHandler eventHandler2;
 		do
 		{
 			// Same retry loop as AddClosed, so a concurrent add or remove is never overwritten.
 			eventHandler2 = eventHandler;
 			EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-			eventHandler = Interlocked.CompareExchange(ref tl, value2, eventHandler2);
+			eventHandler = Interlocked.CompareExchange(ref closedHandlers, value2, eventHandler2);
 		}
 		while (eventHandler != eventHandler2);
 	}
@@ -70,60 +70,60 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 	public string Name
 	{
 		get	{
-			return tm;
+			return name;
 		}
 		private set {
-			tm = value;
+			name = value;
 		}
 	}
 	
 	public int Size
 	{
 		get {
-			return tn;
+			return size;
 		}
 		private set {
-			tn = value;
+			size = value;
 		}
 	}
 
     public int Priority
 	{
 		get {
-			return to;
+			return priority;
 		}
 		private set {
-			to = value;
+			priority = value;
 		}
 	}
 	
 	public Version Version
 	{
 		get {
-			return tp;
+			return version;
 		}
 		private set {
-			tp = value;
+			version = value;
 	 	}
 	}
 	
 	public string Label
 	{
 		get {
-            return tq;
+            return label;
 	 	}
 		private set {
-			tq = value;
+			label = value;
 		}
 	}
 
     public string Path
 	{
 		get {
-			return tr;
+			return path;
 		}
 		private set {
-			tr = value;
+			path = value;
 		}
 	}
 	
@@ -131,10 +131,10 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 	{
 		get 
 		{
-			return ts;
+			return isReady;
 		}
 		private set {
-			ts = value; 
+			isReady = value; 
 		}
 	}
         
@@ -143,27 +143,27 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 		get {
 		    // The probe runs once and its result is cached, even when there are no interfaces, in
 		    // which case the answer stays false.
-		    if (!tk)
+		    if (!isSupportedDeviceTypeProbed)
 			{
                 if (Devices.Count > 0)
 				{
 				    // Only the first interface is probed; it stands for the whole device.
 				    DeviceSession hidDevice = (DeviceSession)Devices[0];
-                    tj = hidDevice.ProbeDeviceType();
+                    isSupportedDeviceType = hidDevice.ProbeDeviceType();
 				}
-			    tk = true;
+			    isSupportedDeviceTypeProbed = true;
 			}
-    		return tj;
+    		return isSupportedDeviceType;
 		}
 	}
 	
 	public ReadOnlyCollection<HidDevice> Devices
 	{
 		get {
-			return tt;
+			return deviceList;
 		}
 		private set {
-			tt = value;
+			deviceList = value;
 		}
 	}
 
@@ -344,10 +344,10 @@ internal sealed class SessionGroup : IDisposable, DeviceService2
 	{
         // Listeners are raised once and then dropped, so later calls do nothing until someone
         // subscribes again.
-        if (tl != null)
+        if (closedHandlers != null)
 		{
-			tl(this, new EventArgs());
-			tl = null;
+			closedHandlers(this, new EventArgs());
+			closedHandlers = null;
 		}
 	}
 }
