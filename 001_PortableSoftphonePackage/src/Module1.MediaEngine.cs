@@ -1009,13 +1009,13 @@ internal partial class Module1 {
     {
         // Iterators are unequal exactly when their stored 8-byte values differ. The byte
         // conversion only negates the equality test.
-        return ((byte)(*(long*)a == *(long*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(long*)a != *(long*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualIterator(std.aru* a, std.aru* _Right)
     {
         // Equality compares only the stored 8-byte values.
-        return (byte)(*(long*)a == *(long*)_Right ? 1 : 0) != 0;
+        return *(long*)a == *(long*)_Right;
     }
     internal static unsafe std.art* FindObserverIterator(std.StreamBuffer* a, std.art* b, IMediaObserver** _Keyval)
     {

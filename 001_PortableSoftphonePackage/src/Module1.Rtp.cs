@@ -269,7 +269,7 @@ internal partial class Module1
     internal unsafe static bool NteNotEquals(NteData* a, NteData* NteRhs)
     {
         // The logical negation of NteEquals.
-        return (byte)(!NteEquals(a, NteRhs) ? 1 : 0) != 0;
+        return !NteEquals(a, NteRhs);
     }
 
     internal unsafe static int ShrinkListCapacity(RecordBlock06* a, uint uDownToCapacity)
@@ -1006,7 +1006,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsPowerOfTwo(CCryptoKeyParam* a, long nNumber)
     {
-        return (byte)((-nNumber & nNumber) == nNumber ? 1 : 0) != 0;
+        return (-nNumber & nNumber) == nNumber;
     }
 
     /// <summary>

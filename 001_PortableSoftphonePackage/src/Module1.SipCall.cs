@@ -773,7 +773,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool IsSocketAddrEqual(CSocketAddr* pThis, CSocketAddr* rFrom)
 	{
-		return (byte)((GetIpVersion(pThis) == GetIpVersion(rFrom)) ? 1 : 0) != 0;
+		return GetIpVersion(pThis) == GetIpVersion(rFrom);
 	}
 
 	unsafe internal static CString* TokenAsString(CToken* pThis)

@@ -593,7 +593,7 @@ static partial class Module1
 	internal static unsafe bool IsSameScheme(sbyte* szFirstScheme, sbyte* szSecScheme)
 	{
 		// Scheme names compare without regard to case.
-		return (byte)(MxStringCaseCompare(szFirstScheme, szSecScheme) == 0 ? 1 : 0) != 0;
+		return MxStringCaseCompare(szFirstScheme, szSecScheme) == 0;
 	}
 
 	/// <summary>

@@ -50,7 +50,7 @@ internal static partial class Module1
 
     internal static unsafe int ReserveListCapacity(RecordBlock25* self, uint uUpToCapacity)
     {
-        return ReserveListBaseCapacity((CListBase*)((nint)self), uUpToCapacity);
+        return ReserveListBaseCapacity((CListBase*)self, uUpToCapacity);
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void EraseSocketListItem(RecordBlock25* self, uint uIndex)
     {
-        RemoveListItem((CListBase*)((nint)self), uIndex, 1u);
+        RemoveListItem((CListBase*)self, uIndex, 1u);
     }
 
     /// <summary>
@@ -91,7 +91,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void EraseConfigurationMgrItem(NativeRecord17* self, uint uIndex)
     {
-        RemoveVectorElement((CVectorBase*)((nint)self), uIndex, 1u);
+        RemoveVectorElement((CVectorBase*)self, uIndex, 1u);
     }
 
     internal static unsafe void ConstructConfigurationMgrItem(NativeRecord17* self, void* pvoid)
@@ -113,7 +113,7 @@ internal static partial class Module1
 
     internal static unsafe NativeRecord17* GetConfigurationMgrVector(VectorViewHandle* self)
     {
-        return (NativeRecord17*)((nint)self);
+        return (NativeRecord17*)self;
     }
 
     /// <summary>
@@ -121,7 +121,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void EraseCreationMgrItem(NativeRecord18* self, uint uIndex)
     {
-        RemoveVectorElement((CVectorBase*)((nint)self), uIndex, 1u);
+        RemoveVectorElement((CVectorBase*)self, uIndex, 1u);
     }
 
     internal static unsafe void ConstructCreationMgrItem(NativeRecord18* self, void* pvoid)
@@ -143,12 +143,12 @@ internal static partial class Module1
 
     internal static unsafe NativeRecord18* GetCreationMgrVector(ItemViewHandle* self)
     {
-        return (NativeRecord18*)((nint)self);
+        return (NativeRecord18*)self;
     }
 
     internal static unsafe RecordBlock25* GetSocketList(ListViewHandle* self)
     {
-        return (RecordBlock25*)((nint)self);
+        return (RecordBlock25*)self;
     }
 
     internal static unsafe void DestroyListView(ListViewHandle* self)
@@ -180,17 +180,17 @@ internal static partial class Module1
 
     internal static unsafe int InsertSockets(RecordBlock25* self, uint uIndex, uint uCount, IAsyncSocket** rElement)
     {
-        return RemoveListRange((CListBase*)((nint)self), uIndex, uCount, (void*)rElement);
+        return RemoveListRange((CListBase*)self, uIndex, uCount, (void*)rElement);
     }
 
     internal static unsafe int InsertConfigurationMgrs(NativeRecord17* self, uint uIndex, uint uCount, IAsyncSocketFactoryConfigurationMgr** rElement)
     {
-        return RemoveVectorRange((CVectorBase*)((nint)self), uIndex, uCount, (void*)rElement);
+        return RemoveVectorRange((CVectorBase*)self, uIndex, uCount, (void*)rElement);
     }
 
     internal static unsafe int InsertCreationMgrs(NativeRecord18* self, uint uIndex, uint uCount, IAsyncSocketFactoryCreationMgr** rElement)
     {
-        return RemoveVectorRange((CVectorBase*)((nint)self), uIndex, uCount, (void*)rElement);
+        return RemoveVectorRange((CVectorBase*)self, uIndex, uCount, (void*)rElement);
     }
 
     internal static unsafe sbyte* strstr(sbyte* _String, sbyte* _SubString)
@@ -204,7 +204,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe int TcpServerSetReuseAddress(CTcpServerSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
-        return SetSocketReuseAddress((CSocket*)((nint)self), bEnable);
+        return SetSocketReuseAddress((CSocket*)self, bEnable);
     }
 
     /// <summary>
@@ -225,7 +225,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void InsertTimerState(RecordBlock012* self, TimerState* rElement)
     {
-        AATreeInsert((CAATreeBase*)((nint)self), (void*)rElement);
+        AATreeInsert((CAATreeBase*)self, (void*)rElement);
     }
 
     /// <summary>
@@ -234,22 +234,22 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void InsertConstTimerState(RecordBlock012* self, TimerState* rElement)
     {
-        AATreeInsert((CAATreeBase*)((nint)self), (void*)rElement);
+        AATreeInsert((CAATreeBase*)self, (void*)rElement);
     }
 
     internal static unsafe int TcpSetBlocking(CTcpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
-        return SetSocketBlocking((CSocket*)((nint)self), bEnable);
+        return SetSocketBlocking((CSocket*)self, bEnable);
     }
 
     internal static unsafe int TcpSetReuseAddress(CTcpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
-        return SetSocketReuseAddress((CSocket*)((nint)self), bEnable);
+        return SetSocketReuseAddress((CSocket*)self, bEnable);
     }
 
     internal static unsafe int TcpSetReceiveBufferSize(CTcpSocket* self, uint uSize)
     {
-        return SetSocketReceiveBufferSize((CSocket*)((nint)self), uSize);
+        return SetSocketReceiveBufferSize((CSocket*)self, uSize);
     }
 
     /// <summary>
@@ -257,27 +257,27 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe int TcpSetTos(CTcpSocket* self, byte uDsField)
     {
-        return SetSocketTos((CSocket*)((nint)self), uDsField);
+        return SetSocketTos((CSocket*)self, uDsField);
     }
 
     internal static unsafe int TcpSetTransmitBufferSize(CTcpSocket* self, uint uSize)
     {
-        return SetSocketTransmitBufferSize((CSocket*)((nint)self), uSize);
+        return SetSocketTransmitBufferSize((CSocket*)self, uSize);
     }
 
     internal static unsafe int TcpSetKeepAlive(CTcpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
-        return SetSocketKeepAlive((CSocket*)((nint)self), bEnable);
+        return SetSocketKeepAlive((CSocket*)self, bEnable);
     }
 
     internal static unsafe int TcpSetNagle(CTcpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
-        return SetSocketNagle((CSocket*)((nint)self), bEnable);
+        return SetSocketNagle((CSocket*)self, bEnable);
     }
 
     internal static unsafe void ReleaseTcpServerHandle(TcpServerHandle* self)
     {
-        ReleaseSocketHandle((SocketHandle*)((nint)self));
+        ReleaseSocketHandle((SocketHandle*)self);
     }
 
     /// <summary>
@@ -318,17 +318,17 @@ internal static partial class Module1
 
     internal static unsafe int UdpSetBlocking(CUdpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
-        return SetSocketBlocking((CSocket*)((nint)self), bEnable);
+        return SetSocketBlocking((CSocket*)self, bEnable);
     }
 
     internal static unsafe int UdpSetBroadcast(CUdpSocket* self, [MarshalAs(UnmanagedType.U1)] bool bEnable)
     {
-        return SetSocketBroadcast((CSocket*)((nint)self), bEnable);
+        return SetSocketBroadcast((CSocket*)self, bEnable);
     }
 
     internal static unsafe int UdpSetReceiveBufferSize(CUdpSocket* self, uint uSize)
     {
-        return SetSocketReceiveBufferSize((CSocket*)((nint)self), uSize);
+        return SetSocketReceiveBufferSize((CSocket*)self, uSize);
     }
 
     /// <summary>
@@ -336,17 +336,17 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe int UdpSetTos(CUdpSocket* self, byte uDsField)
     {
-        return SetSocketTos((CSocket*)((nint)self), uDsField);
+        return SetSocketTos((CSocket*)self, uDsField);
     }
 
     internal static unsafe int UdpSetTransmitBufferSize(CUdpSocket* self, uint uSize)
     {
-        return SetSocketTransmitBufferSize((CSocket*)((nint)self), uSize);
+        return SetSocketTransmitBufferSize((CSocket*)self, uSize);
     }
 
     internal static unsafe void ReleaseUdpSocketHandle(UdpSocketHandle* self)
     {
-        ReleaseUdpSocketBase((UdpSocketBaseHandle*)((nint)self));
+        ReleaseUdpSocketBase((UdpSocketBaseHandle*)self);
     }
 
     /// <summary>
@@ -354,7 +354,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void EraseRecord14Item(OpaqueRecord14* self, uint uIndex)
     {
-        RemoveVectorElement((CVectorBase*)((nint)self), uIndex, 1u);
+        RemoveVectorElement((CVectorBase*)self, uIndex, 1u);
     }
 
     /// <summary>
@@ -363,7 +363,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void* GetRecord14Item(OpaqueRecord14* self, uint uIndex)
     {
-        return VectorGetAt((CVectorBase*)((nint)self), uIndex);
+        return VectorGetAt((CVectorBase*)self, uIndex);
     }
 
     internal static unsafe void ConstructRecord14Item(OpaqueRecord14* self, void* pvoid)
@@ -423,7 +423,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe int FormatSocketAddr(CSocketAddr* self, uint uAddressSize, sbyte* pszAddress, [MarshalAs(UnmanagedType.U1)] bool bShowScope)
     {
-        if (pszAddress != (sbyte*)((nint)0))
+        if (pszAddress != null)
         {
             return FormatSocketAddrCore(self, uAddressSize, pszAddress, bShowScope);
         }
@@ -443,7 +443,7 @@ internal static partial class Module1
 
     internal static unsafe CSocketAddr* GetSocketAddr(SocketAddrHandle* self)
     {
-        return (CSocketAddr*)((nint)self);
+        return (CSocketAddr*)self;
     }
 
     internal static unsafe void DestroySocketAddrHandle(SocketAddrHandle* self)
@@ -522,7 +522,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void DestroyFqdn(CFqdn* self)
     {
-        DestroyString((CString*)((nint)self));
+        DestroyString((CString*)self);
     }
 
     /// <summary>
@@ -534,7 +534,7 @@ internal static partial class Module1
         var result = -2147483647;
         var tracing = GetUdpTracing();
 
-        if (tracing != (CUdpTracing*)((nint)0))
+        if (tracing != null)
         {
             // A negative result means the start failed.
             result = StartUdpTracingCore(tracing, pRemoteFqdn, pLocalAddr, uFqdnValidationPeriodMs);
@@ -555,13 +555,13 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe CDnsPacket.SQuestion* ConstructQuestion(CDnsPacket.SQuestion* self)
     {
-        ConstructString((CString*)((nint)self));
+        ConstructString((CString*)self);
         return self;
     }
 
     internal static unsafe void DestroyQuestion(CDnsPacket.SQuestion* self)
     {
-        DestroyString((CString*)((nint)self));
+        DestroyString((CString*)self);
     }
 
     /// <summary>
@@ -617,10 +617,10 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void DeleteFqdn(CFqdn* pInstance)
     {
-        if (pInstance != (CFqdn*)((nint)0))
+        if (pInstance != null)
         {
-            DestroyString((CString*)((nint)pInstance));
-            FreeMemory((void*)((nint)pInstance));
+            DestroyString((CString*)pInstance);
+            FreeMemory((void*)pInstance);
         }
     }
 
@@ -641,22 +641,22 @@ internal static partial class Module1
 
     internal static unsafe int InsertAddressRange(RecordBlock13* self, uint uIndex, uint uCount)
     {
-        return RemoveListRange((CListBase*)((nint)self), uIndex, uCount, (void*)((nint)0));
+        return RemoveListRange((CListBase*)self, uIndex, uCount, null);
     }
 
     internal static unsafe int InsertServiceRange(RecordBlock02* self, uint uIndex, uint uCount)
     {
-        return RemoveListRange((CListBase*)((nint)self), uIndex, uCount, (void*)((nint)0));
+        return RemoveListRange((CListBase*)self, uIndex, uCount, null);
     }
 
     internal static unsafe int InsertStringRange(RecordBlock14* self, uint uIndex, uint uCount)
     {
-        return RemoveListRange((CListBase*)((nint)self), uIndex, uCount, (void*)((nint)0));
+        return RemoveListRange((CListBase*)self, uIndex, uCount, null);
     }
 
     internal static unsafe int InsertPointerRange(NaptrRecordList* self, uint uIndex, uint uCount)
     {
-        return RemoveListRange((CListBase*)((nint)self), uIndex, uCount, (void*)((nint)0));
+        return RemoveListRange((CListBase*)self, uIndex, uCount, null);
     }
 
     /// <summary>
@@ -666,19 +666,19 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void ConstructNaptrItem(NaptrRecordList* self, void* pvoid)
     {
-        ConstructNaptrRecord((CDnsPacket.SNaptrRecordData*)((nint)pvoid));
+        ConstructNaptrRecord((CDnsPacket.SNaptrRecordData*)pvoid);
     }
 
     internal static unsafe void CopyNaptrItem(NaptrRecordList* self, void* pvoidDestination, void* pvoidSource)
     {
         // The copy builds a new record at the destination from the source. The destination is
         // assumed to be raw, unconstructed memory, so it is never destructed first.
-        ConstructNaptrRecord((CDnsPacket.SNaptrRecordData*)((nint)pvoidDestination), (CDnsPacket.SNaptrRecordData*)((nint)pvoidSource));
+        ConstructNaptrRecord((CDnsPacket.SNaptrRecordData*)pvoidDestination, (CDnsPacket.SNaptrRecordData*)pvoidSource);
     }
 
     internal static unsafe void DestructNaptrItem(NaptrRecordList* self, void* pvoid)
     {
-        DestroyNaptrRecord((CDnsPacket.SNaptrRecordData*)((nint)pvoid));
+        DestroyNaptrRecord((CDnsPacket.SNaptrRecordData*)pvoid);
     }
 
     /// <summary>
@@ -688,17 +688,17 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void* DeletingDestroyFqdnHandle(FqdnHandle* self, uint flags)
     {
-        DestroyString((CString*)((nint)self));
+        DestroyString((CString*)self);
         if ((flags & 1) != 0)
         {
             // 24 is the byte size this handle is freed with. It must match the size it was
             // allocated with.
-            delete((void*)((nint)self), 24ul);
+            delete((void*)self, 24ul);
         }
 
         // The pointer is returned even after it has been freed. Callers may compare it but must
         // not dereference it.
-        return (void*)((nint)self);
+        return (void*)self;
     }
 
     /// <summary>
@@ -710,15 +710,15 @@ internal static partial class Module1
         DestroyNaptrRecord(self);
         if ((flags & 1) != 0)
         {
-            delete((void*)((nint)self), 176ul);
+            delete((void*)self, 176ul);
         }
 
-        return (void*)((nint)self);
+        return (void*)self;
     }
 
     internal static unsafe void DestroyFqdnHandle(FqdnHandle* self)
     {
-        DestroyString((CString*)((nint)self));
+        DestroyString((CString*)self);
     }
 
     internal static unsafe OpaqueNativeBlock18** ForwardNativeBlock18(OpaqueNativeBlock18** rParam)
@@ -761,12 +761,12 @@ internal static partial class Module1
 
     internal static unsafe void EraseLocalIpAddress(NativeRecord62* self, uint uIndex)
     {
-        RemoveVectorElement((CVectorBase*)((nint)self), uIndex, 1u);
+        RemoveVectorElement((CVectorBase*)self, uIndex, 1u);
     }
 
     internal static unsafe int InsertLocalIpAddresses(NativeRecord62* self, uint uIndex, uint uCount, SLocalIpAddress* rElement)
     {
-        return RemoveVectorRange((CVectorBase*)((nint)self), uIndex, uCount, (void*)rElement);
+        return RemoveVectorRange((CVectorBase*)self, uIndex, uCount, (void*)rElement);
     }
 
     /// <summary>
@@ -775,17 +775,17 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe stack_st* CheckConfValueStack(stack_st_CONF_VALUE* sk)
     {
-        return (stack_st*)((nint)sk);
+        return (stack_st*)sk;
     }
 
     internal static unsafe stack_st* CheckConstConfValueStack(stack_st_CONF_VALUE* sk)
     {
-        return (stack_st*)((nint)sk);
+        return (stack_st*)sk;
     }
 
     internal static unsafe int GetExtensionType(CCertificateExtension* self, CCertificateExtensionOpenSsl.EType* peType)
     {
-        return GetExtensionTypeCore((CCertificateExtensionOpenSsl*)((nint)self), peType);
+        return GetExtensionTypeCore((CCertificateExtensionOpenSsl*)self, peType);
     }
 
     /// <summary>
@@ -794,19 +794,19 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe int LoadCertificate(CCertificate* self, CBlob* pX509, CCertificateBase.EEncoding eEncoding)
     {
-        return LoadCertificateBase((CCertificateBase*)((nint)self), pX509, eEncoding);
+        return LoadCertificateBase((CCertificateBase*)self, pX509, eEncoding);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool PublicKeysEqual(CPublicKey* self, CPublicKey* rKey)
     {
-        return PublicKeyOpenSslEquals((CPublicKeyOpenSsl*)((nint)self), (CPublicKeyOpenSsl*)((nint)rKey));
+        return PublicKeyOpenSslEquals((CPublicKeyOpenSsl*)self, (CPublicKeyOpenSsl*)rKey);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ExtensionsEqual(CCertificateExtension* self, CCertificateExtension* rCertificateExtension)
     {
-        return ExtensionOpenSslEquals((CCertificateExtensionOpenSsl*)((nint)self), (CCertificateExtensionOpenSsl*)((nint)rCertificateExtension));
+        return ExtensionOpenSslEquals((CCertificateExtensionOpenSsl*)self, (CCertificateExtensionOpenSsl*)rCertificateExtension);
     }
 
     /// <summary>
@@ -814,30 +814,30 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe CPrivateKey* AssignPrivateKey(CPrivateKey* self, CPrivateKey* rKey)
     {
-        AssignPrivateKeyOpenSsl((CPrivateKeyOpenSsl*)((nint)self), (CPrivateKeyOpenSsl*)((nint)rKey));
+        AssignPrivateKeyOpenSsl((CPrivateKeyOpenSsl*)self, (CPrivateKeyOpenSsl*)rKey);
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IssuersEqual(CCertificateIssuer* self, CCertificateIssuer* rCertificateIssuer)
     {
-        return IssuerOpenSslEquals((CCertificateIssuerOpenSsl*)((nint)self), (CCertificateIssuerOpenSsl*)((nint)rCertificateIssuer));
+        return IssuerOpenSslEquals((CCertificateIssuerOpenSsl*)self, (CCertificateIssuerOpenSsl*)rCertificateIssuer);
     }
 
     internal static unsafe int GetIssuerNames(CCertificateIssuer* self, CCertificateIssuerOpenSsl.EName eName, NativeRecord09* pvecstrNames)
     {
-        return GetIssuerNamesCore((CCertificateIssuerOpenSsl*)((nint)self), eName, pvecstrNames);
+        return GetIssuerNamesCore((CCertificateIssuerOpenSsl*)self, eName, pvecstrNames);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool SubjectsEqual(CCertificateSubject* self, CCertificateSubject* rCertificateSubject)
     {
-        return SubjectOpenSslEquals((CCertificateSubjectOpenSsl*)((nint)self), (CCertificateSubjectOpenSsl*)((nint)rCertificateSubject));
+        return SubjectOpenSslEquals((CCertificateSubjectOpenSsl*)self, (CCertificateSubjectOpenSsl*)rCertificateSubject);
     }
 
     internal static unsafe int GetSubjectNames(CCertificateSubject* self, CCertificateSubjectOpenSsl.EName eName, NativeRecord09* pvecstrNames)
     {
-        return GetSubjectNamesCore((CCertificateSubjectOpenSsl*)((nint)self), eName, pvecstrNames);
+        return GetSubjectNamesCore((CCertificateSubjectOpenSsl*)self, eName, pvecstrNames);
     }
 
     internal static unsafe OpaqueNativeBlock21** ForwardNativeBlock21(OpaqueNativeBlock21** rParam)
@@ -859,34 +859,34 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe CCertificate* AssignCertificate(CCertificate* self, CCertificate* rCertificate)
     {
-        AssignCertificateOpenSsl((CCertificateOpenSsl*)((nint)self), (CCertificateOpenSsl*)((nint)rCertificate));
+        AssignCertificateOpenSsl((CCertificateOpenSsl*)self, (CCertificateOpenSsl*)rCertificate);
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CertificatesEqual(CCertificate* self, CCertificate* rCertificate)
     {
-        return CertificateBaseEquals((CCertificateBase*)((nint)self), (CCertificateBase*)((nint)rCertificate));
+        return CertificateBaseEquals((CCertificateBase*)self, (CCertificateBase*)rCertificate);
     }
 
     internal static unsafe int InitializeCertificateFrom(CCertificate* self, CCertificate* pCertificate)
     {
-        return InitializeFromCertificate((CCertificateOpenSsl*)((nint)self), (CCertificateOpenSsl*)((nint)pCertificate));
+        return InitializeFromCertificate((CCertificateOpenSsl*)self, (CCertificateOpenSsl*)pCertificate);
     }
 
     internal static unsafe int InitializeCertificateSelf(CCertificate* self)
     {
-        return InitializeFromCertificate((CCertificateOpenSsl*)((nint)self), (CCertificateOpenSsl*)((nint)self));
+        return InitializeFromCertificate((CCertificateOpenSsl*)self, (CCertificateOpenSsl*)self);
     }
 
     internal static unsafe int ResetCertificate(CCertificate* self)
     {
-        return ResetCertificateBase((CCertificateBase*)((nint)self));
+        return ResetCertificateBase((CCertificateBase*)self);
     }
 
     internal static unsafe int LoadPrivateKey(CPrivateKey* self, CBlob* pblobKey, IPassPhrase* pPassPhrase, void* opqPassPhraseParameter)
     {
-        return LoadPrivateKeyOpenSsl((CPrivateKeyOpenSsl*)((nint)self), pblobKey, pPassPhrase, opqPassPhraseParameter);
+        return LoadPrivateKeyOpenSsl((CPrivateKeyOpenSsl*)self, pblobKey, pPassPhrase, opqPassPhraseParameter);
     }
 
     /// <summary>
@@ -901,17 +901,17 @@ internal static partial class Module1
 
     internal static unsafe int AppendCertificates(OpaqueRecord07* self, uint uIndex, uint uCount)
     {
-        return RemoveVectorRange((CVectorBase*)((nint)self), uIndex, uCount, (void*)((nint)0));
+        return RemoveVectorRange((CVectorBase*)self, uIndex, uCount, null);
     }
 
     internal static unsafe void EraseCertificate(OpaqueRecord07* self, uint uIndex)
     {
-        RemoveVectorElement((CVectorBase*)((nint)self), uIndex, 1u);
+        RemoveVectorElement((CVectorBase*)self, uIndex, 1u);
     }
 
     internal static unsafe int AddBlobs(OpaqueRecord06* self, uint uIndex, uint uCount)
     {
-        return RemoveVectorRange((CVectorBase*)((nint)self), uIndex, uCount, (void*)((nint)0));
+        return RemoveVectorRange((CVectorBase*)self, uIndex, uCount, null);
     }
 
     internal static unsafe OpaqueNativeBlock20** ForwardNativeBlock20(OpaqueNativeBlock20** rParam)
@@ -929,7 +929,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe stack_st* CheckX509Stack(stack_st_X509* sk)
     {
-        return (stack_st*)((nint)sk);
+        return (stack_st*)sk;
     }
 
     internal static unsafe CCertificateChain** ForwardCertificateChain(CCertificateChain** rParam)
@@ -949,17 +949,17 @@ internal static partial class Module1
 
     internal static unsafe int QueryExtension(CCertificateExtension* self)
     {
-        return QueryExtensionOpenSsl((CCertificateExtensionOpenSsl*)((nint)self));
+        return QueryExtensionOpenSsl((CCertificateExtensionOpenSsl*)self);
     }
 
     internal static unsafe int GetPathLengthConstraint(CBasicConstraints* self, uint* puPathLengthConstraint)
     {
-        return GetPathLengthConstraintOpenSsl((CBasicConstraintsOpenSsl*)((nint)self), puPathLengthConstraint);
+        return GetPathLengthConstraintOpenSsl((CBasicConstraintsOpenSsl*)self, puPathLengthConstraint);
     }
 
     internal static unsafe int QueryBasicConstraints(CBasicConstraints* self)
     {
-        return QueryBasicConstraintsOpenSsl((CBasicConstraintsOpenSsl*)((nint)self));
+        return QueryBasicConstraintsOpenSsl((CBasicConstraintsOpenSsl*)self);
     }
 
     /// <summary>
@@ -972,27 +972,27 @@ internal static partial class Module1
 
     internal static unsafe int CheckKeyCertSign(CKeyUsage* self)
     {
-        return CheckKeyUsageBits((CKeyUsageOpenSsl*)((nint)self), 4u);
+        return CheckKeyUsageBits((CKeyUsageOpenSsl*)self, 4u);
     }
 
     internal static unsafe int GetBasicConstraints(CCertificate* self, CBasicConstraints* pBasicConstraints)
     {
-        return GetBasicConstraintsBase((CCertificateBase*)((nint)self), pBasicConstraints);
+        return GetBasicConstraintsBase((CCertificateBase*)self, pBasicConstraints);
     }
 
     internal static unsafe int GetKeyUsage(CCertificate* self, CKeyUsage* pKeyUsage)
     {
-        return GetKeyUsageBase((CCertificateBase*)((nint)self), pKeyUsage);
+        return GetKeyUsageBase((CCertificateBase*)self, pKeyUsage);
     }
 
     internal static unsafe int VerifyCertificateIssuer(CCertificate* self, CCertificate* pIssuerCertificate)
     {
-        return VerifyCertificateIssuerBase((CCertificateBase*)((nint)self), (CCertificateBase*)((nint)pIssuerCertificate));
+        return VerifyCertificateIssuerBase((CCertificateBase*)self, (CCertificateBase*)pIssuerCertificate);
     }
 
     internal static unsafe int GetChainCertificates(CCertificateChain* self, OpaqueRecord07* pvecCertificates)
     {
-        return GetChainCertificatesBase((CCertificateChainBase*)((nint)self), pvecCertificates);
+        return GetChainCertificatesBase((CCertificateChainBase*)self, pvecCertificates);
     }
 
     /// <summary>
@@ -1008,7 +1008,7 @@ internal static partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BasicConstraintsDiffer(CBasicConstraints* self, CBasicConstraints* rBasicConstraints)
     {
-        return !BasicConstraintsOpenSslEqual((CBasicConstraintsOpenSsl*)((nint)self), (CBasicConstraintsOpenSsl*)((nint)rBasicConstraints));
+        return !BasicConstraintsOpenSslEqual((CBasicConstraintsOpenSsl*)self, (CBasicConstraintsOpenSsl*)rBasicConstraints);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1020,7 +1020,7 @@ internal static partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ExtendedKeyUsageDiffer(CExtendedKeyUsage* self, CExtendedKeyUsage* rExtendedKeyUsage)
     {
-        return !ExtendedKeyUsageOpenSslEqual((CExtendedKeyUsageOpenSsl*)((nint)self), (CExtendedKeyUsageOpenSsl*)((nint)rExtendedKeyUsage));
+        return !ExtendedKeyUsageOpenSslEqual((CExtendedKeyUsageOpenSsl*)self, (CExtendedKeyUsageOpenSsl*)rExtendedKeyUsage);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1032,7 +1032,7 @@ internal static partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AlternateNameDiffer(CAlternateName* self, CAlternateName* rAlternateName)
     {
-        return !AlternateNameOpenSslEqual((CAlternateNameOpenSsl*)((nint)self), (CAlternateNameOpenSsl*)((nint)rAlternateName));
+        return !AlternateNameOpenSslEqual((CAlternateNameOpenSsl*)self, (CAlternateNameOpenSsl*)rAlternateName);
     }
 
     /// <summary>
@@ -1041,7 +1041,7 @@ internal static partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IssuerAlternateNameDiffer(CIssuerAlternateName* self, CIssuerAlternateName* rIssuerAlternateName)
     {
-        return !AlternateNameOpenSslEqual((CAlternateNameOpenSsl*)((nint)self), (CAlternateNameOpenSsl*)((nint)rIssuerAlternateName));
+        return !AlternateNameOpenSslEqual((CAlternateNameOpenSsl*)self, (CAlternateNameOpenSsl*)rIssuerAlternateName);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1053,7 +1053,7 @@ internal static partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool KeyUsageDiffer(CKeyUsage* self, CKeyUsage* rKeyUsage)
     {
-        return !KeyUsageOpenSslEqual((CKeyUsageOpenSsl*)((nint)self), (CKeyUsageOpenSsl*)((nint)rKeyUsage));
+        return !KeyUsageOpenSslEqual((CKeyUsageOpenSsl*)self, (CKeyUsageOpenSsl*)rKeyUsage);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

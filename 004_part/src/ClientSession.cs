@@ -280,7 +280,7 @@ internal sealed partial class ClientSession : ReportChannelBase, IDisposable
 			// the next value is 1.
 			sequenceId = (byte)(sequenceId + 1);
 			if ((sequenceId == 0)) {
-				sequenceId = ((byte)(1));
+				sequenceId = 1;
 			}
 			return this.sequenceId;
 		}

@@ -362,12 +362,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -379,12 +379,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -396,12 +396,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -413,12 +413,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -430,12 +430,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -447,12 +447,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -464,12 +464,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -481,12 +481,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -498,12 +498,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -515,12 +515,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -532,12 +532,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -555,7 +555,7 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (DeviceFaultException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceRemovedException(message);
 		}
 	}
@@ -567,12 +567,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}
@@ -584,12 +584,12 @@ internal sealed partial class HidTelephonyDevice : IDisposable, IHidTelephonyDev
 		}
 		catch (NotLockedException ex)
 		{
-			string message = ((Exception)ex).Message;
+			string message = ex.Message;
 			throw new DeviceNotLockedException(message);
 		}
 		catch (DeviceFaultException ex2)
 		{
-			string message2 = ((Exception)ex2).Message;
+			string message2 = ex2.Message;
 			throw new DeviceRemovedException(message2);
 		}
 	}

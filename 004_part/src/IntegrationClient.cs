@@ -160,7 +160,7 @@ internal sealed partial class IntegrationClient : IIntegrationService
 		{
 			throw new ArgumentException(ResourceStrings.vi(83580683), ResourceStrings.vi(83580783));
 		}
-		if (userAppVersion == (Version)null)
+		if (userAppVersion == null)
 		{
 			throw new ArgumentNullException(ResourceStrings.vi(83580798), ResourceStrings.vi(83580738));
 		}

@@ -113,7 +113,7 @@ internal partial class SharedClientRegistry : IDisposable
 					// An empty view means no state has been saved yet, so null is returned.
 					if ((accessor.Length > 0)) {
 						SessionSerializer formatter = new SessionSerializer();
-						StoreSnapshot state = formatter.Load((Stream)(accessor));
+						StoreSnapshot state = formatter.Load(accessor);
 						ProfileRecord context;
 						if ((state != null) && state.Records().TryGetValue(this.Id(), out context)) {
 							// Returns a copy so the caller cannot change shared data.

@@ -308,7 +308,7 @@ namespace Elderix.Tests
 
         public void Dispose()
         {
-            ((WindowsIntegrationBase)ContactPlugin.Instance).Dispose();
+            ContactPlugin.Instance.Dispose();
             _people.Dispose();
             Registry.CurrentUser.DeleteSubKeyTree(Profile, false);
             Configuration.AppStoragePath = "";

@@ -467,7 +467,7 @@ namespace ucamobile
 
           Wrapper.Instance?.Dispose();
 
-          ((WindowsIntegrationBase)ContactPlugin.Instance).Dispose();
+          ContactPlugin.Instance.Dispose();
 
           UnregisterForPowerEvents();
 
