@@ -31,6 +31,7 @@ namespace Elderix.WindowsIntegration
         private bool _bPaused = false;
         private BackgroundWorker _audioWorker = null;
         private ConcurrentQueue<AudioWorkerArguments> _audioWorkItems = new ConcurrentQueue<AudioWorkerArguments>();
+        private readonly object _audioWorkLock = new object();
 
         internal MDMManager(int processId = 0)
         {
@@ -833,24 +834,29 @@ namespace Elderix.WindowsIntegration
             log(ILogger.ELogLevel.eInfo, GetLogInfo(), "HandleAudioWorkRequest:isBusy:{0}, items:{1},args:{2}",
                 _audioWorker.IsBusy.ToString(),  _audioWorkItems?.Count.ToString() ?? "null",  args.ToString());
 
-            // While the worker is busy or items are still waiting, new requests are queued so
-            // commands run one at a time in arrival order; a "read" is dropped if another "read"
-            // is already waiting, since one re-read covers both.
-            if ((_audioWorkItems?.IsEmpty == false) || ((_audioWorkItems?.Count ?? 0) > 0) || (_audioWorker.IsBusy == true))
+            // Requests come from the page, device notifications and the completion handler on
+            // different threads, so the check and the start are made under one lock.
+            lock (_audioWorkLock)
             {
-                if (args.Command != "read" || _audioWorkItems.ToList().Find(item => item.Command == "read") == null)
+                // While the worker is busy or items are still waiting, new requests are queued so
+                // commands run one at a time in arrival order; a "read" is dropped if another "read"
+                // is already waiting, since one re-read covers both.
+                if ((_audioWorkItems?.IsEmpty == false) || ((_audioWorkItems?.Count ?? 0) > 0) || (_audioWorker.IsBusy == true))
                 {
-                    _audioWorkItems.Enqueue(args);
-                }                
-            }
-            else
-            {
-                // Only reached when the queue is empty and the worker is idle; the next queued
-                // item is started from the completion handler.
-                _audioWorker.RunWorkerAsync(args);
+                    if (args.Command != "read" || _audioWorkItems.ToList().Find(item => item.Command == "read") == null)
+                    {
+                        _audioWorkItems.Enqueue(args);
+                    }                
+                }
+                else
+                {
+                    // Only reached when the queue is empty and the worker is idle; the next queued
+                    // item is started from the completion handler.
+                    _audioWorker.RunWorkerAsync(args);
 
-                log(ILogger.ELogLevel.eInfo, GetLogInfo(), "HandleAudioWorkRequest:started audio worker:args:{0}",
-                    args.ToString());
+                    log(ILogger.ELogLevel.eInfo, GetLogInfo(), "HandleAudioWorkRequest:started audio worker:args:{0}",
+                        args.ToString());
+                }
             }
         }
         private void ReadAudioConfig()
@@ -1067,6 +1073,8 @@ namespace Elderix.WindowsIntegration
                         success.ToString());
 
                    
+                    lock (_audioWorkLock)
+                    {
                         if ((!_audioWorkItems.IsEmpty) || (_audioWorkItems?.Count ?? 0) > 0)
                         {
                             AudioWorkerArguments argument = null;
@@ -1084,12 +1092,14 @@ namespace Elderix.WindowsIntegration
                                         argument.ToString(), _audioWorkItems?.Count.ToString() ?? "-1");
 
                                     // RunWorkerAsync is called from the completion handler, so the
-                                    // worker has finished its previous run and is not busy here.
+                                    // worker has finished its previous run, and the lock keeps a new
+                                    // request from starting it in between.
                                     _audioWorker.RunWorkerAsync(argument);
                                 }
 
                             }
                         }
+                    }
 
                     if (true == success)
                     {

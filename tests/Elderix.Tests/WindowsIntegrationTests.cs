@@ -437,6 +437,35 @@ namespace Elderix.Tests
             MDMPlugin.Supend(false);
         }
 
+        [Fact]
+        public void RequestsFromSeveralThreadsAreQueuedWhileTheWorkerRuns()
+        {
+            // The page and device notifications ask from different threads; a request that finds
+            // the worker idle must not race another one into starting it twice.
+            var refused = new ConcurrentQueue<Exception>();
+            for (int round = 0; round < 30; round++)
+            {
+                MDMPlugin.Initialize(System.Diagnostics.Process.GetCurrentProcess().Id);
+                Thread.Sleep(50);
+                using (var go = new ManualResetEventSlim())
+                {
+                    var threads = Enumerable.Range(0, 8).Select(n => new Thread(() =>
+                    {
+                        go.Wait();
+                        for (int i = 0; i < 50; i++)
+                        {
+                            try { MDMPlugin.Supend(n % 2 == 0); } catch (Exception e) { refused.Enqueue(e); }
+                        }
+                    })).ToList();
+                    threads.ForEach(t => t.Start());
+                    go.Set();
+                    threads.ForEach(t => t.Join());
+                }
+                MDMPlugin.Shutdown();
+            }
+            Assert.Empty(refused);
+        }
+
         private static string WriteTone(string path)
         {
             using (var writer = new WaveFileWriter(path, new WaveFormat(8000, 16, 1)))
