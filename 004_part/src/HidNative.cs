@@ -144,9 +144,9 @@ using System.Runtime.InteropServices;
             [FieldOffset(6)]
             public UInt16 linkCollection;
             [FieldOffset(8)]
-            public UInt16 linkUsagePage;
-            [FieldOffset(10)]
             public UInt16 linkUsage;
+            [FieldOffset(10)]
+            public UInt16 linkUsagePage;
             [FieldOffset(12)]
             [MarshalAs(UnmanagedType.U1)]
             public bool isRange;
@@ -200,9 +200,9 @@ using System.Runtime.InteropServices;
             [FieldOffset(6)]
             public UInt16 linkCollection;
             [FieldOffset(8)]
-            public UInt16 linkUsagePage;
-            [FieldOffset(10)]
             public UInt16 linkUsage;
+            [FieldOffset(10)]
+            public UInt16 linkUsagePage;
             [FieldOffset(12)]
             [MarshalAs(UnmanagedType.I1)]
             public bool isRange;
@@ -235,17 +235,17 @@ using System.Runtime.InteropServices;
             [FieldOffset(30)]
             public Int16 reserved6;
             [FieldOffset(32)]
-            public UInt64 reserved7;
+            public UInt32 reserved7;
             [FieldOffset(36)]
-            public UInt64 reserved8;
+            public UInt32 reserved8;
             [FieldOffset(40)]
-            public Int64 logicalMin;
+            public Int32 logicalMin;
             [FieldOffset(44)]
-            public Int64 logicalMax;
+            public Int32 logicalMax;
             [FieldOffset(48)]
-            public Int64 physicalMin;
+            public Int32 physicalMin;
             [FieldOffset(52)]
-            public Int64 physicalMax;
+            public Int32 physicalMax;
             [FieldOffset(56)]
             public UsageRange range;
             [FieldOffset(56)]

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Elderix.Communicator.OfficeIntegration;
 using JabraHidTelephonyApi;
@@ -139,6 +140,33 @@ namespace Elderix.Tests
             Assert.Equal(string.Empty, ByteStringReader.ReadAsciiString(data, 7, false));
             Assert.Equal(string.Empty, ByteStringReader.ReadAsciiString(data, 0, true));
             Assert.Equal(string.Empty, ByteStringReader.ReadAsciiString(data, 5, false));
+        }
+
+        [Fact]
+        public void CapsStructsReadTheNativeLayout()
+        {
+            // hid.dll's button and value caps: LinkUsage at 8, LinkUsagePage at 10, and four 32-bit
+            // logical and physical limits from 40
+            byte[] native = new byte[72];
+            BitConverter.GetBytes((ushort)0x05).CopyTo(native, 8);
+            BitConverter.GetBytes((ushort)0x0B).CopyTo(native, 10);
+            BitConverter.GetBytes(-1).CopyTo(native, 40);
+            BitConverter.GetBytes(1).CopyTo(native, 44);
+            BitConverter.GetBytes(-100).CopyTo(native, 48);
+            BitConverter.GetBytes(100).CopyTo(native, 52);
+            var handle = GCHandle.Alloc(native, GCHandleType.Pinned);
+            try
+            {
+                var button = Marshal.PtrToStructure<HidNative.ButtonCaps>(handle.AddrOfPinnedObject());
+                Assert.Equal(new[] { 0x05, 0x0B }, new int[] { button.linkUsage, button.linkUsagePage });
+                var value = Marshal.PtrToStructure<HidNative.ValueCaps>(handle.AddrOfPinnedObject());
+                Assert.Equal(new[] { 0x05, 0x0B }, new int[] { value.linkUsage, value.linkUsagePage });
+                Assert.Equal(new long[] { -1, 1, -100, 100 }, new long[] { value.logicalMin, value.logicalMax, value.physicalMin, value.physicalMax });
+            }
+            finally
+            {
+                handle.Free();
+            }
         }
 
         [Fact]
