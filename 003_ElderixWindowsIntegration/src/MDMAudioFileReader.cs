@@ -34,6 +34,7 @@ namespace Elderix.WindowsIntegration
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

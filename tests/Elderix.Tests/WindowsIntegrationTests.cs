@@ -500,6 +500,7 @@ namespace Elderix.Tests
                 using (var stream = File.OpenRead(path))
                 using (var reader = new MDMAudioFileReader("ringtone.wav", stream))
                     Assert.Equal(2.0, reader.TotalTime.TotalSeconds, 3);
+                Assert.Throws<FileNotFoundException>(() => new MDMAudioFileReader(path + ".missing.wav"));
             }
             finally
             {
