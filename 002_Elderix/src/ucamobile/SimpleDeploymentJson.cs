@@ -35,9 +35,8 @@ namespace ucamobile
             if (!String.IsNullOrEmpty(json))
             {
                 UTF8Encoding utf8 = new UTF8Encoding();
-                // The JSON is encoded with the system ANSI code page, then decoded as UTF-8, so it
-                // only round-trips unchanged for ASCII text.
-                byte[] bytes = System.Text.Encoding.Default.GetBytes(json);
+                // The JSON is encoded and decoded as UTF-8, so any text round-trips unchanged.
+                byte[] bytes = utf8.GetBytes(json);
                 json = utf8.GetString(bytes);
             }
             // Never returns null: a failed or empty serialization yields an empty string.
