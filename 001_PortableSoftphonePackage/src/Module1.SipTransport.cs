@@ -337,8 +337,7 @@ internal partial class Module1
 			default:
 				result = 0;
 				break;
-			case ESipTransport.UDP:
-			case ESipTransport.TCP:
+			case ESipTransport.eTLS:
 				result = 1;
 				break;
 		}

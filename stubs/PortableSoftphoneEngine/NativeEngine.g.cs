@@ -557,7 +557,7 @@ internal enum ERequestType { Options }
 internal enum ESipHeaderType { }
 internal enum ESipMethod { }
 internal enum ESipStatusClass { }
-internal enum ESipTransport { ENUM_ST_TCP, ENUM_ST_TLS, TCP, UDP, eTLS }
+internal enum ESipTransport { ENUM_ST_TCP, ENUM_ST_TLS, eTLS }
 internal enum ETlsVersion { }
 internal struct EncoderState { }
 internal struct EventHandle { }
