@@ -773,7 +773,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool IsSocketAddrEqual(CSocketAddr* pThis, CSocketAddr* rFrom)
 	{
-		return GetIpVersion(pThis) == GetIpVersion(rFrom);
+		return bykt(pThis, rFrom);
 	}
 
 	unsafe internal static CString* TokenAsString(CToken* pThis)

@@ -2418,7 +2418,6 @@ internal static unsafe partial class Module1
     [DllImport(EngineLibrary)] internal static extern CSipHeader* GetHeaderByType(CHeaderList* p0, ESipHeaderType p1, int* p2, uint p3);
     [DllImport(EngineLibrary)] internal static extern CGenParamList* GetHeaderParamList(CSipHeader* p0, int* p1);
     [DllImport(EngineLibrary)] internal static extern CGenParamList* GetHeaderParamsCore(CSipHeader* p0, int* p1);
-    [DllImport(EngineLibrary)] internal static extern void* GetIpVersion(CSocketAddr* p0);
     [DllImport(EngineLibrary)] internal static extern int GetIssuerNamesCore(CCertificateIssuerOpenSsl* p0, CCertificateIssuerOpenSsl.EName p1, NativeRecord09* p2);
     [DllImport(EngineLibrary)] internal static extern CCryptoKeyParam* GetKeyParamItem(CCryptoKeyParamList* p0, uint p1);
     [DllImport(EngineLibrary)] internal static extern int GetKeyUsageBase(CCertificateBase* p0, CKeyUsage* p1);
